@@ -1,0 +1,1193 @@
+using System;
+
+internal partial class Module1
+{
+    private const int WdoMonthOffset = 20;
+    private const int WdoYearOffset = 24;
+    private const int WdoArchiveIntervalOffset = 29;
+    private const int WdoFlagsOffset = 31;
+    private const int WdoSamplesOffset = 58;
+    private const int WdoEtOffset = 85;
+
+    private const int HeaderBlockSize = 212;
+    private const int DayIndexOffset = 20;
+    private const int DayIndexEntrySize = 6;
+    private const int DayStartRecordField = 2;
+    private const int MonthIndexOffset = 212;
+    private const int MonthIndexEntrySize = 16;
+    private const int MonthLastRecordField = 4;
+    private const int MonthHeadersBeforeField = 8;
+    private const int MonthHeadersAfterField = 10;
+    private const int MonthYearField = 12;
+    private const int MonthNumberField = 14;
+    private const int PathNameOffset = 5012;
+    private const int FileHandleOffset = 5116;
+    private const int CurrentDayOffset = 5120;
+    private const int CurrentMonthOffset = 5124;
+    private const int MonthCountOffset = 5128;
+    private const int RecordSizeOffset = 5132;
+    private const int RecordDateOffset = 5184;
+    private const int SequentialReadOffset = 5244;
+
+    private const int DateMonthOffset = 16;
+    private const int DateDayOffset = 18;
+    private const int DateYearOffset = 20;
+    private const int DateValidOffset = 22;
+
+    private const int RainCountOffset = 16;
+    private const int RainModifiedOffset = 24;
+    private const int RainOpenOffset = 174;
+    private const int RainRecordSize = 56;
+    private const int RainMonthsOffset = 4;
+    private const int RainTotalOffset = 52;
+
+    private const int FtpSessionOffset = 4;
+    private const int FtpConnectionOffset = 8;
+
+    private static unsafe byte* CurrentMonthEntry(WeatherDatabase* db)
+    {
+        return (byte*)db + MonthIndexOffset + *(int*)((byte*)db + CurrentMonthOffset) * MonthIndexEntrySize;
+    }
+
+    private static unsafe byte* DayEntry(WeatherDatabase* db, int day)
+    {
+        return (byte*)db + DayIndexOffset + day * DayIndexEntrySize;
+    }
+
+    internal static unsafe bool eqe(WeatherDataObject* wdo, short txIdValue)
+    {
+        bool result;
+        if (txIdValue >= 0 && txIdValue <= 7)
+        {
+            sbyte* flags = (sbyte*)wdo + WdoFlagsOffset;
+            *flags = (sbyte)(*(byte*)flags | (txIdValue & 7));
+            result = true;
+        }
+        else
+        {
+            result = false;
+        }
+
+        return result;
+    }
+
+    internal static unsafe short eqf(WeatherDataObject* wdo)
+    {
+        short result;
+        short samples = *(short*)((byte*)wdo + WdoSamplesOffset);
+        if (samples < 0)
+        {
+            result = -32768;
+        }
+        else
+        {
+            result = samples;
+        }
+
+        return result;
+    }
+
+    internal static unsafe bool eqh(WeatherDataObject* wdo, short samplesValue)
+    {
+        if (samplesValue < 0)
+            samplesValue = -32768;
+        *(short*)((byte*)wdo + WdoSamplesOffset) = samplesValue;
+
+        var result = true;
+        return result;
+    }
+
+    internal static unsafe short eqi(WeatherDataObject* wdo)
+    {
+        short result;
+        byte interval = *((byte*)wdo + WdoArchiveIntervalOffset);
+        var missed = (short)(int)(interval * 60d / (50d + eqc(wdo) * 1.25) + 0.5);
+        result = (short)(int)(interval * 60 / (2.5 + eqc(wdo) / 16d) - missed);
+
+        return result;
+    }
+
+    internal static unsafe float eqk(WeatherDataObject* wdo)
+    {
+        float percent, result;
+        short expected;
+        var samples = eqf(wdo);
+        expected = eqi(wdo);
+        if (samples == -32768)
+        {
+            result = -32768f;
+        }
+        else if (expected > 0)
+        {
+            percent = (float)(samples * 100d / (float)expected);
+            if (percent > 100d)
+            {
+                percent = 100f;
+            }
+            else
+            {
+                if (percent < 0d)
+                    percent = 0f;
+            }
+
+            result = percent;
+        }
+        else
+        {
+            result = 0f;
+        }
+
+        return result;
+    }
+
+    internal static unsafe sbyte eqw(WeatherDataObject* wdo)
+    {
+        var result = eoh(*(ushort*)((byte*)wdo + 48));
+
+        return result;
+    }
+
+    internal static unsafe float erx(WeatherDataObject* wdo, bool standardUnits)
+    {
+        float et, result;
+        byte rawEt = *((byte*)wdo + WdoEtOffset);
+        if (rawEt == 255)
+        {
+            result = -32768f;
+        }
+        else
+        {
+            if (standardUnits || coa != 1)
+            {
+                et = (float)(rawEt / 1000d);
+            }
+            else
+            {
+                et = (float)(rawEt * 25.4 / 1000d);
+            }
+
+            if ((*((byte*)wdo + WdoFlagsOffset) & 16) != 0)
+            {
+                result = -et;
+            }
+            else
+            {
+                result = et;
+            }
+        }
+
+        return result;
+    }
+
+    internal static unsafe sbyte* ery(WeatherDataObject* wdo, sbyte* s)
+    {
+        sbyte* result;
+        var et = erx(wdo, false);
+        result = eph(et, s, true);
+
+        return result;
+    }
+
+    internal static unsafe void erz(WeatherDataObject* wdo, float etValue, bool standardUnits)
+    {
+        byte et;
+        sbyte* flags = (sbyte*)wdo + WdoFlagsOffset;
+        if (etValue < 0d)
+        {
+            if (!(standardUnits || coa != 1))
+                etValue = (float)(etValue / 25.4);
+
+            if (etValue < -0.2540000081062317)
+            {
+                et = 255;
+            }
+            else
+            {
+                et = (byte)((uint)Math.Floor(-etValue * 1000d + 0.5) & 0xFF);
+            }
+
+            *flags = (sbyte)(*(byte*)flags | 0x10);
+        }
+        else
+        {
+            if (!(standardUnits || coa != 1))
+                etValue = (float)(etValue / 25.4);
+            if (etValue > 0.2540000081062317)
+            {
+                et = 255;
+            }
+            else
+            {
+                et = (byte)((uint)Math.Floor(etValue * 1000d + 0.5) & 0xFF);
+            }
+
+            *flags = (sbyte)(*(byte*)flags & -17);
+        }
+
+        *((byte*)wdo + WdoEtOffset) = et;
+    }
+
+    internal static unsafe sbyte* esd(WeatherDataObject* wdo, WeatherDataID soilVar, sbyte* s)
+    {
+        sbyte* result;
+        var value = esc(wdo, soilVar);
+        result = epk((short)(int)value, s);
+
+        return result;
+    }
+
+    internal static unsafe sbyte* esg(WeatherDataObject* wdo, WeatherDataID leafVar, sbyte* s)
+    {
+        sbyte* result;
+        var value = esf(wdo, leafVar);
+        result = epk((short)(int)value, s);
+
+        return result;
+    }
+
+    internal static unsafe int esr(HeaderBlock* header, int fd)
+    {
+        int result;
+        if (_lseek(fd, 0, 0) < 0)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = _read(fd, (void*)header, (uint)HeaderBlockSize);
+        }
+
+        return result;
+    }
+
+    internal static unsafe int ess(HeaderBlock* header, int fd)
+    {
+        int result;
+        if (_lseek(fd, 0, 0) < 0)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = _write(fd, (void*)header, (uint)HeaderBlockSize);
+        }
+
+        return result;
+    }
+
+    internal static unsafe void est(HeaderBlock* header)
+    {
+        memset((void*)header, 0, (uint)HeaderBlockSize);
+        sbyte* signature = (sbyte*)header;
+        signature[0] = (sbyte)'W';
+        signature[1] = (sbyte)'D';
+        signature[2] = (sbyte)'A';
+        signature[3] = (sbyte)'T';
+        signature[4] = (sbyte)'5';
+        signature[5] = (sbyte)'.';
+        signature[6] = (sbyte)'3';
+        signature[14] = 5;
+        signature[15] = 3;
+    }
+
+    internal static unsafe int esv(WeatherDatabase* db)
+    {
+        etc(db);
+        byte* raw = (byte*)db;
+        *(int*)(raw + CurrentMonthOffset) = -1;
+        *(int*)(raw + MonthCountOffset) = 0;
+        *(int*)(raw + 5112) = 0;
+        *(int*)(raw + 5224) = 0;
+        var result = 0;
+        return result;
+    }
+
+    internal static unsafe int esx(WeatherDatabase* db, sbyte* pathName)
+    {
+        esv(db);
+        strcpy((sbyte*)db + PathNameOffset, pathName);
+        var result = esy(db);
+        return result;
+    }
+
+    internal static unsafe int etc(WeatherDatabase* db)
+    {
+        byte* raw = (byte*)db;
+        if (*(int*)(raw + FileHandleOffset) > 0)
+        {
+            ess((HeaderBlock*)db, *(int*)(raw + FileHandleOffset));
+            close(*(int*)(raw + FileHandleOffset));
+            *(int*)(raw + CurrentMonthOffset) = -1;
+            *(int*)(raw + FileHandleOffset) = -1;
+        }
+
+        var result = 0;
+        return result;
+    }
+
+    internal static unsafe int ete(WeatherDatabase* db, DataRecord* record, int recNo)
+    {
+        int result;
+        byte* raw = (byte*)db;
+        var seek = eto(db, recNo - *(int*)CurrentMonthEntry(db));
+        if (seek == -1)
+        {
+            result = -1;
+        }
+        else if (seek == -5)
+        {
+            result = -1;
+        }
+        else if (_write(*(int*)(raw + FileHandleOffset), (void*)record, (uint)*(int*)(raw + RecordSizeOffset)) == -1)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etf(WeatherDatabase* db, DataRecord* record, int recNo)
+    {
+        int day, result;
+        byte* raw = (byte*)db;
+        if (*(int*)(raw + CurrentMonthOffset) < 0 ||
+            recNo < *(int*)CurrentMonthEntry(db) - *(short*)(CurrentMonthEntry(db) + MonthHeadersBeforeField) ||
+            recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField) - *(short*)(CurrentMonthEntry(db) + MonthHeadersAfterField))
+        {
+            if (eta(db, recNo) == -1)
+            {
+                return -1;
+            }
+        }
+
+        byte* month = CurrentMonthEntry(db);
+        recNo = recNo - (*(int*)month - *(short*)(month + MonthHeadersBeforeField));
+
+        recNo = recNo + 2;
+        day = 1;
+        while (day < 32)
+        {
+            byte* entry = DayEntry(db, day);
+            if (*(short*)entry > 0)
+            {
+                if (recNo >= *(int*)(entry + DayStartRecordField) + *(short*)entry)
+                {
+                    recNo = recNo + 2;
+                }
+                else
+                {
+                    break;
+                }
+            }
+
+            day = day + 1;
+        }
+
+        if (day == 32)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = ete(db, record, recNo + *(int*)month);
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etj(WeatherDatabase* db, int recNo)
+    {
+        byte* raw = (byte*)db;
+        if (*(int*)(raw + CurrentMonthOffset) < 0 || recNo < *(int*)CurrentMonthEntry(db) ||
+            recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField))
+        {
+            if (esz(db, recNo) == -1)
+            {
+                return -1;
+            }
+        }
+
+        byte* month = CurrentMonthEntry(db);
+        short headerRecords = *(short*)(month + MonthHeadersBeforeField);
+        for (int day = 1; day <= 31; day++)
+        {
+            byte* entry = DayEntry(db, day);
+            if (*(short*)entry > 0)
+            {
+                headerRecords = (short)(headerRecords + 2);
+
+                if (recNo < *(int*)month + *(int*)(entry + DayStartRecordField) + *(short*)entry)
+                {
+                    var offsetInDay = (short)(recNo - (*(int*)month + *(int*)(entry + DayStartRecordField)));
+                    if (offsetInDay < 2)
+                    {
+                        headerRecords = (short)(headerRecords - (2 - offsetInDay));
+                    }
+
+                    break;
+                }
+            }
+        }
+
+        return recNo - headerRecords;
+    }
+
+    internal static unsafe int etk(WeatherDatabase* db, DataRecord* record, int recNo)
+    {
+        byte* raw = (byte*)db;
+        *(sbyte*)(raw + SequentialReadOffset) = 0;
+        int day, result;
+        if (*(int*)(raw + CurrentMonthOffset) < 0 || recNo < *(int*)CurrentMonthEntry(db) ||
+            recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField))
+        {
+            if (esz(db, recNo) == -1)
+            {
+                return -1;
+            }
+        }
+
+        byte* month = CurrentMonthEntry(db);
+        if (eto(db, recNo - *(int*)month) == -1)
+        {
+            result = -1;
+        }
+        else if (_read(*(int*)(raw + FileHandleOffset), (void*)record, (uint)*(int*)(raw + RecordSizeOffset)) == -1)
+        {
+            result = -1;
+        }
+        else
+        {
+            var index = recNo - *(int*)month;
+            for (day = 1; day <= 31; day++)
+            {
+                byte* entry = DayEntry(db, day);
+                if (index >= *(int*)(entry + DayStartRecordField) &&
+                    index < *(int*)(entry + DayStartRecordField) + *(short*)entry)
+                {
+                    break;
+                }
+            }
+
+            *(int*)(raw + CurrentDayOffset) = day;
+            var recordDate = (DateTime*)(raw + RecordDateOffset);
+            dfo(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
+                *(short*)(month + MonthYearField));
+            if (*(byte*)record == 1)
+            {
+                *(short*)recordDate = *(short*)((byte*)record + 4);
+                dgj(recordDate);
+            }
+            else
+            {
+                *(short*)recordDate = -1;
+                *(short*)(raw + 5194) = 0;
+                *(short*)(raw + 5192) = 0;
+            }
+
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etl(WeatherDatabase* db, DataRecord* record, int recNo)
+    {
+        int day, result;
+        byte* raw = (byte*)db;
+        if (*(int*)(raw + CurrentMonthOffset) < 0 ||
+            recNo < *(int*)CurrentMonthEntry(db) - *(short*)(CurrentMonthEntry(db) + MonthHeadersBeforeField) ||
+            recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField) - *(short*)(CurrentMonthEntry(db) + MonthHeadersAfterField))
+        {
+            if (eta(db, recNo) == -1)
+            {
+                return -1;
+            }
+        }
+
+        byte* month = CurrentMonthEntry(db);
+        recNo = recNo - (*(int*)month - *(short*)(month + MonthHeadersBeforeField));
+
+        recNo = recNo + 2;
+        day = 1;
+        while (day < 32)
+        {
+            byte* entry = DayEntry(db, day);
+            if (*(short*)entry > 0)
+            {
+                if (recNo >= *(int*)(entry + DayStartRecordField) + *(short*)entry)
+                {
+                    recNo = recNo + 2;
+                }
+                else
+                {
+                    break;
+                }
+            }
+
+            day = day + 1;
+        }
+
+        if (day == 32)
+        {
+            result = -1;
+        }
+        else if (eto(db, recNo) == -1)
+        {
+            result = -1;
+        }
+        else if (_read(*(int*)(raw + FileHandleOffset), (void*)record, (uint)*(int*)(raw + RecordSizeOffset)) == -1)
+        {
+            result = -1;
+        }
+        else
+        {
+            *(int*)(raw + CurrentDayOffset) = day;
+            var recordDate = (DateTime*)(raw + RecordDateOffset);
+            dfo(recordDate, *(short*)(month + MonthNumberField), (short)day, *(short*)(month + MonthYearField));
+            if (*(byte*)record == 1)
+            {
+                *(short*)recordDate = *(short*)((byte*)record + 4);
+            }
+            else
+            {
+                *(short*)recordDate = -1;
+            }
+
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etk(WeatherDatabase* db, DataRecord* record)
+    {
+        int day, result, index;
+        byte* raw = (byte*)db;
+        int fd = *(int*)(raw + FileHandleOffset);
+        var bytesRead = _read(fd, (void*)record, (uint)*(int*)(raw + RecordSizeOffset));
+        if (bytesRead == -1)
+        {
+            result = -1;
+        }
+        else if (bytesRead == 0)
+        {
+            result = -2;
+        }
+        else
+        {
+            index = (int)((uint)(tell(fd) - HeaderBlockSize) / (uint)*(int*)(raw + RecordSizeOffset));
+            if (*(raw + SequentialReadOffset) == 0)
+            {
+                *(int*)(raw + CurrentDayOffset) = 1;
+            }
+
+            for (day = *(int*)(raw + CurrentDayOffset); day <= 31; day++)
+            {
+                byte* entry = DayEntry(db, day);
+                if (index >= *(int*)(entry + DayStartRecordField) &&
+                    index <= *(int*)(entry + DayStartRecordField) + *(short*)entry)
+                {
+                    break;
+                }
+            }
+
+            *(int*)(raw + CurrentDayOffset) = day;
+            byte* month = CurrentMonthEntry(db);
+            var recordDate = (DateTime*)(raw + RecordDateOffset);
+            dfo(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
+                *(short*)(month + MonthYearField));
+            if (*(byte*)record == 1)
+            {
+                *(short*)recordDate = *(short*)((byte*)record + 4);
+                if (*(short*)recordDate == 1440)
+                {
+                    dgz(recordDate);
+                    *(short*)recordDate = 0;
+                }
+            }
+            else
+            {
+                *(short*)recordDate = 0;
+            }
+
+            dgj(recordDate);
+            *(sbyte*)(raw + SequentialReadOffset) = 1;
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe bool etn(WeatherDatabase* db, DateTime* pRecDate)
+    {
+        bool result;
+        byte* raw = (byte*)db;
+        if (*(raw + RecordDateOffset + DateValidOffset) != 0)
+        {
+            dhb(pRecDate, (DateTime*)(raw + RecordDateOffset));
+            result = true;
+        }
+        else
+        {
+            *((sbyte*)pRecDate + DateValidOffset) = 0;
+            result = false;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eto(WeatherDatabase* db, int recNo)
+    {
+        int result;
+        byte* raw = (byte*)db;
+        *(sbyte*)(raw + SequentialReadOffset) = 0;
+        if (_lseek(*(int*)(raw + FileHandleOffset), recNo * *(int*)(raw + RecordSizeOffset) + HeaderBlockSize, 0) == -1)
+        {
+            result = -1;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etp(WeatherDatabase* db, int month, int day, int year)
+    {
+        int result;
+        *(sbyte*)((byte*)db + SequentialReadOffset) = 0;
+        var startRecNo = eto(db, month, day, year, false);
+        if (startRecNo < 0)
+        {
+            result = startRecNo;
+        }
+        else
+        {
+            result = *(short*)DayEntry(db, day);
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etq(WeatherDatabase* db, DateTime* d, int* startRecNo, int* endRecNo)
+    {
+        int result;
+        *(sbyte*)((byte*)db + SequentialReadOffset) = 0;
+        *startRecNo = eto(db, *(short*)((byte*)d + DateMonthOffset), *(short*)((byte*)d + DateDayOffset),
+            *(short*)((byte*)d + DateYearOffset), false);
+        if (*startRecNo < 0)
+        {
+            result = -1;
+        }
+        else
+        {
+            *endRecNo = *startRecNo + *(short*)DayEntry(db, *(short*)((byte*)d + DateDayOffset)) - 1;
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int etv(WeatherDatabase* db, int year)
+    {
+        byte* raw = (byte*)db;
+        for (var index = 0; index < *(int*)(raw + MonthCountOffset); index++)
+        {
+            byte* month = raw + MonthIndexOffset + index * MonthIndexEntrySize;
+            if (*(short*)(month + MonthYearField) == year)
+            {
+                if (etw(db, *(short*)(month + MonthNumberField), year) == -1)
+                {
+                    return -1;
+                }
+
+                index = -1;
+            }
+        }
+
+        return 0;
+    }
+
+    internal static unsafe int RainCompare(void* left, void* right)
+    {
+        int result;
+        RainRecord* first = *(RainRecord**)left;
+        RainRecord* second = *(RainRecord**)right;
+        if (*(int*)first < *(int*)second)
+        {
+            result = -1;
+        }
+        else if (*(int*)first > *(int*)second)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eug(RainDatabase* rainDb)
+    {
+        int result;
+        if (*((sbyte*)rainDb + RainOpenOffset) == 0)
+        {
+            result = -1;
+        }
+        else
+        {
+            eus(rainDb);
+            dta((Longs*)rainDb);
+            *((sbyte*)rainDb + RainModifiedOffset) = 0;
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int euh(RainDatabase* rainDb)
+    {
+        dta((Longs*)rainDb);
+        var result = 0;
+        return result;
+    }
+
+    internal static unsafe float eui(RainDatabase* rainDb, int recNo, int month)
+    {
+        float result;
+        if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
+        {
+            result = -1f;
+        }
+        else
+        {
+            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var months = (float*)((byte*)record + RainMonthsOffset);
+            if (months[month] < 0d)
+            {
+                result = -1f;
+            }
+            else if (coa == 0)
+            {
+                result = months[month];
+            }
+            else
+            {
+                result = (float)(months[month] * 25.4);
+            }
+        }
+
+        return result;
+    }
+
+    internal static unsafe int euj(RainDatabase* rainDb, WeatherDataObject* pWDO, float oldRain)
+    {
+        if (coa == 1)
+        {
+            oldRain = (float)(oldRain / 25.4);
+        }
+
+        int result;
+        var recNo = eun(rainDb, *(short*)((byte*)pWDO + WdoYearOffset));
+        if (recNo == -1)
+        {
+            result = -1;
+        }
+        else
+        {
+            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var months = (float*)((byte*)record + RainMonthsOffset);
+            var month = *(short*)((byte*)pWDO + WdoMonthOffset) - 1;
+            if (months[month] < 0d)
+            {
+                result = -1;
+            }
+            else
+            {
+                months[month] = (float)((double)months[month] + (double)oldRain);
+                if (months[month] < 0d)
+                {
+                    months[month] = 0f;
+                }
+
+                result = 0;
+            }
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eul(RainDatabase* rainDb, int recNo, int month, float rain)
+    {
+        var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+        var months = (float*)((byte*)record + RainMonthsOffset);
+        if (rain < 0d)
+        {
+            months[month] = rain;
+        }
+        else if (coa == 0)
+        {
+            months[month] = rain;
+        }
+        else
+        {
+            months[month] = (float)(rain / 25.4);
+        }
+
+        var result = 0;
+        return result;
+    }
+
+    internal static unsafe int eum(RainDatabase* rainDb, int recNo)
+    {
+        float total = 0f;
+        int result;
+        if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
+        {
+            result = -1;
+        }
+        else
+        {
+            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var months = (float*)((byte*)record + RainMonthsOffset);
+            for (var month = 0; month < 12; month++)
+            {
+                if (months[month] < 0d)
+                {
+                    continue;
+                }
+
+                total = (float)((double)total + months[month]);
+            }
+
+            *(float*)((byte*)record + RainTotalOffset) = total;
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eun(RainDatabase* rainDb, int year)
+    {
+        for (var recNo = 0; (uint)recNo < (uint)*(int*)((byte*)rainDb + RainCountOffset); recNo++)
+        {
+            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            if (*(int*)record == year)
+            {
+                return recNo;
+            }
+        }
+
+        return -1;
+    }
+
+    internal static unsafe int euo(RainDatabase* rainDb)
+    {
+        for (var recNo = 0; (uint)recNo < (uint)*(int*)((byte*)rainDb + RainCountOffset); recNo++)
+        {
+            eum(rainDb, recNo);
+        }
+
+        euf(rainDb);
+        euc((RainRecordPtrs*)rainDb);
+
+        var result = 0;
+        return result;
+    }
+
+    internal static unsafe int eup(RainDatabase* rainDb, RainRecord* r)
+    {
+        int result;
+        var copy = (RainRecord*)malloc((uint)RainRecordSize);
+        if (copy == null)
+        {
+            result = -1;
+        }
+        else
+        {
+            memcpy((void*)copy, (void*)r, (uint)RainRecordSize);
+            if (coa == 1)
+            {
+                var months = (float*)((byte*)copy + RainMonthsOffset);
+                for (var month = 0; month < 12; month++)
+                {
+                    if (months[month] < 0d)
+                    {
+                        continue;
+                    }
+
+                    months[month] = (float)(months[month] / 25.4);
+                }
+            }
+
+            if (dte((Pointers*)rainDb, (void*)copy) == -1)
+            {
+                result = -1;
+            }
+            else
+            {
+                eum(rainDb, *(int*)((byte*)rainDb + RainCountOffset) - 1);
+                euc((RainRecordPtrs*)rainDb);
+                euf(rainDb);
+                result = 0;
+            }
+        }
+
+        return result;
+    }
+
+    internal static unsafe int euq(RainDatabase* rainDb, int recNo)
+    {
+        int result;
+        if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
+        {
+            result = -1;
+        }
+        else
+        {
+            dtf((Pointers*)rainDb, recNo);
+            euf(rainDb);
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eur(RainDatabase* rainDb, int recNo)
+    {
+        int result;
+        if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
+        {
+            result = -1;
+        }
+        else
+        {
+            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            result = *(int*)record;
+        }
+
+        return result;
+    }
+
+    internal static unsafe float eut(RainDatabase* rainDb, int fieldNo)
+    {
+        float result;
+        var value = *(float*)((byte*)rainDb + 176 + fieldNo * 4);
+        if (coa == 0)
+        {
+            result = value;
+        }
+        else
+        {
+            result = (float)(value * 25.4);
+        }
+
+        return result;
+    }
+
+    internal static unsafe float euu(RainDatabase* rainDb, int fieldNo)
+    {
+        float result;
+        var value = *(float*)((byte*)rainDb + 228 + fieldNo * 4);
+        if (coa == 0)
+        {
+            result = value;
+        }
+        else
+        {
+            result = (float)(value * 25.4);
+        }
+
+        return result;
+    }
+
+    internal static unsafe float euv(RainDatabase* rainDb, int fieldNo)
+    {
+        float result;
+        var value = *(float*)((byte*)rainDb + 280 + fieldNo * 4);
+        if (coa == 0)
+        {
+            result = value;
+        }
+        else
+        {
+            result = (float)(value * 25.4);
+        }
+
+        return result;
+    }
+
+    internal static unsafe int eux(RainDatabase* rainDb)
+    {
+        var result = *(int*)((byte*)rainDb + RainCountOffset);
+
+        return result;
+    }
+
+    internal static unsafe bool eva(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
+    {
+        var result = true;
+        return result;
+    }
+
+    internal static unsafe bool evb(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
+    {
+        var result = true;
+        return result;
+    }
+
+    internal static unsafe bool eve(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* localFileName)
+    {
+        bool result;
+        int connection = *(int*)((byte*)ftp + FtpConnectionOffset);
+        if (connection == 0 || *(int*)((byte*)ftp + FtpSessionOffset) == 0)
+        {
+            result = true;
+        }
+        else if (FtpGetFileA(connection, remoteFileName, localFileName, 0, 128u, 2u, 0u) == 0)
+        {
+            result = true;
+        }
+        else
+        {
+            result = true;
+        }
+
+        return result;
+    }
+
+    internal static unsafe sbyte* ConvertPathToForwardSlashes(sbyte* pathStr)
+    {
+        var length = (int)strlen(pathStr);
+        for (var i = 0; i < length; i++)
+        {
+            if (pathStr[i] == '\\')
+            {
+                pathStr[i] = (sbyte)'/';
+            }
+        }
+
+        if (length > 0 && pathStr[length - 1] == '/')
+        {
+            pathStr[length - 1] = 0;
+        }
+
+        return pathStr;
+    }
+
+    internal static unsafe bool evg(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* remoteDir, sbyte* localFileName)
+    {
+        bool result;
+        int connection = *(int*)((byte*)ftp + FtpConnectionOffset);
+        if (connection == 0 || *(int*)((byte*)ftp + FtpSessionOffset) == 0)
+        {
+            result = false;
+        }
+        else if (!evf(ftp, remoteDir))
+        {
+            result = false;
+        }
+        else if (FtpPutFileA(connection, localFileName, remoteFileName, 2u, 0u) == 0)
+        {
+            result = false;
+        }
+        else
+        {
+            result = true;
+        }
+
+        return result;
+    }
+
+    internal static unsafe void evi(DialInternet* dialer)
+    {
+    }
+
+    internal static unsafe void evo(DialSetupDialog* dialog)
+    {
+        dve((MyDialogBox*)dialog);
+    }
+
+    internal static string GetLocalIP()
+    {
+        string retVal = null;
+        var ipEntry = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName());
+        var addr = ipEntry.AddressList;
+        System.Net.IPAddress iPaddr;
+        for (var i = 0; i < addr.Length; i++)
+        {
+            iPaddr = addr[i];
+            if (iPaddr.AddressFamily.ToString() == "InterNetwork")
+                retVal = iPaddr.ToString();
+        }
+
+        return retVal;
+    }
+
+    internal static string GetServerURL()
+    {
+        string sRetVal;
+
+        if (stagingServer)
+        {
+            sRetVal = "http://staging.wxupload.example/bin.php";
+        }
+        else
+        {
+            sRetVal = "http://www.wxupload.example/bin.php";
+        }
+
+        return sRetVal;
+    }
+
+    internal static int evq(float ftemp)
+    {
+        int rounded;
+        if (ftemp == -32768d)
+        {
+            return 0xFF;
+        }
+
+        if (ftemp < 0d)
+        {
+            rounded = (int)(ftemp - 0.5);
+        }
+        else
+        {
+            rounded = (int)(ftemp + 0.5);
+        }
+
+        return rounded;
+    }
+
+    internal static unsafe int PutRecordForIPUpload(byte* recPtr)
+    {
+        for (var i = 0; i < 52; i++)
+        {
+            cpt[cpx * 52 + i] = recPtr[i];
+        }
+
+        cpx = cpx + 1;
+
+        int result;
+        if (cpx == 7)
+        {
+            var uploadResult = UploadArchivePacket();
+            cpx = 0;
+            result = uploadResult;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+}
