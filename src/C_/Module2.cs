@@ -605,7 +605,7 @@ internal partial class Module1
                 *(short*)recordDate = *(short*)((byte*)record + 4);
                 if (*(short*)recordDate == 1440)
                 {
-                    dgz(recordDate);
+                    AdvanceOneDay(recordDate);
                     *(short*)recordDate = 0;
                 }
             }
@@ -628,7 +628,7 @@ internal partial class Module1
         byte* raw = (byte*)db;
         if (*(raw + RecordDateOffset + DateValidOffset) != 0)
         {
-            dhb(pRecDate, (DateTime*)(raw + RecordDateOffset));
+            CopyDateTime(pRecDate, (DateTime*)(raw + RecordDateOffset));
             result = true;
         }
         else
@@ -768,7 +768,7 @@ internal partial class Module1
         }
         else
         {
-            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
             var months = (float*)((byte*)record + RainMonthsOffset);
             if (months[month] < 0d)
             {
@@ -802,7 +802,7 @@ internal partial class Module1
         }
         else
         {
-            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
             var months = (float*)((byte*)record + RainMonthsOffset);
             var month = *(short*)((byte*)pWDO + WdoMonthOffset) - 1;
             if (months[month] < 0d)
@@ -826,7 +826,7 @@ internal partial class Module1
 
     internal static unsafe int eul(RainDatabase* rainDb, int recNo, int month, float rain)
     {
-        var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+        var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
         var months = (float*)((byte*)record + RainMonthsOffset);
         if (rain < 0d)
         {
@@ -855,7 +855,7 @@ internal partial class Module1
         }
         else
         {
-            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
             var months = (float*)((byte*)record + RainMonthsOffset);
             for (var month = 0; month < 12; month++)
             {
@@ -878,7 +878,7 @@ internal partial class Module1
     {
         for (var recNo = 0; (uint)recNo < (uint)*(int*)((byte*)rainDb + RainCountOffset); recNo++)
         {
-            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
             if (*(int*)record == year)
             {
                 return recNo;
@@ -927,7 +927,7 @@ internal partial class Module1
                 }
             }
 
-            if (dte((Pointers*)rainDb, (void*)copy) == -1)
+            if (AddPointer((Pointers*)rainDb, (void*)copy) == -1)
             {
                 result = -1;
             }
@@ -969,7 +969,7 @@ internal partial class Module1
         }
         else
         {
-            var record = (RainRecord*)dtg((Pointers*)rainDb, recNo);
+            var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
             result = *(int*)record;
         }
 
@@ -1051,7 +1051,7 @@ internal partial class Module1
         {
             result = true;
         }
-        else if (FtpGetFileA(connection, remoteFileName, localFileName, 0, 128u, 2u, 0u) == 0)
+        else if (FtpGetFileA((void*)connection, remoteFileName, localFileName, 0, 128u, 2u, 0u) == 0)
         {
             result = true;
         }
@@ -1094,7 +1094,7 @@ internal partial class Module1
         {
             result = false;
         }
-        else if (FtpPutFileA(connection, localFileName, remoteFileName, 2u, 0u) == 0)
+        else if (FtpPutFileA((void*)connection, localFileName, remoteFileName, 2u, 0u) == 0)
         {
             result = false;
         }
@@ -1112,7 +1112,7 @@ internal partial class Module1
 
     internal static unsafe void evo(DialSetupDialog* dialog)
     {
-        dve((MyDialogBox*)dialog);
+        OnInitDialog((MyDialogBox*)dialog);
     }
 
     internal static string GetLocalIP()

@@ -10,7 +10,7 @@ internal unsafe partial class Module1
         if (plot->type == PlotType.plotHIGH_LOW)
             newDate->aHour = 1;
         for (int i = 0; i < plot->varCount; i = i + 1)
-            dhb(&plot->varID[i]->dataFile, newDate);
+            CopyDateTime(&plot->varID[i]->dataFile, newDate);
     }
     
     // find earliest date of a given plot
@@ -18,9 +18,9 @@ internal unsafe partial class Module1
     {
         if (plot->varCount > 0)
             if (plot->isMulti != 0)
-                dhb(firstDate, &plot->varID[dwl(plot)]->dataFile);
+                CopyDateTime(firstDate, &plot->varID[dwl(plot)]->dataFile);
             else
-                dhb(firstDate, &plot->varID[0]->dataFile);  // not a multiplot, use first var for start date
+                CopyDateTime(firstDate, &plot->varID[0]->dataFile);  // not a multiplot, use first var for start date
     }
     
     // find highest value, non precipmin/max
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
     {
         int result;
 
-        if (stack->N == 0)
+        if (stack->entryCount == 0)
         {
             result= 1; //true
         }
@@ -364,7 +364,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void dxt(PlotLegendWindow* legend)
     {
-        dus((MyWindow*)legend);
+        OnInitDialog((MyWindow*)legend);
     }
 
     
@@ -415,11 +415,11 @@ internal unsafe partial class Module1
 
     internal static unsafe void dyj(PlotChildWindow* child)
     {
-        dus((MyWindow*)child);
+        OnInitDialog((MyWindow*)child);
     }
     internal static unsafe void dys(ChooseDateDialog* dialog)
     {
-        dve((MyDialogBox*)dialog);
+        OnInitDialog((MyDialogBox*)dialog);
     }
     internal static unsafe void dyv(PlotChildWindow* child)
     {
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe void dzl(PlotManager* manager)
     {
-        duy((MyMDIChildWindow*)manager);
+        OnInitDialog((MyMDIChildWindow*)manager);
     }
     
     /* destructor */
@@ -478,7 +478,7 @@ internal unsafe partial class Module1
             manager->plotMenu= 0;
         }
         SetWindowLongA(manager->g_h_title, (int)WindowLongFlags.GWL_WNDPROC, oldTitleProc);
-        if (manager->brush != 0)
+        if (manager->brush != null)
         {
             DeleteObject(manager->brush);
         }
@@ -536,7 +536,7 @@ internal unsafe partial class Module1
     {
         dza(manager->underlyingWINID);
         dxx(manager->ctlsWINID);
-        if (manager->brush != 0)
+        if (manager->brush != null)
         {
             DeleteObject(manager->brush);
         }
@@ -585,7 +585,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void ebj(ChooseOverlayDateDialog* dialog)
     {
-        dve((MyDialogBox*)dialog);
+        OnInitDialog((MyDialogBox*)dialog);
     }
     internal static unsafe void ebp(ChooseOverlayDateDialog* dialog)
     {
@@ -670,11 +670,11 @@ internal unsafe partial class Module1
                 }
                 break;
         }
-        return dvh((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
+        return DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
     }
     internal static unsafe void eca(PlotPrintOptionDialog* dialog)
     {
-        dve((MyDialogBox*)dialog);
+        OnInitDialog((MyDialogBox*)dialog);
     }
     internal static unsafe void ecb(PlotPrintOptionDialog* dialog)
     {
@@ -738,12 +738,12 @@ internal unsafe partial class Module1
                         result= 1; //true
                         break;
                     default:
-                        result= dvh((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
+                        result= DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
                         break;
                 }
                 break;
             default:
-                result= dvh((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
+                result= DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
                 break;
         }
         return result;
@@ -751,7 +751,7 @@ internal unsafe partial class Module1
     
     internal static unsafe void ecg(SummarizeOptionsDialog* dialog)
     {
-        dve((MyDialogBox*)dialog);
+        OnInitDialog((MyDialogBox*)dialog);
     }
     internal static unsafe int ech(SummarizeOptionsDialog* dialog, PlotSpan span)
     {
@@ -828,7 +828,7 @@ internal unsafe partial class Module1
                 }
                 break;
         }
-        return dvh((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
+        return DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
     }
 
     internal static unsafe void ecq(RealTimeBar* bar)

@@ -644,7 +644,7 @@ internal partial class Module1
     }
     internal unsafe static DataList* GetStationDataList(Station* station)
     {
-        DataList* result = dfj(*(int*)((void*)((IntPtr)station + 1148)), *(short*)((void*)((IntPtr)station + 1152)));
+        DataList* result = GetDataList(*(int*)((void*)((IntPtr)station + 1148)), *(short*)((void*)((IntPtr)station + 1152)));
         return result;
     }
     internal unsafe static uint GetExpModInfoCount(std.gz* vector)

@@ -3,8 +3,6 @@ using System.Media;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-namespace WeatherLink
-{
 	internal unsafe partial class Module1
 	{
 		internal static void ecv(RealTimeBar* rtb)
@@ -772,4 +770,3 @@ namespace WeatherLink
 			return pDailySummary->TOutSumm;
 		}
 	}
-}

@@ -1074,7 +1074,7 @@ internal partial class Module1
     {
         if (*((short*)_this + 828) > 0)
         {
-            CopyDateTime(aDate, *(int*)((int)_this + 1588) + 48);
+            CopyDateTime(aDate, (DateTime*)(*(int*)((int)_this + 1588) + 48));
         }
     }
 }

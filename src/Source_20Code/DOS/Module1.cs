@@ -599,7 +599,7 @@ partial class Module1 {
 	}
 	[System.Runtime.CompilerServices.SpecialName]
 	internal static unsafe DateTime* dfn(DateTime* d, DateTime* d1) {
-		dhb(d, d1);
+		CopyDateTime(d, d1);
 		return d;
 	}
 	internal static unsafe DateTime* dfn(DateTime* d, short _month, short _day, short _year) {
@@ -656,7 +656,7 @@ partial class Module1 {
 			d->timeOfDay -= b;
 			while (d->timeOfDay < 0) {
 				d->timeOfDay += 1440;
-				dha(d);
+				GoBackOneDay(d);
 			}
 		}
 	}
@@ -667,7 +667,7 @@ partial class Module1 {
 			d->timeOfDay += b;
 			while (d->timeOfDay >= 1440) {
 				d->timeOfDay -= 1440;
-				dgz(d);
+				AdvanceOneDay(d);
 			}
 		}
 	}
@@ -765,7 +765,7 @@ partial class Module1 {
 		}
 		int i = 0;
 		while (i < b) {
-			dgz(d);
+			AdvanceOneDay(d);
 			i++;
 		}
 	}
@@ -775,7 +775,7 @@ partial class Module1 {
 		}
 		int i = 0;
 		while (i < b) {
-			dha(d);
+			GoBackOneDay(d);
 			i++;
 		}
 	}

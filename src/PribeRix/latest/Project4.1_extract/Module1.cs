@@ -9,21 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 internal partial class Module1
 {
-	[DllImport("*", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern double floor(double p0);
-
-	[DllImport("*", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern double exp(double p0);
-
-	[DllImport("*", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern double log(double p0);
-
 	internal static void THSWIElevationTasks(int elevation)
 	{
 		elevationTerm = (float)(-0.62 * exp(-3.29184E-05 * (double)elevation));
