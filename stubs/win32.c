@@ -36,7 +36,9 @@ static Block *freeList;
 
 static int in_arena(void *p) { return arena && (char *)p >= arena && (char *)p < arenaEnd; }
 
-API void *malloc(size_t size)
+/* The exported names below call these, never each other: inside this library a call to malloc or
+ * free by name reaches libc's, which the library's own tables (list-box items, DC records) use. */
+static void *low_alloc(size_t size)
 {
     size = (size + 15) & ~(size_t)15;
     if (!arena) {
@@ -66,7 +68,7 @@ API void *malloc(size_t size)
     return b + 1;
 }
 
-API void free(void *p)
+static void low_free(void *p)
 {
     if (!p || !in_arena(p)) return;
     Block *b = (Block *)p - 1;
@@ -74,20 +76,23 @@ API void free(void *p)
     freeList = b;
 }
 
+API void *malloc(size_t size) { return low_alloc(size); }
+API void free(void *p) { low_free(p); }
+
 API void *calloc(size_t n, size_t size)
 {
-    void *p = malloc(n * size);
+    void *p = low_alloc(n * size);
     if (p) memset(p, 0, n * size);
     return p;
 }
 
 API void *realloc(void *p, size_t size)
 {
-    if (!p) return malloc(size);
+    if (!p) return low_alloc(size);
     size_t old = ((Block *)p - 1)->size;
     if (old >= size) return p;
-    void *q = malloc(size);
-    if (q) { memcpy(q, p, old); free(p); }
+    void *q = low_alloc(size);
+    if (q) { memcpy(q, p, old); low_free(p); }
     return q;
 }
 
