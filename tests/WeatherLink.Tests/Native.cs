@@ -18,11 +18,11 @@ static unsafe class Native
 
     public static string Text(sbyte* s) => new string(s);
 
-    [DllImport("user32.dll")] public static extern int stub_window_info(HWND__* h, int field);
-    [DllImport("user32.dll")] public static extern int stub_message_box(sbyte* buffer, int size);
-    [DllImport("gdi32.dll")] public static extern HDC__* stub_create_dc(int technology);
-    [DllImport("gdi32.dll")] public static extern int stub_dc_record(HDC__* h, sbyte* buffer, int size);
-    [DllImport("user32.dll")] public static extern int stub_proc_handle(System.IntPtr fn);
+    [DllImport("win32")] public static extern int stub_window_info(HWND__* h, int field);
+    [DllImport("win32")] public static extern int stub_message_box(sbyte* buffer, int size);
+    [DllImport("win32")] public static extern HDC__* stub_create_dc(int technology);
+    [DllImport("win32")] public static extern int stub_dc_record(HDC__* h, sbyte* buffer, int size);
+    [DllImport("win32")] public static extern int stub_proc_handle(System.IntPtr fn);
 
     public static string Record(HDC__* dc)
     {
