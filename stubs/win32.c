@@ -143,7 +143,7 @@ API int strncpy_s(char *dst, unsigned size, const char *src, unsigned count)
 enum { PROC_DEFAULT = 1, PROC_BUTTON, PROC_EDIT, PROC_LISTBOX, PROC_FIRST_REGISTERED = 16 };
 typedef int (*WndProc)(void *, unsigned, unsigned, int);
 typedef struct {
-    int used, parent, id, check, enabled, visible, proc, x, y, w, h, invalidated, ended, result;
+    int used, parent, id, check, enabled, visible, proc, x, y, w, h, invalidated, ended, result, selStart, selEnd;
     char cls[16], text[256];
     int count, cursel, data[MAXITEMS];
     char *items[MAXITEMS];
@@ -172,6 +172,8 @@ API int stub_window_info(void *h, int field)
     case 6: return w->h;
     case 7: return w->invalidated;
     case 8: return focus == N(h);
+    case 9: return w->selStart;
+    case 10: return w->selEnd;
     }
     return -1;
 }
@@ -222,6 +224,12 @@ static int builtin(Win *w, unsigned msg, unsigned wp, int lp)
         if (msg == 0x102) {                                    /* WM_CHAR */
             size_t n = strlen(w->text);
             if (n + 1 < sizeof w->text) { w->text[n] = (char)wp; w->text[n + 1] = 0; }
+            return 0;
+        }
+        if (msg == 0xB1) {                                     /* EM_SETSEL */
+            int n = (int)strlen(w->text);
+            w->selStart = (int)wp < 0 || (int)wp > n ? n : (int)wp;
+            w->selEnd = lp < 0 || lp > n ? n : lp;
             return 0;
         }
         break;

@@ -111,10 +111,11 @@ internal unsafe struct SummarizeOptionsDialog { internal int vtable; internal HW
 
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct ChooseDateDialog { internal int vtable; internal HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct CalcKFactorDialog { internal int vtable; internal HWND__* m_hWnd; }
-[StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct FuelReportDialog { internal int vtable; internal HWND__* m_hWnd; }
+// FuelReportDialog: the fuel data file its report reads and the date it reads it for.
+[StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct FuelReportDialog { internal int vtable; internal HWND__* m_hWnd; internal FuelDataFile* file; internal sbyte* date; }
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct FuelEstimateDialog { internal int vtable; internal HWND__* m_hWnd; }
 // FuelDemandDialog: the customer numbers (a Longs) at +48.
-[StructLayout(LayoutKind.Sequential, Size = 72)] internal unsafe struct FuelDemandDialog { }
+[StructLayout(LayoutKind.Sequential, Pack = 4, Size = 72)] internal unsafe struct FuelDemandDialog { internal int vtable; internal HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct LongMessageDialog { internal int vtable; internal HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct NoaaSetupDialog { internal int vtable; internal HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Sequential, Pack = 4)] internal unsafe struct DialSetupDialog { internal int vtable; internal HWND__* m_hWnd; }
