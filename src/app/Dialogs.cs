@@ -1,9 +1,8 @@
 // The app dialogs' own steps that their dispatchers call. A dialog starts only with its window
 // (InitDialog answers -1 without one); the fuel report first reads its data file (which its date
-// names); the fuel
-// estimate takes a number in its edit 1474 (OK and leaving the edit are refused otherwise) and
-// selects its text when asked; the demand dialog accepts OK only while a customer number is
-// free, and Clear empties its customer numbers.
+// names); the fuel estimate takes a number in its edit 1474 (OK and leaving the edit are refused
+// otherwise) and selects its text when asked; the demand dialog accepts OK only while a customer
+// number is free, and Clear empties its customer numbers.
 internal partial class Module1
 {
     private const uint EM_SETSEL = 0xB1;
