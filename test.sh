@@ -1,8 +1,9 @@
 #!/bin/bash
-# Build the library, the stand-in for Windows and the tests, then run the tests under Mono.
+# Build the library, the stand-in for Windows, the tests and the example, then run the tests under Mono.
 set -e
 cd "$(dirname "$0")"
 dotnet build tests/WeatherLink.Tests -c Release -v quiet -nologo
+dotnet build examples/WeatherLink.Example -c Release -v quiet -nologo
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe | head -1)
 cd tests/WeatherLink.Tests/bin/Release/net48
 mono "$runner" WeatherLink.Tests.dll -noshadow "$@" | tee /dev/stderr |

@@ -1,0 +1,77 @@
+// A day of archive records in a new station folder, opened with esx and read back with etk: each
+// record's date and time, outside temperature, dew point and THSW index, in the unit cnp sets (run
+// with C for Celsius). The example keeps the outside temperature (tenths of °F) at +34 of the
+// weather data object, humidity at +56, wind speed (mph) at +57 and solar radiation at +60.
+using System;
+using System.IO;
+
+static unsafe class Program
+{
+    static sbyte* Str(string s)
+    {
+        var p = (sbyte*)Module1.calloc(1, (uint)s.Length + 1);
+        for (var i = 0; i < s.Length; i++) p[i] = (sbyte)s[i];
+        return p;
+    }
+
+    static void WriteDay(string folder, short day, int records)
+    {
+        var header = (HeaderBlock*)Module1.calloc(1, 212);
+        Module1.est(header);
+        *(short*)((byte*)header + 20 + day * 6) = (short)(records + 2);
+        var fd = Module1._open(Str(Path.Combine(folder, "2024-06.wlk")), 0x8301, 0x180);
+        Module1.ess(header, fd);
+        var wdo = (WeatherDataObject*)Module1.calloc(1, 116);
+        var summary = (byte*)Module1.calloc(1, 88);
+        summary[0] = 2;
+        Module1._write(fd, summary, 88);
+        summary[0] = 3;
+        Module1._write(fd, summary, 88);
+        for (var i = 0; i < records; i++)
+        {
+            Module1.epn(wdo);
+            Module1.epu(wdo, 60);
+            Module1.eps(wdo, (short)(360 + 180 * i));
+            *(short*)((byte*)wdo + 34) = (short)(600 + 60 * i);
+            *((byte*)wdo + 56) = (byte)(80 - 8 * i);
+            *((byte*)wdo + 57) = (byte)(3 + 2 * i);
+            *(short*)((byte*)wdo + 60) = (short)(40 * i);
+            Module1._write(fd, (byte*)wdo + 28, 88);
+        }
+        Module1.close(fd);
+    }
+
+    static void Main(string[] args)
+    {
+        Module1.cnp = args.Length > 0 && args[0] == "C" ? 1 : 0;
+        var folder = Path.Combine(Path.GetTempPath(), "weatherlink-example");
+        Directory.CreateDirectory(folder);
+        WriteDay(folder, 15, 5);
+
+        var db = (WeatherDatabase*)Module1.calloc(1, (uint)sizeof(WeatherDatabase));
+        if (Module1.esx(db, Str(folder)) != 0)
+        {
+            Console.WriteLine("cannot open " + folder);
+            return;
+        }
+        var wdo = (WeatherDataObject*)Module1.calloc(1, 116);
+        var record = (DataRecord*)((byte*)wdo + 28);
+        var date = (DateTime*)Module1.calloc(1, (uint)sizeof(DateTime));
+        var text = (sbyte*)Module1.calloc(1, 32);
+        var unit = Module1.cnp == 1 ? "C" : "F";
+        for (var recNo = 0; Module1.etk(db, record, recNo) == 0; recNo++)
+        {
+            if (*(byte*)record != 1)
+                continue;    // a daily-summary record
+            Module1.etn(db, date);
+            Module1.dfq(date, text);
+            float temperature = Module1.enr(*(short*)((byte*)wdo + 34));
+            float humidity = *((byte*)wdo + 56), wind = *((byte*)wdo + 57), solar = *(short*)((byte*)wdo + 60);
+            Console.WriteLine("{0,-16} temperature {1,5:0.0} {2}  dew point {3,5:0.0} {2}  THSW {4,5:0.0} {2}",
+                new string(text), Module1.enm(*(short*)((byte*)wdo + 34), false), unit,
+                Module1.enm(Module1.eom(temperature, humidity)), Module1.enm(Module1.eos(temperature, humidity, wind, solar)));
+        }
+        Module1.etc(db);
+        Directory.Delete(folder, true);
+    }
+}
