@@ -86,6 +86,23 @@ public unsafe class ContainerTests
     }
 
     [Fact]
+    public void WindowWrappersPassMessagesOn()
+    {
+        var edit = Native.Window("EDIT");
+        Module1.PostMessageA(edit, 0x102, 'o', 0);
+        Module1.PostMessageA(edit, 0x102, 'k', 0);
+        var msg = Native.New<tagMSG>();
+        while (Module1.GetMessage(msg, null, 0, 0) != 0)
+            Module1.DispatchMessage(msg);
+        Module1.SendMessage(edit, 0x102, '!', 0);
+        var text = stackalloc sbyte[16];
+        Module1.GetWindowTextA(edit, text, 16);
+        Assert.Equal("ok!", Native.Text(text));
+        Assert.Equal(1, Module1.MessageBox(null, Native.Str("Saved."), null, 0));
+        Assert.Equal("Saved.", Native.LastMessageBox());
+    }
+
+    [Fact]
     public void FileWrappersCopyMoveAndDelete()
     {
         var dir = Path.Combine(Path.GetTempPath(), "wl-files-" + System.Guid.NewGuid().ToString("N"));

@@ -204,10 +204,13 @@ public unsafe class RealTimeBarTests
         var va = (VerticalAxis*)Native.New<byte>(496);
         (va->maxAxis, va->minAxis, va->min_tick_value_to_plot, va->tick_size, va->vert_height) = (100f, 0f, 150, 2, 101);
         var ticks = Bar(Icon(50f, 40f, 20f, 80f, 0, "Temp"), Icon(50f, 40f, 32767f, 60f, 0, "Hum"));
-        ticks->index = 1;
-        ticks->rtb_colors[1] = 0x00FF00;
+        ticks->rtb_colors[0] = 0x00FF00;
         Module1.ecx(ticks, va);
-        Assert.Equal("SelectPen 0 2 00FF00\nMoveTo 28 90\nLineTo 48 90\n", Native.Record(ticks->hdcMain));
+        Assert.Equal("SelectPen 0 2 00FF00\nMoveTo 4 130\nLineTo 24 130\nMoveTo 4 70\nLineTo 24 70\n", Native.Record(ticks->hdcMain));
+        ticks->index = 1;
+        ticks->hdcMain = Native.stub_create_dc(1);
+        Module1.ecx(ticks, va);                                   // a maximum only
+        Assert.Equal("SelectPen 0 2 000000\nMoveTo 28 90\nLineTo 48 90\n", Native.Record(ticks->hdcMain));
     }
 
     [Fact]
