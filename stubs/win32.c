@@ -212,10 +212,10 @@ API void *GetDlgItem(void *dlg, int id)
 API void *GetParent(void *h) { Win *w = win(h); return w ? H(w->parent) : NULL; }
 API int DefWindowProcA(void *h, unsigned msg, unsigned wp, int lp) { return 0; }
 
-static int builtin(Win *w, unsigned msg, unsigned wp, int lp)
+static int builtin(Win *w, int proc, unsigned msg, unsigned wp, int lp)
 {
     char *s = (char *)(intptr_t)lp;
-    switch (w->proc) {
+    switch (proc) {
     case PROC_BUTTON:
         if (msg == 240) return w->check;                       /* BM_GETCHECK */
         if (msg == 241) { w->check = (int)wp; return 0; }      /* BM_SETCHECK */
@@ -276,12 +276,7 @@ API int CallWindowProcA(int proc, void *h, unsigned msg, unsigned wp, int lp)
     Win *w = win(h);
     if (proc >= PROC_FIRST_REGISTERED && proc < PROC_FIRST_REGISTERED + nprocs)
         return procs[proc - PROC_FIRST_REGISTERED](h, msg, wp, lp);
-    if (!w) return 0;
-    int saved = w->proc, result;
-    w->proc = proc;
-    result = builtin(w, msg, wp, lp);
-    w->proc = saved;
-    return result;
+    return w ? builtin(w, proc, msg, wp, lp) : 0;
 }
 
 API int SendMessageA(void *h, unsigned msg, unsigned wp, int lp)

@@ -18,6 +18,14 @@ internal partial class Module1
         return Path.Combine(folder, string.Format("{0:D4}-{1:D2}.wlk", year, month));
     }
 
+    private static unsafe int OpenMonthFile(string path)
+    {
+        var name = Marshal.StringToHGlobalAnsi(path);
+        var fd = _open((sbyte*)name, ReadWriteBinary, 0);
+        Marshal.FreeHGlobal(name);
+        return fd;
+    }
+
     private static unsafe int OpenMonth(WeatherDatabase* db, int index)
     {
         byte* raw = (byte*)db;
@@ -28,9 +36,7 @@ internal partial class Module1
 
         etc(db);
         byte* month = raw + MonthIndexOffset + index * MonthIndexEntrySize;
-        var name = Marshal.StringToHGlobalAnsi(MonthFileName(db, *(short*)(month + MonthNumberField), *(short*)(month + MonthYearField)));
-        var fd = _open((sbyte*)name, ReadWriteBinary, 0);
-        Marshal.FreeHGlobal(name);
+        var fd = OpenMonthFile(MonthFileName(db, *(short*)(month + MonthNumberField), *(short*)(month + MonthYearField)));
         if (fd < 0 || esr((HeaderBlock*)db, fd) != HeaderBlockSize)
         {
             if (fd >= 0)
@@ -65,9 +71,7 @@ internal partial class Module1
                 continue;
             }
 
-            var name = Marshal.StringToHGlobalAnsi(file);
-            var fd = _open((sbyte*)name, ReadWriteBinary, 0);
-            Marshal.FreeHGlobal(name);
+            var fd = OpenMonthFile(file);
             if (fd < 0)
             {
                 return -1;
