@@ -1,7 +1,8 @@
 // A day of archive records in a new station folder, opened with esx and read back with etk: each
 // record's date and time, outside temperature, dew point and THSW index, in the unit cnp sets (run
 // with C for Celsius). The example keeps the outside temperature (tenths of °F) at +34 of the
-// weather data object, humidity at +56, wind speed (mph) at +57 and solar radiation at +60.
+// weather data object, humidity (tenths of %) at +44, wind speed (tenths of mph) at +52 and solar
+// radiation at +60.
 using System;
 using System.IO;
 
@@ -33,8 +34,8 @@ static unsafe class Program
             Module1.epu(wdo, 60);
             Module1.eps(wdo, (short)(360 + 180 * i));
             *(short*)((byte*)wdo + 34) = (short)(600 + 60 * i);
-            *((byte*)wdo + 56) = (byte)(80 - 8 * i);
-            *((byte*)wdo + 57) = (byte)(3 + 2 * i);
+            *(short*)((byte*)wdo + 44) = Module1.ent(80 - 8 * i);
+            *(short*)((byte*)wdo + 52) = (short)(30 + 20 * i);
             *(short*)((byte*)wdo + 60) = (short)(40 * i);
             Module1._write(fd, (byte*)wdo + 28, 88);
         }
@@ -66,7 +67,7 @@ static unsafe class Program
             Module1.etn(db, date);
             Module1.dfq(date, text);
             float temperature = Module1.enr(*(short*)((byte*)wdo + 34));
-            float humidity = *((byte*)wdo + 56), wind = *((byte*)wdo + 57), solar = *(short*)((byte*)wdo + 60);
+            float humidity = Module1.enr(*(short*)((byte*)wdo + 44)), wind = Module1.enr(*(short*)((byte*)wdo + 52)), solar = *(short*)((byte*)wdo + 60);
             Console.WriteLine("{0,-16} temperature {1,5:0.0} {2}  dew point {3,5:0.0} {2}  THSW {4,5:0.0} {2}",
                 new string(text), Module1.enm(*(short*)((byte*)wdo + 34), false), unit,
                 Module1.enm(Module1.eom(temperature, humidity)), Module1.enm(Module1.eos(temperature, humidity, wind, solar)));

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
 // Soil and leaf values of a weather data object, and the text forms of shorts, floats and dates.
-// The sensors' bytes: soil moisture 1-4 at +66, leaf wetness 1-4 at +86, leaf temperature 1-4 at
-// +92, soil temperature 1-4 at +98; temperatures are stored as °F + 90, 255 is "no value".
+// The sensors' bytes: leaf temperature 1-4 at +66, soil temperature 1-4 at +86, soil moisture 1-4 at
+// +92, leaf wetness 1-4 at +98; temperatures are stored as °F + 90, 255 is "no value".
 internal partial class Module1
 {
     private static unsafe float SensorByte(WeatherDataObject* wdo, int offset, bool temperature)
@@ -18,11 +18,11 @@ internal partial class Module1
         float result;
         if (soilVar >= WeatherDataID.SoilMoisture1 && soilVar <= WeatherDataID.SoilMoisture4)
         {
-            result = SensorByte(wdo, 66 + (soilVar - WeatherDataID.SoilMoisture1), false);
+            result = SensorByte(wdo, 92 + (soilVar - WeatherDataID.SoilMoisture1), false);
         }
         else if (soilVar >= WeatherDataID.SoilTemp1 && soilVar <= WeatherDataID.SoilTemp4)
         {
-            result = SensorByte(wdo, 98 + (soilVar - WeatherDataID.SoilTemp1), true);
+            result = SensorByte(wdo, 86 + (soilVar - WeatherDataID.SoilTemp1), true);
         }
         else
         {
@@ -37,11 +37,11 @@ internal partial class Module1
         float result;
         if (leafVar >= WeatherDataID.LeafWetness1 && leafVar <= WeatherDataID.LeafWetness4)
         {
-            result = SensorByte(wdo, 86 + (leafVar - WeatherDataID.LeafWetness1), false);
+            result = SensorByte(wdo, 98 + (leafVar - WeatherDataID.LeafWetness1), false);
         }
         else if (leafVar >= WeatherDataID.LeafTemp1 && leafVar <= WeatherDataID.LeafTemp4)
         {
-            result = SensorByte(wdo, 92 + (leafVar - WeatherDataID.LeafTemp1), true);
+            result = SensorByte(wdo, 66 + (leafVar - WeatherDataID.LeafTemp1), true);
         }
         else
         {

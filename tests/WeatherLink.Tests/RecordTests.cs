@@ -74,13 +74,15 @@ public unsafe class RecordTests
 
         var s = stackalloc sbyte[32];
         Assert.Equal("---", Native.Text(Module1.esd(wdo, WeatherDataID.SoilMoisture1, s)));
-        *((byte*)wdo + 67) = 45;
+        *((byte*)wdo + 93) = 45;
         Assert.Equal("45", Native.Text(Module1.esd(wdo, WeatherDataID.SoilMoisture2, s)));
-        *((byte*)wdo + 98) = 160;
+        *((byte*)wdo + 86) = 160;
         Assert.Equal("70", Native.Text(Module1.esd(wdo, WeatherDataID.SoilTemp1, s)));
-        *((byte*)wdo + 87) = 12;
+        *((byte*)wdo + 99) = 12;
         Assert.Equal("12", Native.Text(Module1.esg(wdo, WeatherDataID.LeafWetness2, s)));
         Assert.Equal("---", Native.Text(Module1.esg(wdo, WeatherDataID.LeafTemp1, s)));
+        *((byte*)wdo + 67) = 150;
+        Assert.Equal(60f, Module1.esf(wdo, WeatherDataID.LeafTemp2));
         Assert.Equal(-32768f, Module1.esc(wdo, WeatherDataID.LeafTemp1));
 
         var dro = (DataRecordObject*)wdo;
