@@ -9,6 +9,8 @@ public class IndicesTests
         Assert.Equal(48.66f, Module1.eom(68f, 50f), 2);
         Assert.Equal(-32768f, Module1.eom(68f, 0.5f));
         Assert.Equal(69.05f, Module1.eoo(70f, 50f), 2);      // below 80 °F: the simple form
+        Assert.Equal(30f, Module1.eoo(30f, 60f));            // below 57 °F: the air temperature
+        Assert.Equal(59.47f, Module1.eoo(60f, 50f), 2);      // 57-68 °F: on the way to the simple form
         Assert.Equal(99.68f, Module1.eoo(90f, 60f), 2);      // the regression
         Assert.Equal(101.78f, Module1.eoo(85f, 90f), 2);     // high-humidity adjustment
         Assert.Equal(94.12f, Module1.eoo(100f, 10f), 2);     // low-humidity adjustment
@@ -22,8 +24,8 @@ public class IndicesTests
     [Fact]
     public void ThwInEachBranchAndThsw()
     {
-        Assert.Equal(0.27f, Module1.eor(20f, 50f, 15f), 2);       // cool and windy: HI + WC - T
-        Assert.Equal(14.05f, Module1.eor(20f, 50f, 2f), 2);       // cool and calm: HI
+        Assert.Equal(6.22f, Module1.eor(20f, 50f, 15f), 2);       // cold and windy: HI + WC - T, the wind chill
+        Assert.Equal(20f, Module1.eor(20f, 50f, 2f));              // cold and calm: HI, the temperature
         Assert.Equal(102.31f, Module1.eor(100f, 30f, 6f), 2);     // hot, up to 6 mph: HI
         Assert.Equal(94.42f, Module1.eor(100f, 30f, 20f), 2);     // hot and windy
         Assert.Equal(66.26f, Module1.eor(100f, 30f, 80f), 2);     // above 70 mph

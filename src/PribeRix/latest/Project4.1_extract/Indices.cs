@@ -4,13 +4,18 @@ using System;
 internal partial class Module1
 {
 	// Heat index: the US National Weather Service's formula (Steadman's simple form below 80 °F,
-	// the Rothfusz regression with its low- and high-humidity adjustments above).
+	// the Rothfusz regression with its low- and high-humidity adjustments above). Below 57 °F it is the
+	// air temperature, and from 57 °F to 68 °F it moves linearly from the air temperature to the formula.
 	internal static float eoo(float tempValue, float humValue)
 	{
 		double t = tempValue, rh = humValue;
 		if (tempValue == -32768f || humValue == -32768f || rh < 0.0 || rh > 100.0)
 		{
 			return -32768f;
+		}
+		if (t < 57.0)
+		{
+			return tempValue;
 		}
 		double heatIndex = 0.5 * (t + 61.0 + (t - 68.0) * 1.2 + rh * 0.094);
 		if ((heatIndex + t) / 2.0 >= 80.0)
@@ -25,6 +30,10 @@ internal partial class Module1
 			{
 				heatIndex += (rh - 85.0) / 10.0 * ((87.0 - t) / 5.0);
 			}
+		}
+		if (t < 68.0)
+		{
+			heatIndex = t + (heatIndex - t) * (t - 57.0) / 11.0;
 		}
 		return (float)heatIndex;
 	}
