@@ -9,6 +9,10 @@ using Microsoft.Win32;
 		{
 			int i;
 			float maxes = 0.0f, mins = 0.0f, hold_max = 32767.0f, hold_min = -32768.0f;
+			rtb->newMax = rtb->maxAxis;
+			rtb->newMin = rtb->minAxis;
+			rtb->newMax2 = rtb->maxAxis2;
+			rtb->newMin2 = rtb->minAxis2;
 			for (i = 0; i < rtb->numIcons; i++)
 			{
 				if (rtb->icons[i].val1 == rtb->icons[i].val2)

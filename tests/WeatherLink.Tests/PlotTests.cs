@@ -195,6 +195,11 @@ public unsafe class RealTimeBarTests
         Assert.Equal("SetTextColor 000000\nSetTextAlign 30\nTextOut 14 176 Temp\nSetTextColor 0000FF\nSetTextAlign 30\nTextOut 38 176 Wind\n",
             Native.Record(bar->hdcMain));
 
+        var one = Bar(Icon(50f, 40f, 32767f, -32768f, 0, "Temp"));  // only the bottom bound moves
+        (one->maxAxis, one->minAxis, one->maxAxis2, one->minAxis2, one->hasWind) = (40f, 0f, 60f, 5f, 1);
+        Module1.ecv(one);
+        Assert.Equal((40f, 50f, 60f, 5f), (one->maxAxis, one->minAxis, one->maxAxis2, one->minAxis2));
+
         var steady = Bar(Icon(50f, 40f, 32767f, -32768f, 0, "Temp"));
         (steady->maxAxis, steady->minAxis) = (40f, 60f);
         Module1.ecv(steady);
