@@ -223,7 +223,8 @@ static int builtin(Win *w, int proc, unsigned msg, unsigned wp, int lp)
     case PROC_EDIT:
         if (msg == 0x102) {                                    /* WM_CHAR */
             size_t n = strlen(w->text);
-            if (n + 1 < sizeof w->text) { w->text[n] = (char)wp; w->text[n + 1] = 0; }
+            if (wp == 8) { if (n) w->text[n - 1] = 0; }        /* backspace */
+            else if (n + 1 < sizeof w->text) { w->text[n] = (char)wp; w->text[n + 1] = 0; }
             return 0;
         }
         if (msg == 0xB1) {                                     /* EM_SETSEL */

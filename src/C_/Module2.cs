@@ -60,7 +60,7 @@ internal partial class Module1
         if (txIdValue >= 0 && txIdValue <= 7)
         {
             sbyte* flags = (sbyte*)wdo + WdoFlagsOffset;
-            *flags = (sbyte)(*(byte*)flags | (txIdValue & 7));
+            *flags = (sbyte)((*(byte*)flags & 248) | (txIdValue & 7));
             result = true;
         }
         else
@@ -929,6 +929,7 @@ internal partial class Module1
 
             if (AddPointer((Pointers*)rainDb, (void*)copy) == -1)
             {
+                free((void*)copy);
                 result = -1;
             }
             else
@@ -1049,11 +1050,11 @@ internal partial class Module1
         int connection = *(int*)((byte*)ftp + FtpConnectionOffset);
         if (connection == 0 || *(int*)((byte*)ftp + FtpSessionOffset) == 0)
         {
-            result = true;
+            result = false;
         }
         else if (FtpGetFileA((void*)connection, remoteFileName, localFileName, 0, 128u, 2u, 0u) == 0)
         {
-            result = true;
+            result = false;
         }
         else
         {

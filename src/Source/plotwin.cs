@@ -10,7 +10,8 @@ internal unsafe partial class Module1
         if (plot->type == PlotType.plotHIGH_LOW)
             newDate->aHour = 1;
         for (int i = 0; i < plot->varCount; i = i + 1)
-            CopyDateTime(&plot->varID[i]->dataFile, newDate);
+            if (IsAfter(&plot->varID[i]->dataEnd, newDate))
+                CopyDateTime(newDate, &plot->varID[i]->dataEnd);
     }
     
     // find earliest date of a given plot
@@ -314,6 +315,7 @@ internal unsafe partial class Module1
             character = wParam;
             switch (character)
             {
+                case 8:
                 case 45:
                 case '0':
                 case '1':

@@ -491,6 +491,9 @@ internal partial class Module1
         }
         else
         {
+            for (int value; (value = dataStream.ReadByte()) != -1; receiveBuffer++)
+                *receiveBuffer = (byte)value;
+            dataStream.Close();
             result = 1;
         }
         return result;

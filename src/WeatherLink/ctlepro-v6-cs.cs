@@ -526,7 +526,10 @@ using Microsoft.Win32;
 					result = 0;
 				}
 				else
+				{
+					free(pStackRec);
 					result = -1;
+				}
 			}
 			return result;
 		}

@@ -837,11 +837,11 @@ internal partial class Module1
     internal unsafe static int intCompare(void* a, void* b)
     {
         int result;
-        if (*(int*)a < *(short*)b)
+        if (*(int*)a < *(int*)b)
         {
             result = -1;
         }
-        else if (*(int*)a > *(short*)b)
+        else if (*(int*)a > *(int*)b)
         {
             result = 1;
         }

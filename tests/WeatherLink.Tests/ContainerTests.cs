@@ -78,8 +78,8 @@ public unsafe class ContainerTests
     {
         int one = 1, two = 2;
         Assert.Equal((-1, 1, 0), (Module1.LongCompare(&one, &two), Module1.LongCompare(&two, &one), Module1.LongCompare(&one, &one)));
-        short shortTwo = 2;
-        Assert.Equal(-1, Module1.intCompare(&one, &shortTwo));
+        int big = 65537;
+        Assert.Equal((-1, 1), (Module1.intCompare(&two, &big), Module1.intCompare(&big, &two)));
         sbyte* apple = Native.Str("apple"), pear = Native.Str("pear");
         Assert.True(Module1.AlphaSort(&apple, &pear) < 0);
         Assert.Equal("APPLE 1", Native.Text(Module1.MakeUpper(Native.Str("apple 1"))));

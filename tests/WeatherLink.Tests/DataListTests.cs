@@ -65,4 +65,34 @@ public unsafe class DataListTests
         *(short*)((byte*)station + 1152) = 2;
         Assert.True(Module1.GetStationDataList(station) == null);
     }
+
+    // each block is free again: the next allocations of its size hand it out
+    static bool Freed(uint size, params long[] blocks)
+    {
+        var handedOut = new System.Collections.Generic.List<long>();
+        for (var i = 0; i < 8; i++) handedOut.Add((long)Module1.malloc(size));
+        return System.Array.TrueForAll(blocks, handedOut.Contains);
+    }
+
+    [Fact]
+    public void DestroyingReleasesWhatIsOwned()
+    {
+        var v = Module1.ddi(Native.New<DataVariable>());
+        v->myDataSets = Module1.ddw(Native.New<DataSets>());
+        v->myDataSets->sets = Module1.ddq(Native.New<DataSet>());
+        Module1.ddz(v->myDataSets, Native.Str("Station"));
+        var set = v->myDataSets->sets;
+        Module1.ddj(v);
+        Assert.True(Freed((uint)sizeof(DataSet), (long)set));
+
+        var ds = Module1.ddq(Native.New<DataSet>());
+        ds->myDataLists = Module1.dfg(Native.New<DataLists>(), null);
+        var list = ds->myDataLists->listHeads = Module1.del(Native.New<DataList>(), null);
+        list->next = Module1.del(Native.New<DataList>(), null);
+        list->head = Module1.def(Native.New<DataListElement>(), null);
+        list->head->next = Module1.def(Native.New<DataListElement>(), null);
+        long secondList = (long)list->next, secondElement = (long)list->head->next;
+        Module1.dds(ds);
+        Assert.True(Freed((uint)sizeof(DataList), secondList, secondElement));
+    }
 }

@@ -115,6 +115,10 @@ public unsafe class InternetTests
             Assert.Equal("GET http://www.wxupload.example/bin.php?station=Home&date=12345&time=600 HTTP/1.1", server.RequestLine);
             Assert.Equal(3, data.Length);
         }
+        var buffer = Native.New<byte>(16);
+        using (new Replacement(200, new byte[] { 1, 2, 3 }))
+            Assert.Equal(1, Module1.GetArchiveDataFromServer(station, buffer));
+        Assert.Equal((1, 2, 3), (buffer[0], buffer[1], buffer[2]));
         var here = Directory.GetCurrentDirectory();
         var dir = Path.Combine(Path.GetTempPath(), "wl-web-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);

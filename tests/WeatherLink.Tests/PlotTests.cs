@@ -48,6 +48,9 @@ public unsafe class PlotModelTests
         plot->type = PlotType.plotHIGH_LOW;
         Module1.dwj(plot, newest);
         Assert.Equal(1, newest->aHour);
+        Module1.dfn(newest, 1, 10, 2024);
+        Module1.dwj(plot, newest);
+        Assert.Equal(20, newest->day);                // the latest end among the variables
 
         Module1.dwr(plot, Variable(1, 1, -32768f));  // no data
         Assert.Equal(-1, Module1.dwn(plot));

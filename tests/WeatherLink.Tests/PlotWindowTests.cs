@@ -25,6 +25,9 @@ public unsafe class PlotWindowTests
         var text = stackalloc sbyte[32];
         Module1.GetWindowTextA(edit, text, 32);
         Assert.Equal("1-.9", Native.Text(text));
+        Module1.MinMaxEditProc(edit, 0x102, 8, 0);   // backspace
+        Module1.GetWindowTextA(edit, text, 32);
+        Assert.Equal("1-.", Native.Text(text));
         received.Clear();
         Assert.Equal(0, Module1.MinMaxEditProc(edit, 0x100, 0x0D, 0));
         Assert.Equal((273u, 504u, (int)edit), Assert.Single(received));

@@ -30,6 +30,8 @@ public unsafe class RecordTests
         Assert.True(Module1.epx(wdo));
         Module1.eqb(wdo, 1);
         Assert.Equal((short)1, Module1.eqa(wdo));
+        Assert.True(Module1.epz(wdo, 4));                   // a new icon keeps the edit status and the flag
+        Assert.Equal(((short)1, true), (Module1.eqa(wdo), Module1.epx(wdo)));
         Assert.False(Module1.eqe(wdo, 8));
         Assert.True(Module1.eqe(wdo, 2));
         Assert.Equal((short)2, Module1.eqc(wdo));

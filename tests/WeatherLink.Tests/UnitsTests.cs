@@ -45,6 +45,7 @@ public class UnitsTests
         Assert.Equal(0.1f, Module1.eof((ushort)10, (sbyte)1, false), 4);
         Assert.Equal(0.1f, Module1.eog((ushort)(10 + (1 << 12)), false), 4);
         Assert.Equal((ushort)32768, Module1.eok((short)5000, (sbyte)1));
+        Assert.Equal((sbyte)0, Module1.eoh(32768));           // the missing code has no rain type
 
         Assert.Equal((short)-32768, Module1.ent(101f));
         Assert.Equal((byte)55, Module1.enu(54.6f));

@@ -80,7 +80,7 @@ partial class Module1 {
 	}
 	internal static unsafe int dcy(DatabaseConverter* a, WeatherRecord5_1* wR) {
 		int n = _read(a->fd, &wR->isArchiveRecord, (uint)(a->lengthWDATRecord));
-		if (n == (-1)) {
+		if (n != a->lengthWDATRecord) {
 			return (0);
 		} else {
 			return (1);
@@ -204,7 +204,7 @@ partial class Module1 {
 			ezz(v->tipLabel);
 		}
 		if (v->myDataSets != null) {
-			ddj((DataVariable*)v->myDataSets);
+			ddx(v->myDataSets);
 			delete(v->myDataSets);
 		}
 	}
@@ -365,7 +365,7 @@ partial class Module1 {
 		ds->currentOffset = 0;
 		ds->active = 0;
 		if (ds->myDataLists != (DataLists*)0) {
-			ddr((DataSet*)ds->myDataLists);
+			dfh(ds->myDataLists);
 			delete(ds->myDataLists);
 		}
 	}

@@ -879,7 +879,7 @@ internal partial class Module1
 	internal static float eog(ushort rainCode, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
-		if (rainCode == -32768)
+		if (rainCode == 32768)
 		{
 			result = -32768f;
 		}
@@ -915,7 +915,7 @@ internal partial class Module1
 	internal static sbyte eoh(ushort rainCode)
 	{
 		sbyte result;
-		if (rainCode == -32768)
+		if (rainCode == 32768)
 		{
 			result = 0;
 		}
@@ -1592,7 +1592,7 @@ internal partial class Module1
 		bool result;
 		if (wIcon >= 0 && wIcon < 16)
 		{
-			*(sbyte*)((IntPtr)data + 30) = (sbyte)(wIcon & 15);
+			*(sbyte*)((IntPtr)data + 30) = (sbyte)((*(byte*)((IntPtr)data + 30) & 240) | (wIcon & 15));
 			result = true;
 		}
 		else
