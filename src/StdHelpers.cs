@@ -1,4 +1,4 @@
-// The C++ library's allocators, "too long" throws and list iterator dereference that WeatherLink.-E.cs
+// The C++ library's allocators, "too long" throws and list iterator dereference that AxesAndWrappers.cs
 // calls, on the 32-bit layouts it reads (list node: next, prev, value at +8; 4-byte elements).
 internal partial class Module1 {
     internal static unsafe RealTimeWindow** czj(std.ct.cu* iterator) {

@@ -1,4 +1,4 @@
-// The C++ library's list and vector pieces WeatherClassLib/Module1.cs calls, on the 32-bit layouts it
+// The C++ library's list and vector pieces DatesAndLists.cs calls, on the 32-bit layouts it
 // reads (list node: next +0, prev +4, value +8; iterator: container, node +4; ExpModInfo 36 bytes).
 internal partial class Module1
 {

@@ -1,4 +1,4 @@
-// The C++ library pieces ctlepro-v6-cs.cs calls, on the 32-bit layouts it reads
+// The C++ library pieces RealTimeBarAndContainers.cs calls, on the 32-bit layouts it reads
 // (tree node: left, parent, right, value at +12; vector iterator: container, element pointer +4).
 	internal unsafe partial class Module1
 	{

@@ -1,4 +1,4 @@
-// The list containers app/Module1.cs builds on, on the layouts it reads:
+// The list containers VectorsListsAndDialogs.cs builds on, on the layouts it reads:
 // Longs (and Pointers, DateList) keep an int array at +4, the grow step at +8, the allocated size
 // at +12 and the count at +16; Ints keeps its array at +0, grow step +8, count +12, size +16.
 internal partial class Module1
