@@ -1,6 +1,4 @@
 using System;
-using Preserialized;
-using static Preserialized.Methods;
 using System.IO;
 
 partial class Module1 {
@@ -31,13 +29,13 @@ partial class Module1 {
 		a->all[14] = (sbyte)0x01;
 	}
 	internal static unsafe int dca(HeaderBlock5_1* a, int fd) {
-		if (_lseek(fd, 0, (int)SEEK.BEG) < 0) {
+		if (_lseek(fd, 0, SEEK_SET) < 0) {
 			return -1;
 		}
 		return _read(fd, a, 208u);
 	}
 	internal static unsafe int dcb(HeaderBlock5_1* a, int fd) {
-		if (_lseek(fd, 0, (int)SEEK.BEG) < 0) {
+		if (_lseek(fd, 0, SEEK_SET) < 0) {
 			return -1;
 		}
 		return _write(fd, a, 208u);
@@ -89,7 +87,7 @@ partial class Module1 {
 	internal static unsafe void dda(WeatherDataObject* o) {
 	}
 	internal static unsafe int ddb(DatabaseConverter* a, int recNo) {
-		if ((_lseek(a->fd, recNo * a->lengthWDATRecord + 208, (int)SEEK.BEG)) == -1) {
+		if ((_lseek(a->fd, recNo * a->lengthWDATRecord + 208, SEEK_SET)) == -1) {
 			return (-1);
 		} else {
 			return (0);
@@ -100,7 +98,7 @@ partial class Module1 {
 	}
 	internal static unsafe PalmDatabaseImporter* ddd(PalmDatabaseImporter* a) { return a; }
 	internal static unsafe int ddf(PalmDatabaseImporter* a, sbyte* name) {
-		a->fd = _open(name, 32770, Methods.S_IREAD | Methods.S_IWRITE);
+		a->fd = _open(name, 32770, S_IREAD | S_IWRITE);
 		if (a->fd == -1) {
 			return 0;
 		} else {

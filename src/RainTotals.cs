@@ -61,7 +61,7 @@ internal partial class Module1
     // Save the records, one after another, to the file the database names.
     internal static unsafe void eus(RainDatabase* rainDb)
     {
-        var fd = _open((sbyte*)rainDb + RainFileNameOffset, WriteCreateTruncateBinary, Preserialized.Methods.S_IREAD | Preserialized.Methods.S_IWRITE);
+        var fd = _open((sbyte*)rainDb + RainFileNameOffset, WriteCreateTruncateBinary, S_IREAD | S_IWRITE);
         if (fd < 0)
             return;
         int count = *(int*)((byte*)rainDb + RainCountOffset);

@@ -248,7 +248,7 @@ internal partial class Module1
     internal static unsafe int esr(HeaderBlock* header, int fd)
     {
         int result;
-        if (_lseek(fd, 0, 0) < 0)
+        if (_lseek(fd, 0, SEEK_SET) < 0)
         {
             result = -1;
         }
@@ -263,7 +263,7 @@ internal partial class Module1
     internal static unsafe int ess(HeaderBlock* header, int fd)
     {
         int result;
-        if (_lseek(fd, 0, 0) < 0)
+        if (_lseek(fd, 0, SEEK_SET) < 0)
         {
             result = -1;
         }
@@ -645,7 +645,7 @@ internal partial class Module1
         int result;
         byte* raw = (byte*)db;
         *(sbyte*)(raw + SequentialReadOffset) = 0;
-        if (_lseek(*(int*)(raw + FileHandleOffset), recNo * *(int*)(raw + RecordSizeOffset) + HeaderBlockSize, 0) == -1)
+        if (_lseek(*(int*)(raw + FileHandleOffset), recNo * *(int*)(raw + RecordSizeOffset) + HeaderBlockSize, SEEK_SET) == -1)
         {
             result = -1;
         }

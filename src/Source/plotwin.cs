@@ -594,10 +594,10 @@ internal unsafe partial class Module1
         int dateTime;
     
         // if the list is empty, do nothing
-        if (SendDlgItemMessageA(dialog->m_hWnd, 1013, 0x18B, 0, 0) == 0)
+        if (SendDlgItemMessageA(dialog->m_hWnd, 1013, LB_GETCOUNT, 0, 0) == 0)
             return;
     
-        dateTime= SendDlgItemMessageA(dialog->m_hWnd, 1013, 0x188, 0, 0);
+        dateTime= SendDlgItemMessageA(dialog->m_hWnd, 1013, LB_GETCURSEL, 0, 0);
         if (dateTime >= 0)
         {
             SendDlgItemMessageA(dialog->m_hWnd, 1013, 0x182, (uint)dateTime, 0);
@@ -721,13 +721,13 @@ internal unsafe partial class Module1
         int result;
         switch (message)
         {
-            case 272: //receive when box is created
+            case WindowMessage.WM_INITDIALOG: //receive when box is created
                 ecb(dialog);
                 CenterWindow(hWnd);
                 result= 1; //true
                 break;
             
-            case 273: //receive when button in the window is pressed
+            case WindowMessage.WM_COMMAND: //receive when button in the window is pressed
                 switch (wParam)
                 {
                     case 1: //ok

@@ -1,4 +1,5 @@
-// The C++ library's containers and iterators, k.Progress.State and Preserialized.Methods, as the code names them.
+// The C++ library's containers and iterators and k.Progress.State, as the code names them, and the C runtime's
+// file-permission and seek constants.
 namespace std {
 internal struct _Container_base_aux {} internal struct _Iterator_base_aux {} internal struct az {}
 internal struct ct { internal struct cu {} internal struct cv {} }
@@ -20,4 +21,4 @@ internal struct lk { internal unsafe struct _Node { internal _Node* _Left; inter
 internal struct lp {} internal struct lq {} internal struct ma {} internal unsafe struct mb { internal int _Mycont; internal sbyte** _Myfirst; internal sbyte** _Mylast; internal sbyte** _Myend; } internal struct mc {} internal struct md {} internal struct me {} internal struct mg {}
 }
 namespace k { internal class Progress { internal enum State { } } }
-namespace Preserialized { internal static class Methods { internal const int S_IREAD = 0x100; internal const int S_IWRITE = 0x80; } internal enum SEEK { BEG = 0, CUR = 1, END = 2 } }
+internal partial class Module1 { internal const int S_IREAD = 0x100, S_IWRITE = 0x80, SEEK_SET = 0; }
