@@ -644,6 +644,6 @@ internal partial class Module1 {
     }
 
     internal static unsafe void DateListDestroy(DateList* list) {
-        dtb((Longs*)list);
+        DeleteLongs((Longs*)list);
     }
 }

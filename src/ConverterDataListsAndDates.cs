@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 partial class Module1 {
-	internal static unsafe sbyte* dby(sbyte* path, sbyte* tmpStr) {
+	internal static unsafe sbyte* GetDirectoryOfPath(sbyte* path, sbyte* tmpStr) {
 		int i;
 		int slLoc = 0;
 		for (i = 0; i < strlen(path); i++) {
@@ -16,7 +16,7 @@ partial class Module1 {
 		tmpStr[i] = 0x00;
 		return (tmpStr);
 	}
-	internal static unsafe void dbz(HeaderBlock5_1* a) {
+	internal static unsafe void InitHeaderBlock5_1(HeaderBlock5_1* a) {
 		memset(a, 0, 208u);
 
 		a->all[0] = (sbyte)'W';
@@ -28,19 +28,19 @@ partial class Module1 {
 		a->all[6] = (sbyte)'0';
 		a->all[14] = (sbyte)0x01;
 	}
-	internal static unsafe int dca(HeaderBlock5_1* a, int fd) {
+	internal static unsafe int ReadHeaderBlock5_1(HeaderBlock5_1* a, int fd) {
 		if (_lseek(fd, 0, SEEK_SET) < 0) {
 			return -1;
 		}
 		return _read(fd, a, 208u);
 	}
-	internal static unsafe int dcb(HeaderBlock5_1* a, int fd) {
+	internal static unsafe int WriteHeaderBlock5_1(HeaderBlock5_1* a, int fd) {
 		if (_lseek(fd, 0, SEEK_SET) < 0) {
 			return -1;
 		}
 		return _write(fd, a, 208u);
 	}
-	internal static unsafe int dcd(DatabaseConverter* a) {
+	internal static unsafe int CloseConverter(DatabaseConverter* a) {
 		if (a->fd > 0) {
 			close(a->fd);
 			a->fd = (-1);
@@ -51,32 +51,32 @@ partial class Module1 {
 	}
 	internal static unsafe void dcj(DailySummary2Object* o) {
 	}
-	internal static unsafe int dck(DatabaseConverter* a) {
+	internal static unsafe int GetBeaFileHandle(DatabaseConverter* a) {
 		return a->fdBEA;
 	}
-	internal static unsafe sbyte* dcm(DatabaseConverter* a) {
+	internal static unsafe sbyte* GetOutputDirectory(DatabaseConverter* a) {
 		return a->oDir;
 	}
-	internal static unsafe sbyte* dcn(DatabaseConverter* a) {
+	internal static unsafe sbyte* GetOutputExtension(DatabaseConverter* a) {
 		return a->oExt;
 	}
-	internal static unsafe sbyte* dco(DatabaseConverter* a) {
+	internal static unsafe sbyte* GetStationDirectory(DatabaseConverter* a) {
 		return a->stationDir;
 	}
-	internal static unsafe void dcr(DatabaseConverter* a, int* versionNo, int* revisionNo) {
+	internal static unsafe void GetVersion(DatabaseConverter* a, int* versionNo, int* revisionNo) {
 		*versionNo = atoi(a->versionNo);
 		*revisionNo = atoi(a->revisionNo);
 	}
-	internal static unsafe void dct(DatabaseConverter* a, sbyte* path) {
+	internal static unsafe void SetOutputDirectory(DatabaseConverter* a, sbyte* path) {
 		strcpy(a->oDir, path);
 	}
-	internal static unsafe void dcu(DatabaseConverter* a, sbyte* ext) {
+	internal static unsafe void SetOutputExtension(DatabaseConverter* a, sbyte* ext) {
 		strcpy(a->oExt, ext);
 	}
-	internal static unsafe void dcv(DatabaseConverter* a, sbyte* path) {
+	internal static unsafe void SetStationDirectory(DatabaseConverter* a, sbyte* path) {
 		strcpy(a->stationDir, path);
 	}
-	internal static unsafe int dcy(DatabaseConverter* a, WeatherRecord5_1* wR) {
+	internal static unsafe int ReadWeatherRecord5_1(DatabaseConverter* a, WeatherRecord5_1* wR) {
 		int n = _read(a->fd, &wR->isArchiveRecord, (uint)(a->lengthWDATRecord));
 		if (n != a->lengthWDATRecord) {
 			return (0);
@@ -86,18 +86,18 @@ partial class Module1 {
 	}
 	internal static unsafe void dda(WeatherDataObject* o) {
 	}
-	internal static unsafe int ddb(DatabaseConverter* a, int recNo) {
+	internal static unsafe int SeekWeatherRecord5_1(DatabaseConverter* a, int recNo) {
 		if ((_lseek(a->fd, recNo * a->lengthWDATRecord + 208, SEEK_SET)) == -1) {
 			return (-1);
 		} else {
 			return (0);
 		}
 	}
-	internal static unsafe void ddc(DatabaseConverter* a, sbyte* ext) {
+	internal static unsafe void SetInputExtension(DatabaseConverter* a, sbyte* ext) {
 		strcpy(a->iExt, ext);
 	}
-	internal static unsafe PalmDatabaseImporter* ddd(PalmDatabaseImporter* a) { return a; }
-	internal static unsafe int ddf(PalmDatabaseImporter* a, sbyte* name) {
+	internal static unsafe PalmDatabaseImporter* InitPalmDatabaseImporter(PalmDatabaseImporter* a) { return a; }
+	internal static unsafe int OpenPalmDatabase(PalmDatabaseImporter* a, sbyte* name) {
 		a->fd = _open(name, 32770, S_IREAD | S_IWRITE);
 		if (a->fd == -1) {
 			return 0;
@@ -170,11 +170,11 @@ partial class Module1 {
 			}
 		}
 	}
-	internal static unsafe DataListElement* ddh(DataListElement* dle) {
+	internal static unsafe DataListElement* NextElement(DataListElement* dle) {
 		return dle->next;
 	}
 	//Variable methods
-	internal static unsafe DataVariable* ddi(DataVariable* v) {
+	internal static unsafe DataVariable* InitDataVariable(DataVariable* v) {
 		v->dataIn = -1;
 		v->dataOut = 0;
 		v->unitLabel = (sbyte*)0;
@@ -188,36 +188,36 @@ partial class Module1 {
 		v->myDataSets = null;
 		return (v);
 	}
-	internal static unsafe void ddj(DataVariable* v) {
+	internal static unsafe void DestroyDataVariable(DataVariable* v) {
 		if (v->unitLabel != null) {
-			ezz(v->unitLabel);
+			deleteArray(v->unitLabel);
 		}
 		if (v->labelLabel != null) {
-			ezz(v->labelLabel);
+			deleteArray(v->labelLabel);
 		}
 		if (v->dataOutLabel != null) {
-			ezz(v->dataOutLabel);
+			deleteArray(v->dataOutLabel);
 		}
 		if (v->tipLabel != null) {
-			ezz(v->tipLabel);
+			deleteArray(v->tipLabel);
 		}
 		if (v->myDataSets != null) {
-			ddx(v->myDataSets);
+			DestroyDataSets(v->myDataSets);
 			delete(v->myDataSets);
 		}
 	}
-	internal static unsafe bool ddm(DataVariable* v, DataVariableStrings strSel, sbyte* s) {
+	internal static unsafe bool SetVariableString(DataVariable* v, DataVariableStrings strSel, sbyte* s) {
 		int len = (int)strlen(s) + 1;
 		switch (strSel) {
 		case DataVariableStrings.NAMESTR:
 			if (v->labelLabelAllocedBytes > 0) {
 				if (len > v->labelLabelAllocedBytes) {
-					ezz(v->labelLabel);
-					v->labelLabel = (sbyte*)faw((uint)len);
+					deleteArray(v->labelLabel);
+					v->labelLabel = (sbyte*)newArray((uint)len);
 					v->labelLabelAllocedBytes = len;
 				}
 			} else {
-				v->labelLabel = (sbyte*)faw((uint)len);
+				v->labelLabel = (sbyte*)newArray((uint)len);
 				v->labelLabelAllocedBytes = len;
 			}
 			strcpy(v->labelLabel, s);
@@ -225,12 +225,12 @@ partial class Module1 {
 		case DataVariableStrings.TIPSTR:
 			if (v->tipLabelAllocedBytes > 0) {
 				if (len > v->tipLabelAllocedBytes) {
-					ezz(v->tipLabel);
-					v->tipLabel = (sbyte*)faw((uint)len);
+					deleteArray(v->tipLabel);
+					v->tipLabel = (sbyte*)newArray((uint)len);
 					v->tipLabelAllocedBytes = len;
 				}
 			} else {
-				v->tipLabel = (sbyte*)faw((uint)len);
+				v->tipLabel = (sbyte*)newArray((uint)len);
 				v->tipLabelAllocedBytes = len;
 			}
 			strcpy(v->tipLabel, s);
@@ -238,12 +238,12 @@ partial class Module1 {
 		case DataVariableStrings.UNITSTR:
 			if (v->unitLabelAllocedBytes > 0) {
 				if (len > v->unitLabelAllocedBytes) {
-					ezz(v->unitLabel);
-					v->unitLabel = (sbyte*)faw((uint)len);
+					deleteArray(v->unitLabel);
+					v->unitLabel = (sbyte*)newArray((uint)len);
 					v->unitLabelAllocedBytes = len;
 				}
 			} else {
-				v->unitLabel = (sbyte*)faw((uint)len);
+				v->unitLabel = (sbyte*)newArray((uint)len);
 				v->unitLabelAllocedBytes = len;
 			}
 			strcpy(v->unitLabel, s);
@@ -251,12 +251,12 @@ partial class Module1 {
 		case DataVariableStrings.DATAOUTSTR:
 			if (v->dataOutLabelAllocedBytes > 0) {
 				if (len > v->dataOutLabelAllocedBytes) {
-					ezz(v->dataOutLabel);
-					v->dataOutLabel = (sbyte*)faw((uint)len);
+					deleteArray(v->dataOutLabel);
+					v->dataOutLabel = (sbyte*)newArray((uint)len);
 					v->dataOutLabelAllocedBytes = len;
 				}
 			} else {
-				v->dataOutLabel = (sbyte*)faw((uint)len);
+				v->dataOutLabel = (sbyte*)newArray((uint)len);
 				v->dataOutLabelAllocedBytes = len;
 			}
 			strcpy(v->dataOutLabel, s);
@@ -266,7 +266,7 @@ partial class Module1 {
 		}
 		return (true);
 	}
-	internal static unsafe sbyte* ddn(DataVariable* v, DataVariableStrings strSel, sbyte* s) {
+	internal static unsafe sbyte* GetVariableString(DataVariable* v, DataVariableStrings strSel, sbyte* s) {
 		switch (strSel) {
 		case DataVariableStrings.NAMESTR:
 			if (s != null) {
@@ -300,7 +300,7 @@ partial class Module1 {
 			return (null);
 		}
 	}
-	internal static unsafe bool ddo(DataVariable* v, DataVariableColors selColor, uint color) {
+	internal static unsafe bool SetVariableColor(DataVariable* v, DataVariableColors selColor, uint color) {
 		switch (selColor) {
 		case DataVariableColors.SAMPLECOLOR:
 			v->sampleColor = (int)color;
@@ -319,7 +319,7 @@ partial class Module1 {
 		}
 		return (true);
 	}
-	internal static unsafe uint ddp(DataVariable* v, DataVariableColors selColor) {
+	internal static unsafe uint GetVariableColor(DataVariable* v, DataVariableColors selColor) {
 		switch (selColor) {
 		case DataVariableColors.SAMPLECOLOR:
 			return ((uint)v->sampleColor);
@@ -334,7 +334,7 @@ partial class Module1 {
 		}
 	}
 	// Data Set methods
-	internal static unsafe DataSet* ddq(DataSet* ds) {
+	internal static unsafe DataSet* InitDataSet(DataSet* ds) {
 		ds->title = (sbyte*)0;
 		ds->variables = (DataVariable*)0;
 		ds->numVariables = 0;
@@ -344,18 +344,18 @@ partial class Module1 {
 		ds->myDataLists = (DataLists*)0;
 		return (ds);
 	}
-	internal static unsafe void ddr(DataSet* ds) {
+	internal static unsafe void DestroyDataSet(DataSet* ds) {
 		if (ds->variables != (void*)0) {
-			ddj(ds->variables);
+			DestroyDataVariable(ds->variables);
 			delete(ds->variables);
 		}
 		if (ds->title != (void*)0) {
-			ezz(ds->title);
+			deleteArray(ds->title);
 		}
 	}
-	internal static unsafe void dds(DataSet* ds) {
+	internal static unsafe void ClearDataSet(DataSet* ds) {
 		if (ds->variables != (void*)0) {
-			ddj(ds->variables);
+			DestroyDataVariable(ds->variables);
 			delete(ds->variables);
 		}
 		ds->numVariables = 0;
@@ -363,27 +363,27 @@ partial class Module1 {
 		ds->currentOffset = 0;
 		ds->active = 0;
 		if (ds->myDataLists != (DataLists*)0) {
-			dfh(ds->myDataLists);
+			DestroyDataLists(ds->myDataLists);
 			delete(ds->myDataLists);
 		}
 	}
-	internal static unsafe bool ddt(DataSet* ds, sbyte* s) {
+	internal static unsafe bool SetDataSetTitle(DataSet* ds, sbyte* s) {
 		int len = (int)strlen(s) + 1;
 		// Reallocate header if needed
 		if (ds->title != (void*)0) {
 			if (len > ds->titleLen) {
-				ezz(ds->title);
-				ds->title = (sbyte*)faw((uint)len);
+				deleteArray(ds->title);
+				ds->title = (sbyte*)newArray((uint)len);
 				ds->titleLen = len;
 			}
 		} else {
-			ds->title = (sbyte*)faw((uint)len);
+			ds->title = (sbyte*)newArray((uint)len);
 			ds->titleLen = len;
 		}
 		strcpy(ds->title, s);
 		return (true);
 	}
-	internal static unsafe sbyte* ddu(DataSet* ds, sbyte* s) {
+	internal static unsafe sbyte* GetDataSetTitle(DataSet* ds, sbyte* s) {
 		if (s != null) {
 			strcpy(s, ds->title);
 			return (s);
@@ -391,24 +391,24 @@ partial class Module1 {
 			return (ds->title);
 		}
 	}
-	internal static unsafe DataSets* ddw(DataSets* dss) {
+	internal static unsafe DataSets* InitDataSets(DataSets* dss) {
 		dss->sets = (DataSet*)0;
-		ddy(dss);
+		ClearDataSets(dss);
 		dss->title = (sbyte*)0;
 		return dss;
 	}
-	internal static unsafe void ddx(DataSets* dss) {
+	internal static unsafe void DestroyDataSets(DataSets* dss) {
 		if (dss->sets != (DataSet*)0) {
-			ddr(dss->sets);
+			DestroyDataSet(dss->sets);
 			delete(dss->sets);
 		}
 		if (dss->title != (void*)0) {
-			ezz(dss->title);
+			deleteArray(dss->title);
 		}
 	}
-	internal static unsafe void ddy(DataSets* psets) {
+	internal static unsafe void ClearDataSets(DataSets* psets) {
 		if (psets->sets != (DataSet*)0) {
-			ddr(psets->sets);
+			DestroyDataSet(psets->sets);
 			delete(psets->sets);
 		}
 		psets->numSets = 0;
@@ -416,23 +416,23 @@ partial class Module1 {
 		psets->currentOffset = 0;
 		psets->active = 0;
 	}
-	internal static unsafe bool ddz(DataSets* dss, sbyte* s) {
+	internal static unsafe bool SetDataSetsTitle(DataSets* dss, sbyte* s) {
 		int len = (int)strlen(s) + 1;
 		// Reallocate header if needed
 		if (dss->title != (void*)0) {
 			if (len > dss->titleLen) {
-				ezz(dss->title);
-				dss->title = (sbyte*)faw((uint)len);
+				deleteArray(dss->title);
+				dss->title = (sbyte*)newArray((uint)len);
 				dss->titleLen = len;
 			}
 		} else {
-			dss->title = (sbyte*)faw((uint)len);
+			dss->title = (sbyte*)newArray((uint)len);
 			dss->titleLen = len;
 		}
 		strcpy(dss->title, s);
 		return (true);
 	}
-	internal static unsafe sbyte* dea(DataSets* dss, sbyte* s) {
+	internal static unsafe sbyte* GetDataSetsTitle(DataSets* dss, sbyte* s) {
 		if (s != null) {
 			strcpy(s, dss->title);
 			return (s);
@@ -440,31 +440,31 @@ partial class Module1 {
 			return (dss->title);
 		}
 	}
-	internal static unsafe DataVariable* dec(DataSets* _pD, int setIndex, int varIndex) {
-		DataSet* ds = deb(_pD, setIndex);
-		return ddv(ds, varIndex);
+	internal static unsafe DataVariable* GetVariable(DataSets* _pD, int setIndex, int varIndex) {
+		DataSet* ds = GetDataSet(_pD, setIndex);
+		return GetSetVariable(ds, varIndex);
 	}
-	internal static unsafe DataListElement* def(DataListElement* dle, DataSets* _pDSs) {
+	internal static unsafe DataListElement* InitDataListElement(DataListElement* dle, DataSets* _pDSs) {
 		dle->setNum = -1;
 		dle->varNum = -1;
 		dle->active = false;
 		dle->title = (sbyte*)0;
 		dle->next = (DataListElement*)0;
 		dle->myDataSets = _pDSs;
-		deh(dle);
+		ResetHighLow(dle);
 		return dle;
 	}
-	internal static unsafe void deg(DataListElement* dle) {
+	internal static unsafe void DestroyDataListElement(DataListElement* dle) {
 		if (dle->next != (DataListElement*)0) {
-			deg(dle->next);
+			DestroyDataListElement(dle->next);
 			delete(dle->next);
 		}
 	}
-	internal static unsafe void deh(DataListElement* dle) {
+	internal static unsafe void ResetHighLow(DataListElement* dle) {
 		dle->min = 32767f;
 		dle->max = -32768f;
 	}
-	internal static unsafe bool dei(DataListElement* dle, float value) {
+	internal static unsafe bool UpdateHighLow(DataListElement* dle, float value) {
 		bool retVal = false;
 		if (value > dle->max) {
 			dle->max = value;
@@ -476,42 +476,42 @@ partial class Module1 {
 		}
 		return retVal;
 	}
-	internal static unsafe float dej(DataListElement* dle, bool getHigh) {
+	internal static unsafe float GetHighLow(DataListElement* dle, bool getHigh) {
 		if (getHigh) {
 			return dle->max;
 		} else {
 			return dle->min;
 		}
 	}
-	internal static unsafe DataVariable* dek(DataListElement* dle) {
+	internal static unsafe DataVariable* GetElementVariable(DataListElement* dle) {
 		if (dle->myDataSets == (DataSets*)0) {
 			return null;
 		}
-		return dec(dle->myDataSets, dle->setNum, dle->varNum);
+		return GetVariable(dle->myDataSets, dle->setNum, dle->varNum);
 	}
 	// End DataListElement methods.
 	// Data List methods.
-	internal static unsafe DataList* del(DataList* dl, DataSets* _pDSs) {
+	internal static unsafe DataList* InitDataList(DataList* dl, DataSets* _pDSs) {
 		dl->title = (sbyte*)0;
 		dl->head = (DataListElement*)0;
 		dl->titleLen = 0;
-		den(dl, _pDSs);
+		ClearDataList(dl, _pDSs);
 		dl->next = (DataList*)0;
 		return dl;
 	}
-	internal static unsafe void dem(DataList* dl) {
+	internal static unsafe void DestroyDataList(DataList* dl) {
 		if (dl->head != (DataListElement*)0) {
-			deg(dl->head);
+			DestroyDataListElement(dl->head);
 			delete(dl->head);
 		}
 		if (dl->next != (DataList*)0) {
-			dem(dl->next);
+			DestroyDataList(dl->next);
 			delete(dl->next);
 		}
 	}
-	internal static unsafe void den(DataList* dl, DataSets* _pDSs) {
+	internal static unsafe void ClearDataList(DataList* dl, DataSets* _pDSs) {
 		if (dl->head != (DataListElement*)0) {
-			deg(dl->head);
+			DestroyDataListElement(dl->head);
 			delete(dl->head);
 		}
 		dl->numVariables = 0;
@@ -520,35 +520,35 @@ partial class Module1 {
 		dl->active = (sbyte)0;
 		dl->myDataSets = _pDSs;
 	}
-	internal static unsafe void dep(DataList* dl, bool activeValue) {
+	internal static unsafe void SetElementsActive(DataList* dl, bool activeValue) {
 		for (DataListElement* e = dl->head; e != (DataListElement*)0; e = e->next) {
 			e->active = activeValue;
 		}
 	}
-	internal static unsafe DataVariable* der(DataList* dl, int index) {
+	internal static unsafe DataVariable* GetListVariable(DataList* dl, int index) {
 		if (index >= dl->numVariables) {
 			return null;
 		}
-		DataListElement* dle = deq(dl, index);
-		return dek(dle);
+		DataListElement* dle = GetDataListElement(dl, index);
+		return GetElementVariable(dle);
 	}
-	internal static unsafe bool dev(DataList* dl, sbyte* s) {
+	internal static unsafe bool SetDataListTitle(DataList* dl, sbyte* s) {
 		int len = (int)strlen(s) + 1;
 		// Reallocate header if needed
 		if (dl->title != (void*)0) {
 			if (len > dl->titleLen) {
-				ezz(dl->title);
-				dl->title = (sbyte*)faw((uint)len);
+				deleteArray(dl->title);
+				dl->title = (sbyte*)newArray((uint)len);
 				dl->titleLen = len;
 			}
 		} else {
-			dl->title = (sbyte*)faw((uint)len);
+			dl->title = (sbyte*)newArray((uint)len);
 			dl->titleLen = len;
 		}
 		strcpy(dl->title, s);
 		return (true);
 	}
-	internal static unsafe sbyte* dex(DataList* dl, sbyte* s) {
+	internal static unsafe sbyte* GetDataListTitle(DataList* dl, sbyte* s) {
 		if (s != null) {
 			strcpy(s, dl->title);
 			return (s);
@@ -557,7 +557,7 @@ partial class Module1 {
 		}
 	}
 	// DataLists methods
-	internal static unsafe DataLists* dfg(DataLists* dls, DataSets* _pDSs) {
+	internal static unsafe DataLists* InitDataLists(DataLists* dls, DataSets* _pDSs) {
 		dls->numLists = 0;
 		dls->listHeads = (DataList*)0;
 		dls->currentOffset = 0;
@@ -565,15 +565,15 @@ partial class Module1 {
 		dls->myDataSets = _pDSs;
 		return dls;
 	}
-	internal static unsafe void dfh(DataLists* dls) {
+	internal static unsafe void DestroyDataLists(DataLists* dls) {
 		if (dls->listHeads != (DataList*)0) {
-			dem(dls->listHeads);
+			DestroyDataList(dls->listHeads);
 			delete(dls->listHeads);
 		}
 	}
-	internal static unsafe void dfi(DataLists* dls, DataSets* pDSs) {
+	internal static unsafe void ClearDataLists(DataLists* dls, DataSets* pDSs) {
 		if (dls->listHeads != (DataList*)0) {
-			dem(dls->listHeads);
+			DestroyDataList(dls->listHeads);
 			delete(dls->listHeads);
 		}
 		dls->numLists = 0;
@@ -582,7 +582,7 @@ partial class Module1 {
 		dls->active = (sbyte)0;
 		dls->myDataSets = pDSs;
 	}
-	internal static unsafe DateTime* dfn(DateTime* d) {
+	internal static unsafe DateTime* InitDateTime(DateTime* d) {
 		d->minutes = 0;
 		d->hours = 0;
 		d->seconds = 0;
@@ -596,11 +596,11 @@ partial class Module1 {
 		return d;
 	}
 	[System.Runtime.CompilerServices.SpecialName]
-	internal static unsafe DateTime* dfn(DateTime* d, DateTime* d1) {
+	internal static unsafe DateTime* InitDateTime(DateTime* d, DateTime* d1) {
 		CopyDateTime(d, d1);
 		return d;
 	}
-	internal static unsafe DateTime* dfn(DateTime* d, short _month, short _day, short _year) {
+	internal static unsafe DateTime* InitDateTime(DateTime* d, short _month, short _day, short _year) {
 		d->month = _month;
 		d->day = _day;
 		d->year = _year;
@@ -608,14 +608,14 @@ partial class Module1 {
 		d->dateOnly = 1;
 		return d;
 	}
-	internal static unsafe int dfo(DateTime* d, short _month, short _day, short _year) {
+	internal static unsafe int SetDate(DateTime* d, short _month, short _day, short _year) {
 		d->month = _month;
 		d->day = _day;
 		d->year = _year;
 		d->dateOnly = 1;
 		return (0);
 	}
-	internal static unsafe int dfo(DateTime* d, int packedDate) {
+	internal static unsafe int SetDate(DateTime* d, int packedDate) {
 		if (packedDate > 0) {
 			d->day = (short)(packedDate & 0x00FF);
 			packedDate >>= 8;
@@ -631,7 +631,7 @@ partial class Module1 {
 		}
 		return (0);
 	}
-	internal static unsafe int dfp(DateTime* d) {
+	internal static unsafe int GetPackedDate(DateTime* d) {
 		int packedDate;
 		packedDate = d->year;
 		packedDate <<= 8;
@@ -640,16 +640,16 @@ partial class Module1 {
 		packedDate += d->day;
 		return packedDate;
 	}
-	internal static unsafe int dfv(DateTime* d, float t) {
+	internal static unsafe int SetTimeFromHours(DateTime* d, float t) {
 		d->hours = (short)t;
 		d->minutes = (short)((((float)(t - d->hours)) * 60.0) + 0.5);
 		d->seconds = 0;
 		d->timeOfDay = (short)((d->hours * 60) + d->minutes);
 		return (0);
 	}
-	internal static unsafe void dgc(DateTime* d, short b) {
+	internal static unsafe void SubtractMinutes(DateTime* d, short b) {
 		if (b <= 0) {
-			dgd(d, (short)(-b));
+			AddMinutes(d, (short)(-b));
 		} else {
 			d->timeOfDay -= b;
 			while (d->timeOfDay < 0) {
@@ -658,9 +658,9 @@ partial class Module1 {
 			}
 		}
 	}
-	internal static unsafe void dgd(DateTime* d, short b) {
+	internal static unsafe void AddMinutes(DateTime* d, short b) {
 		if (b < 0) {
-			dgc(d, (short)-b);
+			SubtractMinutes(d, (short)-b);
 		} else {
 			d->timeOfDay += b;
 			while (d->timeOfDay >= 1440) {
@@ -669,7 +669,7 @@ partial class Module1 {
 			}
 		}
 	}
-	internal static unsafe int dge(DateTime* d) {
+	internal static unsafe int DaysInMonth(DateTime* d) {
 		int mdays;
 		switch (d->month - 1) {
 		case 0:
@@ -682,7 +682,7 @@ partial class Module1 {
 			mdays = 31;
 			break;
 		case 1:
-			if (dgn(d) == 1) {
+			if (IsLeapYear(d) == 1) {
 				mdays = 29;
 			} else {
 				mdays = 28;
@@ -700,7 +700,7 @@ partial class Module1 {
 		}
 		return mdays;
 	}
-	internal static unsafe void dgf(DateTime* d) {
+	internal static unsafe void AdvanceOneMonth(DateTime* d) {
 		if (d->month == 12) {
 			d->month = 1;
 			d->year += 1;
@@ -709,7 +709,7 @@ partial class Module1 {
 		}
 		return;
 	}
-	internal static unsafe void dgg(DateTime* d) {
+	internal static unsafe void GoBackOneMonth(DateTime* d) {
 		if (d->month == 1) {
 			d->month = 12;
 			d->year -= 1;
@@ -718,22 +718,22 @@ partial class Module1 {
 		}
 		return;
 	}
-	internal static unsafe void dgh(DateTime* d) {
+	internal static unsafe void AdvanceOneYear(DateTime* d) {
 		d->year += 1;
 		return;
 	}
-	internal static unsafe void dgi(DateTime* d) {
+	internal static unsafe void GoBackOneYear(DateTime* d) {
 		d->year -= 1;
 		return;
 	}
-	internal static unsafe void dgj(DateTime* d) {
+	internal static unsafe void UpdateHoursAndMinutes(DateTime* d) {
 		d->hours = (short)(d->timeOfDay / 60);
 		d->minutes = (short)(d->timeOfDay % 60);
 	}
-	internal static unsafe void dgk(DateTime* d) {
+	internal static unsafe void UpdateTimeOfDay(DateTime* d) {
 		d->timeOfDay = (short)((d->hours * 60) + d->minutes);
 	}
-	internal static unsafe int dgn(DateTime* d) {
+	internal static unsafe int IsLeapYear(DateTime* d) {
 		int isLeapYear;
 		if ((d->year % 4) == 0) {
 			if ((d->year % 100) == 0) {
@@ -750,14 +750,14 @@ partial class Module1 {
 		}
 		return isLeapYear;
 	}
-	internal static unsafe int dgo(DateTime* d) {
+	internal static unsafe int GetSecondsOfDay(DateTime* d) {
 		int seconds;
 		seconds = d->hours * 60 * 60;
 		seconds += d->minutes * 60;
 		seconds += d->seconds;
 		return seconds;
 	}
-	internal static unsafe void dgr(DateTime* d, short b) {
+	internal static unsafe void AdvanceDays(DateTime* d, short b) {
 		if (d->dateOnly == (sbyte)0) {
 			return;
 		}
@@ -767,7 +767,7 @@ partial class Module1 {
 			i++;
 		}
 	}
-	internal static unsafe void dgs(DateTime* d, short b) {
+	internal static unsafe void GoBackDays(DateTime* d, short b) {
 		if (d->dateOnly == (sbyte)0) {
 			return;
 		}

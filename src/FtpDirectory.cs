@@ -1,7 +1,7 @@
 // Make a remote directory current on the FTP connection, creating it when it is not there.
 internal partial class Module1
 {
-    internal static unsafe bool evf(FTPProtocol* ftp, sbyte* remoteDir)
+    internal static unsafe bool SetRemoteDirectory(FTPProtocol* ftp, sbyte* remoteDir)
     {
         var connection = (void*)*(int*)((byte*)ftp + FtpConnectionOffset);
         if (FtpSetCurrentDirectoryA(connection, remoteDir) != 0)

@@ -6,7 +6,7 @@ internal partial class Module1
 	// Heat index: the US National Weather Service's formula (Steadman's simple form below 80 °F,
 	// the Rothfusz regression with its low- and high-humidity adjustments above). Below 57 °F it is the
 	// air temperature, and from 57 °F to 68 °F it moves linearly from the air temperature to the formula.
-	internal static float eoo(float tempValue, float humValue)
+	internal static float HeatIndex(float tempValue, float humValue)
 	{
 		double t = tempValue, rh = humValue;
 		if (tempValue == -32768f || humValue == -32768f || rh < 0.0 || rh > 100.0)
@@ -40,7 +40,7 @@ internal partial class Module1
 
 	// Wind chill: the US National Weather Service's 2001 formula, which applies at or below 50 °F
 	// with wind of 3 mph or more.
-	internal static float eon(float tempValue, float speedValue)
+	internal static float WindChill(float tempValue, float speedValue)
 	{
 		if (tempValue == -32768f || speedValue == -32768f || tempValue > 50f || speedValue < 3f)
 		{
@@ -52,14 +52,14 @@ internal partial class Module1
 
 	// The wind's term above 93.2 °F: Steadman's apparent temperature (1994) lowers the temperature by
 	// 0.70 °C for each m/s of wind, that is 0.5633 °F for each mph, counted here from 6 mph.
-	internal static float eop(float tempValue, float speedValue)
+	internal static float ThwWindTerm(float tempValue, float speedValue)
 	{
 		return (float)(-0.70 * 1.8 * 0.44704 * (speedValue - 6.0));
 	}
 
 	// Above 70 mph the term stays at its 70 mph value.
-	internal static float eoq(float tempValue, float speedValue)
+	internal static float ThwWindTermAbove70Mph(float tempValue, float speedValue)
 	{
-		return eop(tempValue, 70f);
+		return ThwWindTerm(tempValue, 70f);
 	}
 }

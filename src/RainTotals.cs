@@ -9,7 +9,7 @@ internal partial class Module1
     private const int RainFileNameOffset = 25;
     private const int WriteCreateTruncateBinary = 0x8301;
 
-    internal static unsafe void euc(RainRecordPtrs* rainDb)
+    internal static unsafe void SortRainRecords(RainRecordPtrs* rainDb)
     {
         int count = *(int*)((byte*)rainDb + RainCountOffset);
         for (var i = 1; i < count; i++)
@@ -28,7 +28,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void euf(RainDatabase* rainDb)
+    internal static unsafe void ComputeRainStatistics(RainDatabase* rainDb)
     {
         var average = (float*)((byte*)rainDb + RainAverageOffset);
         var highest = (float*)((byte*)rainDb + RainHighestOffset);
@@ -59,7 +59,7 @@ internal partial class Module1
     }
 
     // Save the records, one after another, to the file the database names.
-    internal static unsafe void eus(RainDatabase* rainDb)
+    internal static unsafe void SaveRainDatabase(RainDatabase* rainDb)
     {
         var fd = _open((sbyte*)rainDb + RainFileNameOffset, WriteCreateTruncateBinary, S_IREAD | S_IWRITE);
         if (fd < 0)

@@ -9,11 +9,11 @@ internal partial class Module1
     {
         byte value = *((byte*)wdo + offset);
         if (temperature)
-            return enn(value, false);
+            return ByteTemperatureToUnits(value, false);
         return value == 255 ? -32768f : value;
     }
 
-    internal static unsafe float esc(WeatherDataObject* wdo, WeatherDataID soilVar)
+    internal static unsafe float GetSoilValue(WeatherDataObject* wdo, WeatherDataID soilVar)
     {
         float result;
         if (soilVar >= WeatherDataID.SoilMoisture1 && soilVar <= WeatherDataID.SoilMoisture4)
@@ -32,7 +32,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe float esf(WeatherDataObject* wdo, WeatherDataID leafVar)
+    internal static unsafe float GetLeafValue(WeatherDataObject* wdo, WeatherDataID leafVar)
     {
         float result;
         if (leafVar >= WeatherDataID.LeafWetness1 && leafVar <= WeatherDataID.LeafWetness4)
@@ -60,20 +60,20 @@ internal partial class Module1
     }
 
     // A short as text; "---" for no value.
-    internal static unsafe sbyte* epk(short value, sbyte* s)
+    internal static unsafe sbyte* ShortToString(short value, sbyte* s)
     {
         return CopyText(value == -32768 ? "---" : value.ToString(), s);
     }
 
     // A float as text, with three decimals when thousandths is set and two otherwise; "---" for no value.
-    internal static unsafe sbyte* eph(float value, sbyte* s, bool thousandths)
+    internal static unsafe sbyte* FloatToString(float value, sbyte* s, bool thousandths)
     {
         var format = thousandths ? "0.000" : "0.00";
         return CopyText(value == -32768f ? "---" : value.ToString(format, System.Globalization.CultureInfo.InvariantCulture), s);
     }
 
     // A date as month/day/year, followed by hours:minutes when it has a time of day.
-    internal static unsafe void dfq(DateTime* d, sbyte* s)
+    internal static unsafe void DateToString(DateTime* d, sbyte* s)
     {
         var text = string.Format("{0}/{1}/{2:D4}", d->month, d->day, d->year);
         if (d->timeOfDay >= 0)

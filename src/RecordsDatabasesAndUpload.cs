@@ -54,7 +54,7 @@ internal partial class Module1
         return (byte*)db + DayIndexOffset + day * DayIndexEntrySize;
     }
 
-    internal static unsafe bool eqe(WeatherDataObject* wdo, short txIdValue)
+    internal static unsafe bool SetTransmitterId(WeatherDataObject* wdo, short txIdValue)
     {
         bool result;
         if (txIdValue >= 0 && txIdValue <= 7)
@@ -71,7 +71,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe short eqf(WeatherDataObject* wdo)
+    internal static unsafe short GetWindSamples(WeatherDataObject* wdo)
     {
         short result;
         short samples = *(short*)((byte*)wdo + WdoSamplesOffset);
@@ -87,7 +87,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool eqh(WeatherDataObject* wdo, short samplesValue)
+    internal static unsafe bool SetWindSamples(WeatherDataObject* wdo, short samplesValue)
     {
         if (samplesValue < 0)
             samplesValue = -32768;
@@ -97,22 +97,22 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe short eqi(WeatherDataObject* wdo)
+    internal static unsafe short GetExpectedWindSamples(WeatherDataObject* wdo)
     {
         short result;
         byte interval = *((byte*)wdo + WdoArchiveIntervalOffset);
-        var missed = (short)(int)(interval * 60d / (50d + eqc(wdo) * 1.25) + 0.5);
-        result = (short)(int)(interval * 60 / (2.5 + eqc(wdo) / 16d) - missed);
+        var missed = (short)(int)(interval * 60d / (50d + GetTransmitterId(wdo) * 1.25) + 0.5);
+        result = (short)(int)(interval * 60 / (2.5 + GetTransmitterId(wdo) / 16d) - missed);
 
         return result;
     }
 
-    internal static unsafe float eqk(WeatherDataObject* wdo)
+    internal static unsafe float GetReception(WeatherDataObject* wdo)
     {
         float percent, result;
         short expected;
-        var samples = eqf(wdo);
-        expected = eqi(wdo);
+        var samples = GetWindSamples(wdo);
+        expected = GetExpectedWindSamples(wdo);
         if (samples == -32768)
         {
             result = -32768f;
@@ -140,14 +140,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe sbyte eqw(WeatherDataObject* wdo)
+    internal static unsafe sbyte GetRainType(WeatherDataObject* wdo)
     {
-        var result = eoh(*(ushort*)((byte*)wdo + 48));
+        var result = RainCodeType(*(ushort*)((byte*)wdo + 48));
 
         return result;
     }
 
-    internal static unsafe float erx(WeatherDataObject* wdo, bool standardUnits)
+    internal static unsafe float GetET(WeatherDataObject* wdo, bool standardUnits)
     {
         float et, result;
         byte rawEt = *((byte*)wdo + WdoEtOffset);
@@ -157,7 +157,7 @@ internal partial class Module1
         }
         else
         {
-            if (standardUnits || coa != 1)
+            if (standardUnits || rainUnits != 1)
             {
                 et = (float)(rawEt / 1000d);
             }
@@ -179,22 +179,22 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe sbyte* ery(WeatherDataObject* wdo, sbyte* s)
+    internal static unsafe sbyte* GetETString(WeatherDataObject* wdo, sbyte* s)
     {
         sbyte* result;
-        var et = erx(wdo, false);
-        result = eph(et, s, true);
+        var et = GetET(wdo, false);
+        result = FloatToString(et, s, true);
 
         return result;
     }
 
-    internal static unsafe void erz(WeatherDataObject* wdo, float etValue, bool standardUnits)
+    internal static unsafe void SetET(WeatherDataObject* wdo, float etValue, bool standardUnits)
     {
         byte et;
         sbyte* flags = (sbyte*)wdo + WdoFlagsOffset;
         if (etValue < 0d)
         {
-            if (!(standardUnits || coa != 1))
+            if (!(standardUnits || rainUnits != 1))
                 etValue = (float)(etValue / 25.4);
 
             if (etValue < -0.2540000081062317)
@@ -210,7 +210,7 @@ internal partial class Module1
         }
         else
         {
-            if (!(standardUnits || coa != 1))
+            if (!(standardUnits || rainUnits != 1))
                 etValue = (float)(etValue / 25.4);
             if (etValue > 0.2540000081062317)
             {
@@ -227,25 +227,25 @@ internal partial class Module1
         *((byte*)wdo + WdoEtOffset) = et;
     }
 
-    internal static unsafe sbyte* esd(WeatherDataObject* wdo, WeatherDataID soilVar, sbyte* s)
+    internal static unsafe sbyte* GetSoilString(WeatherDataObject* wdo, WeatherDataID soilVar, sbyte* s)
     {
         sbyte* result;
-        var value = esc(wdo, soilVar);
-        result = epk((short)(int)value, s);
+        var value = GetSoilValue(wdo, soilVar);
+        result = ShortToString((short)(int)value, s);
 
         return result;
     }
 
-    internal static unsafe sbyte* esg(WeatherDataObject* wdo, WeatherDataID leafVar, sbyte* s)
+    internal static unsafe sbyte* GetLeafString(WeatherDataObject* wdo, WeatherDataID leafVar, sbyte* s)
     {
         sbyte* result;
-        var value = esf(wdo, leafVar);
-        result = epk((short)(int)value, s);
+        var value = GetLeafValue(wdo, leafVar);
+        result = ShortToString((short)(int)value, s);
 
         return result;
     }
 
-    internal static unsafe int esr(HeaderBlock* header, int fd)
+    internal static unsafe int ReadHeaderBlock(HeaderBlock* header, int fd)
     {
         int result;
         if (_lseek(fd, 0, SEEK_SET) < 0)
@@ -260,7 +260,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int ess(HeaderBlock* header, int fd)
+    internal static unsafe int WriteHeaderBlock(HeaderBlock* header, int fd)
     {
         int result;
         if (_lseek(fd, 0, SEEK_SET) < 0)
@@ -275,7 +275,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void est(HeaderBlock* header)
+    internal static unsafe void InitHeaderBlock(HeaderBlock* header)
     {
         memset((void*)header, 0, (uint)HeaderBlockSize);
         sbyte* signature = (sbyte*)header;
@@ -290,9 +290,9 @@ internal partial class Module1
         signature[15] = 3;
     }
 
-    internal static unsafe int esv(WeatherDatabase* db)
+    internal static unsafe int InitWeatherDatabase(WeatherDatabase* db)
     {
-        etc(db);
+        CloseWeatherDatabase(db);
         byte* raw = (byte*)db;
         *(int*)(raw + CurrentMonthOffset) = -1;
         *(int*)(raw + MonthCountOffset) = 0;
@@ -302,20 +302,20 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int esx(WeatherDatabase* db, sbyte* pathName)
+    internal static unsafe int OpenWeatherDatabase(WeatherDatabase* db, sbyte* pathName)
     {
-        esv(db);
+        InitWeatherDatabase(db);
         strcpy((sbyte*)db + PathNameOffset, pathName);
-        var result = esy(db);
+        var result = LoadMonthIndex(db);
         return result;
     }
 
-    internal static unsafe int etc(WeatherDatabase* db)
+    internal static unsafe int CloseWeatherDatabase(WeatherDatabase* db)
     {
         byte* raw = (byte*)db;
         if (*(int*)(raw + FileHandleOffset) > 0)
         {
-            ess((HeaderBlock*)db, *(int*)(raw + FileHandleOffset));
+            WriteHeaderBlock((HeaderBlock*)db, *(int*)(raw + FileHandleOffset));
             close(*(int*)(raw + FileHandleOffset));
             *(int*)(raw + CurrentMonthOffset) = -1;
             *(int*)(raw + FileHandleOffset) = -1;
@@ -325,11 +325,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int ete(WeatherDatabase* db, DataRecord* record, int recNo)
+    internal static unsafe int WriteRecord(WeatherDatabase* db, DataRecord* record, int recNo)
     {
         int result;
         byte* raw = (byte*)db;
-        var seek = eto(db, recNo - *(int*)CurrentMonthEntry(db));
+        var seek = SeekRecord(db, recNo - *(int*)CurrentMonthEntry(db));
         if (seek == -1)
         {
             result = -1;
@@ -350,7 +350,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etf(WeatherDatabase* db, DataRecord* record, int recNo)
+    internal static unsafe int WriteArchiveRecord(WeatherDatabase* db, DataRecord* record, int recNo)
     {
         int day, result;
         byte* raw = (byte*)db;
@@ -358,7 +358,7 @@ internal partial class Module1
             recNo < *(int*)CurrentMonthEntry(db) - *(short*)(CurrentMonthEntry(db) + MonthHeadersBeforeField) ||
             recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField) - *(short*)(CurrentMonthEntry(db) + MonthHeadersAfterField))
         {
-            if (eta(db, recNo) == -1)
+            if (SelectMonthOfArchiveRecord(db, recNo) == -1)
             {
                 return -1;
             }
@@ -393,19 +393,19 @@ internal partial class Module1
         }
         else
         {
-            result = ete(db, record, recNo + *(int*)month);
+            result = WriteRecord(db, record, recNo + *(int*)month);
         }
 
         return result;
     }
 
-    internal static unsafe int etj(WeatherDatabase* db, int recNo)
+    internal static unsafe int GetArchiveRecordNumber(WeatherDatabase* db, int recNo)
     {
         byte* raw = (byte*)db;
         if (*(int*)(raw + CurrentMonthOffset) < 0 || recNo < *(int*)CurrentMonthEntry(db) ||
             recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField))
         {
-            if (esz(db, recNo) == -1)
+            if (SelectMonthOfRecord(db, recNo) == -1)
             {
                 return -1;
             }
@@ -436,7 +436,7 @@ internal partial class Module1
         return recNo - headerRecords;
     }
 
-    internal static unsafe int etk(WeatherDatabase* db, DataRecord* record, int recNo)
+    internal static unsafe int ReadRecord(WeatherDatabase* db, DataRecord* record, int recNo)
     {
         byte* raw = (byte*)db;
         *(sbyte*)(raw + SequentialReadOffset) = 0;
@@ -444,14 +444,14 @@ internal partial class Module1
         if (*(int*)(raw + CurrentMonthOffset) < 0 || recNo < *(int*)CurrentMonthEntry(db) ||
             recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField))
         {
-            if (esz(db, recNo) == -1)
+            if (SelectMonthOfRecord(db, recNo) == -1)
             {
                 return -1;
             }
         }
 
         byte* month = CurrentMonthEntry(db);
-        if (eto(db, recNo - *(int*)month) == -1)
+        if (SeekRecord(db, recNo - *(int*)month) == -1)
         {
             result = -1;
         }
@@ -474,12 +474,12 @@ internal partial class Module1
 
             *(int*)(raw + CurrentDayOffset) = day;
             var recordDate = (DateTime*)(raw + RecordDateOffset);
-            dfo(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
+            SetDate(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
                 *(short*)(month + MonthYearField));
             if (*(byte*)record == 1)
             {
                 *(short*)recordDate = *(short*)((byte*)record + 4);
-                dgj(recordDate);
+                UpdateHoursAndMinutes(recordDate);
             }
             else
             {
@@ -494,7 +494,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etl(WeatherDatabase* db, DataRecord* record, int recNo)
+    internal static unsafe int ReadArchiveRecord(WeatherDatabase* db, DataRecord* record, int recNo)
     {
         int day, result;
         byte* raw = (byte*)db;
@@ -502,7 +502,7 @@ internal partial class Module1
             recNo < *(int*)CurrentMonthEntry(db) - *(short*)(CurrentMonthEntry(db) + MonthHeadersBeforeField) ||
             recNo > *(int*)(CurrentMonthEntry(db) + MonthLastRecordField) - *(short*)(CurrentMonthEntry(db) + MonthHeadersAfterField))
         {
-            if (eta(db, recNo) == -1)
+            if (SelectMonthOfArchiveRecord(db, recNo) == -1)
             {
                 return -1;
             }
@@ -535,7 +535,7 @@ internal partial class Module1
         {
             result = -1;
         }
-        else if (eto(db, recNo) == -1)
+        else if (SeekRecord(db, recNo) == -1)
         {
             result = -1;
         }
@@ -547,7 +547,7 @@ internal partial class Module1
         {
             *(int*)(raw + CurrentDayOffset) = day;
             var recordDate = (DateTime*)(raw + RecordDateOffset);
-            dfo(recordDate, *(short*)(month + MonthNumberField), (short)day, *(short*)(month + MonthYearField));
+            SetDate(recordDate, *(short*)(month + MonthNumberField), (short)day, *(short*)(month + MonthYearField));
             if (*(byte*)record == 1)
             {
                 *(short*)recordDate = *(short*)((byte*)record + 4);
@@ -563,7 +563,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etk(WeatherDatabase* db, DataRecord* record)
+    internal static unsafe int ReadRecord(WeatherDatabase* db, DataRecord* record)
     {
         int day, result, index;
         byte* raw = (byte*)db;
@@ -598,7 +598,7 @@ internal partial class Module1
             *(int*)(raw + CurrentDayOffset) = day;
             byte* month = CurrentMonthEntry(db);
             var recordDate = (DateTime*)(raw + RecordDateOffset);
-            dfo(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
+            SetDate(recordDate, *(short*)(month + MonthNumberField), (short)*(int*)(raw + CurrentDayOffset),
                 *(short*)(month + MonthYearField));
             if (*(byte*)record == 1)
             {
@@ -614,7 +614,7 @@ internal partial class Module1
                 *(short*)recordDate = 0;
             }
 
-            dgj(recordDate);
+            UpdateHoursAndMinutes(recordDate);
             *(sbyte*)(raw + SequentialReadOffset) = 1;
             result = 0;
         }
@@ -622,7 +622,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool etn(WeatherDatabase* db, DateTime* pRecDate)
+    internal static unsafe bool GetRecordDate(WeatherDatabase* db, DateTime* pRecDate)
     {
         bool result;
         byte* raw = (byte*)db;
@@ -640,7 +640,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eto(WeatherDatabase* db, int recNo)
+    internal static unsafe int SeekRecord(WeatherDatabase* db, int recNo)
     {
         int result;
         byte* raw = (byte*)db;
@@ -657,11 +657,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etp(WeatherDatabase* db, int month, int day, int year)
+    internal static unsafe int GetDayRecordCount(WeatherDatabase* db, int month, int day, int year)
     {
         int result;
         *(sbyte*)((byte*)db + SequentialReadOffset) = 0;
-        var startRecNo = eto(db, month, day, year, false);
+        var startRecNo = SeekRecord(db, month, day, year, false);
         if (startRecNo < 0)
         {
             result = startRecNo;
@@ -674,11 +674,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etq(WeatherDatabase* db, DateTime* d, int* startRecNo, int* endRecNo)
+    internal static unsafe int GetDayRecordRange(WeatherDatabase* db, DateTime* d, int* startRecNo, int* endRecNo)
     {
         int result;
         *(sbyte*)((byte*)db + SequentialReadOffset) = 0;
-        *startRecNo = eto(db, *(short*)((byte*)d + DateMonthOffset), *(short*)((byte*)d + DateDayOffset),
+        *startRecNo = SeekRecord(db, *(short*)((byte*)d + DateMonthOffset), *(short*)((byte*)d + DateDayOffset),
             *(short*)((byte*)d + DateYearOffset), false);
         if (*startRecNo < 0)
         {
@@ -693,7 +693,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int etv(WeatherDatabase* db, int year)
+    internal static unsafe int DeleteYear(WeatherDatabase* db, int year)
     {
         byte* raw = (byte*)db;
         for (var index = 0; index < *(int*)(raw + MonthCountOffset); index++)
@@ -701,7 +701,7 @@ internal partial class Module1
             byte* month = raw + MonthIndexOffset + index * MonthIndexEntrySize;
             if (*(short*)(month + MonthYearField) == year)
             {
-                if (etw(db, *(short*)(month + MonthNumberField), year) == -1)
+                if (DeleteMonth(db, *(short*)(month + MonthNumberField), year) == -1)
                 {
                     return -1;
                 }
@@ -734,7 +734,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eug(RainDatabase* rainDb)
+    internal static unsafe int CloseRainDatabase(RainDatabase* rainDb)
     {
         int result;
         if (*((sbyte*)rainDb + RainOpenOffset) == 0)
@@ -743,8 +743,8 @@ internal partial class Module1
         }
         else
         {
-            eus(rainDb);
-            dta((Longs*)rainDb);
+            SaveRainDatabase(rainDb);
+            DeletePointers((Pointers*)rainDb);
             *((sbyte*)rainDb + RainModifiedOffset) = 0;
             result = 0;
         }
@@ -752,14 +752,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int euh(RainDatabase* rainDb)
+    internal static unsafe int DiscardRainDatabase(RainDatabase* rainDb)
     {
-        dta((Longs*)rainDb);
+        DeletePointers((Pointers*)rainDb);
         var result = 0;
         return result;
     }
 
-    internal static unsafe float eui(RainDatabase* rainDb, int recNo, int month)
+    internal static unsafe float GetMonthRain(RainDatabase* rainDb, int recNo, int month)
     {
         float result;
         if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
@@ -774,7 +774,7 @@ internal partial class Module1
             {
                 result = -1f;
             }
-            else if (coa == 0)
+            else if (rainUnits == 0)
             {
                 result = months[month];
             }
@@ -787,15 +787,15 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int euj(RainDatabase* rainDb, WeatherDataObject* pWDO, float oldRain)
+    internal static unsafe int AddMonthRain(RainDatabase* rainDb, WeatherDataObject* pWDO, float oldRain)
     {
-        if (coa == 1)
+        if (rainUnits == 1)
         {
             oldRain = (float)(oldRain / 25.4);
         }
 
         int result;
-        var recNo = eun(rainDb, *(short*)((byte*)pWDO + WdoYearOffset));
+        var recNo = FindRainYear(rainDb, *(short*)((byte*)pWDO + WdoYearOffset));
         if (recNo == -1)
         {
             result = -1;
@@ -824,7 +824,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eul(RainDatabase* rainDb, int recNo, int month, float rain)
+    internal static unsafe int SetMonthRain(RainDatabase* rainDb, int recNo, int month, float rain)
     {
         var record = (RainRecord*)ToPointer((Pointers*)rainDb, recNo);
         var months = (float*)((byte*)record + RainMonthsOffset);
@@ -832,7 +832,7 @@ internal partial class Module1
         {
             months[month] = rain;
         }
-        else if (coa == 0)
+        else if (rainUnits == 0)
         {
             months[month] = rain;
         }
@@ -845,7 +845,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eum(RainDatabase* rainDb, int recNo)
+    internal static unsafe int ComputeYearRain(RainDatabase* rainDb, int recNo)
     {
         float total = 0f;
         int result;
@@ -874,7 +874,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eun(RainDatabase* rainDb, int year)
+    internal static unsafe int FindRainYear(RainDatabase* rainDb, int year)
     {
         for (var recNo = 0; (uint)recNo < (uint)*(int*)((byte*)rainDb + RainCountOffset); recNo++)
         {
@@ -888,21 +888,21 @@ internal partial class Module1
         return -1;
     }
 
-    internal static unsafe int euo(RainDatabase* rainDb)
+    internal static unsafe int RecomputeRainTotals(RainDatabase* rainDb)
     {
         for (var recNo = 0; (uint)recNo < (uint)*(int*)((byte*)rainDb + RainCountOffset); recNo++)
         {
-            eum(rainDb, recNo);
+            ComputeYearRain(rainDb, recNo);
         }
 
-        euf(rainDb);
-        euc((RainRecordPtrs*)rainDb);
+        ComputeRainStatistics(rainDb);
+        SortRainRecords((RainRecordPtrs*)rainDb);
 
         var result = 0;
         return result;
     }
 
-    internal static unsafe int eup(RainDatabase* rainDb, RainRecord* r)
+    internal static unsafe int AddRainRecord(RainDatabase* rainDb, RainRecord* r)
     {
         int result;
         var copy = (RainRecord*)malloc((uint)RainRecordSize);
@@ -913,7 +913,7 @@ internal partial class Module1
         else
         {
             memcpy((void*)copy, (void*)r, (uint)RainRecordSize);
-            if (coa == 1)
+            if (rainUnits == 1)
             {
                 var months = (float*)((byte*)copy + RainMonthsOffset);
                 for (var month = 0; month < 12; month++)
@@ -934,9 +934,9 @@ internal partial class Module1
             }
             else
             {
-                eum(rainDb, *(int*)((byte*)rainDb + RainCountOffset) - 1);
-                euc((RainRecordPtrs*)rainDb);
-                euf(rainDb);
+                ComputeYearRain(rainDb, *(int*)((byte*)rainDb + RainCountOffset) - 1);
+                SortRainRecords((RainRecordPtrs*)rainDb);
+                ComputeRainStatistics(rainDb);
                 result = 0;
             }
         }
@@ -944,7 +944,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int euq(RainDatabase* rainDb, int recNo)
+    internal static unsafe int DeleteRainRecord(RainDatabase* rainDb, int recNo)
     {
         int result;
         if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
@@ -953,15 +953,15 @@ internal partial class Module1
         }
         else
         {
-            dtf((Pointers*)rainDb, recNo);
-            euf(rainDb);
+            RemovePointer((Pointers*)rainDb, recNo);
+            ComputeRainStatistics(rainDb);
             result = 0;
         }
 
         return result;
     }
 
-    internal static unsafe int eur(RainDatabase* rainDb, int recNo)
+    internal static unsafe int GetRainRecordYear(RainDatabase* rainDb, int recNo)
     {
         int result;
         if (recNo < 0 || (uint)recNo >= (uint)*(int*)((byte*)rainDb + RainCountOffset))
@@ -977,11 +977,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe float eut(RainDatabase* rainDb, int fieldNo)
+    internal static unsafe float GetAverageRain(RainDatabase* rainDb, int fieldNo)
     {
         float result;
         var value = *(float*)((byte*)rainDb + 176 + fieldNo * 4);
-        if (coa == 0)
+        if (rainUnits == 0)
         {
             result = value;
         }
@@ -993,11 +993,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe float euu(RainDatabase* rainDb, int fieldNo)
+    internal static unsafe float GetHighestRain(RainDatabase* rainDb, int fieldNo)
     {
         float result;
         var value = *(float*)((byte*)rainDb + 228 + fieldNo * 4);
-        if (coa == 0)
+        if (rainUnits == 0)
         {
             result = value;
         }
@@ -1009,11 +1009,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe float euv(RainDatabase* rainDb, int fieldNo)
+    internal static unsafe float GetLowestRain(RainDatabase* rainDb, int fieldNo)
     {
         float result;
         var value = *(float*)((byte*)rainDb + 280 + fieldNo * 4);
-        if (coa == 0)
+        if (rainUnits == 0)
         {
             result = value;
         }
@@ -1025,26 +1025,26 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int eux(RainDatabase* rainDb)
+    internal static unsafe int GetRainRecordCount(RainDatabase* rainDb)
     {
         var result = *(int*)((byte*)rainDb + RainCountOffset);
 
         return result;
     }
 
-    internal static unsafe bool eva(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
+    internal static unsafe bool GetFile(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
     {
         var result = true;
         return result;
     }
 
-    internal static unsafe bool evb(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
+    internal static unsafe bool PutFile(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
     {
         var result = true;
         return result;
     }
 
-    internal static unsafe bool eve(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* localFileName)
+    internal static unsafe bool GetFile(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* localFileName)
     {
         bool result;
         int connection = *(int*)((byte*)ftp + FtpConnectionOffset);
@@ -1083,7 +1083,7 @@ internal partial class Module1
         return pathStr;
     }
 
-    internal static unsafe bool evg(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* remoteDir, sbyte* localFileName)
+    internal static unsafe bool PutFile(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* remoteDir, sbyte* localFileName)
     {
         bool result;
         int connection = *(int*)((byte*)ftp + FtpConnectionOffset);
@@ -1091,7 +1091,7 @@ internal partial class Module1
         {
             result = false;
         }
-        else if (!evf(ftp, remoteDir))
+        else if (!SetRemoteDirectory(ftp, remoteDir))
         {
             result = false;
         }
@@ -1111,7 +1111,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void evo(DialSetupDialog* dialog)
+    internal static unsafe void InitDialSetupDialog(DialSetupDialog* dialog)
     {
         OnInitDialog((MyDialogBox*)dialog);
     }
@@ -1148,7 +1148,7 @@ internal partial class Module1
         return sRetVal;
     }
 
-    internal static int evq(float ftemp)
+    internal static int RoundTemperature(float ftemp)
     {
         int rounded;
         if (ftemp == -32768d)
@@ -1172,16 +1172,16 @@ internal partial class Module1
     {
         for (var i = 0; i < 52; i++)
         {
-            cpt[cpx * 52 + i] = recPtr[i];
+            uploadPacket[uploadRecordCount * 52 + i] = recPtr[i];
         }
 
-        cpx = cpx + 1;
+        uploadRecordCount = uploadRecordCount + 1;
 
         int result;
-        if (cpx == 7)
+        if (uploadRecordCount == 7)
         {
             var uploadResult = UploadArchivePacket();
-            cpx = 0;
+            uploadRecordCount = 0;
             result = uploadResult;
         }
         else

@@ -34,10 +34,10 @@ internal partial class Module1
             return 0;
         }
 
-        etc(db);
+        CloseWeatherDatabase(db);
         byte* month = raw + MonthIndexOffset + index * MonthIndexEntrySize;
         var fd = OpenMonthFile(MonthFileName(db, *(short*)(month + MonthNumberField), *(short*)(month + MonthYearField)));
-        if (fd < 0 || esr((HeaderBlock*)db, fd) != HeaderBlockSize)
+        if (fd < 0 || ReadHeaderBlock((HeaderBlock*)db, fd) != HeaderBlockSize)
         {
             if (fd >= 0)
                 close(fd);
@@ -49,7 +49,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int esy(WeatherDatabase* db)
+    internal static unsafe int LoadMonthIndex(WeatherDatabase* db)
     {
         byte* raw = (byte*)db;
         var folder = new string((sbyte*)db + PathNameOffset);
@@ -77,7 +77,7 @@ internal partial class Module1
                 return -1;
             }
 
-            var read = esr((HeaderBlock*)header, fd);
+            var read = ReadHeaderBlock((HeaderBlock*)header, fd);
             close(fd);
             if (read != HeaderBlockSize)
             {
@@ -116,7 +116,7 @@ internal partial class Module1
     }
 
     // Make the month holding record recNo (counting every record) current.
-    internal static unsafe int esz(WeatherDatabase* db, int recNo)
+    internal static unsafe int SelectMonthOfRecord(WeatherDatabase* db, int recNo)
     {
         byte* raw = (byte*)db;
         for (var index = 0; index < *(int*)(raw + MonthCountOffset); index++)
@@ -132,7 +132,7 @@ internal partial class Module1
     }
 
     // Make the month holding archive record recNo (daily-summary records not counted) current.
-    internal static unsafe int eta(WeatherDatabase* db, int recNo)
+    internal static unsafe int SelectMonthOfArchiveRecord(WeatherDatabase* db, int recNo)
     {
         byte* raw = (byte*)db;
         for (var index = 0; index < *(int*)(raw + MonthCountOffset); index++)
@@ -149,9 +149,9 @@ internal partial class Module1
     }
 
     // Delete a month's file, then rebuild the month index from the files that are left.
-    internal static unsafe int etw(WeatherDatabase* db, int month, int year)
+    internal static unsafe int DeleteMonth(WeatherDatabase* db, int month, int year)
     {
-        etc(db);
+        CloseWeatherDatabase(db);
         try
         {
             File.Delete(MonthFileName(db, month, year));
@@ -161,14 +161,14 @@ internal partial class Module1
             return -1;
         }
 
-        esv(db);
-        return esy(db) == -1 ? -1 : 0;
+        InitWeatherDatabase(db);
+        return LoadMonthIndex(db) == -1 ? -1 : 0;
     }
 
     // The record number of a day's first record (its first daily-summary record), with its month made
     // current and, when seek is set, the file placed there; -1 when the month is not in the
     // database, -2 when the day has no records.
-    internal static unsafe int eto(WeatherDatabase* db, int month, int day, int year, bool seek)
+    internal static unsafe int SeekRecord(WeatherDatabase* db, int month, int day, int year, bool seek)
     {
         byte* raw = (byte*)db;
         for (var index = 0; index < *(int*)(raw + MonthCountOffset); index++)
@@ -190,7 +190,7 @@ internal partial class Module1
             }
 
             var start = *(int*)(DayEntry(db, day) + DayStartRecordField);
-            if (seek && eto(db, start) == -1)
+            if (seek && SeekRecord(db, start) == -1)
             {
                 return -1;
             }

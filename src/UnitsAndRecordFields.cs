@@ -52,14 +52,14 @@ internal partial class Module1
 		return ((*(int*)tag >> 5 & 0x1F) == 5 || (*(int*)tag >> 5 & 0x1F) == 6);
 	}
 
-	internal unsafe static short ena(DataRecordObject* record)
+	internal unsafe static short GetRecordType(DataRecordObject* record)
 	{
 		ushort recordType = *(byte*)((IntPtr)record + 28);
 		return (short)(recordType);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool enb(DataRecordObject* record, short recordTypeValue)
+	internal unsafe static bool SetRecordType(DataRecordObject* record, short recordTypeValue)
 	{
 		bool result;
 		if (recordTypeValue >= 0 && recordTypeValue <= 3)
@@ -75,19 +75,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static void eni([MarshalAs(UnmanagedType.U1)] bool useTenths)
+	internal static void SetShowTenths([MarshalAs(UnmanagedType.U1)] bool useTenths)
 	{
 		if (useTenths)
 		{
-			cnv = 1;
+			showTenths = 1;
 		}
 		else
 		{
-			cnv = 0;
+			showTenths = 0;
 		}
 	}
 
-	internal static float enk(short pressure, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float BarometerToUnits(short pressure, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (pressure == 32767 || pressure < 16000)
@@ -100,7 +100,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = cnr;
+			int units = barometerUnits;
 			int selected = units;
 			switch (selected)
 			{
@@ -128,7 +128,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float enk(float pressure)
+	internal static float BarometerToUnits(float pressure)
 	{
 		float result;
 		if (pressure == 32767.0)
@@ -137,7 +137,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = cnr;
+			int units = barometerUnits;
 			int selected = units;
 			if (selected == 1) result = (float)((double)pressure * 25.4);
 			else if (selected == 2 || selected == 3) result = (float)((double)pressure * 33.864);
@@ -147,7 +147,7 @@ internal partial class Module1
 		return (result);
 	}
 
-	internal static short enl(float pressure, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static short BarometerFromUnits(float pressure, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float value;
 		short result;
@@ -163,7 +163,7 @@ internal partial class Module1
 			}
 			else
 			{
-				int units = cnr;
+				int units = barometerUnits;
 				int selected = units;
 				switch (selected)
 				{
@@ -202,14 +202,14 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float enm(short temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float TemperatureToUnits(short temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (temperature == 32767 || temperature == -32768)
 		{
 			result = -32768f;
 		}
-		else if (standardUnits || cnp != 1)
+		else if (standardUnits || temperatureUnits != 1)
 		{
 			result = (float)((double)temperature / 10.0);
 		}
@@ -221,7 +221,7 @@ internal partial class Module1
 		return(result);
 	}
 
-    internal static float enm(float temperature)
+    internal static float TemperatureToUnits(float temperature)
     {
         float result;
 
@@ -229,7 +229,7 @@ internal partial class Module1
         {
             result = -32768f;
         }
-        else if (cnp == 1)
+        else if (temperatureUnits == 1)
         {
             result = (float)(((double)temperature - 32.0) * 5.0 / 9.0);
         }
@@ -241,7 +241,7 @@ internal partial class Module1
         return(result);
     }
 
-	internal static float enn(byte temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float ByteTemperatureToUnits(byte temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (temperature == 255)
@@ -255,7 +255,7 @@ internal partial class Module1
 			{
 				result = degrees;
 			}
-			else if (cnp == 1)
+			else if (temperatureUnits == 1)
 			{
 				result = (float)(((double)degrees - 32.0) * 5.0 / 9.0);
 			}
@@ -270,14 +270,14 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eno(float temperatureDelta)
+	internal static float TemperatureDifferenceToUnits(float temperatureDelta)
 	{
 		float result;
 		if (temperatureDelta == 32767.0 || temperatureDelta == -32768.0)
 		{
 			result = -32768f;
 		}
-		else if (cnp == 1)
+		else if (temperatureUnits == 1)
 		{
 			result = (float)((double)temperatureDelta * 5.0 / 9.0);
 		}
@@ -289,7 +289,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short enp(float temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static short TemperatureFromUnits(float temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float scaled;
 		short result;
@@ -299,7 +299,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (standardUnits || cnp != 1)
+			if (standardUnits || temperatureUnits != 1)
 			{
 				scaled = (float)((double)temperature * 10.0);
 			}
@@ -321,7 +321,7 @@ internal partial class Module1
 		return (result);
 	}
 
-	internal static byte enq(float temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static byte ByteTemperatureFromUnits(float temperature, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float degrees;
 		short code;
@@ -336,7 +336,7 @@ internal partial class Module1
 			{
 				degrees = temperature;
 			}
-			else if (cnp == 1)
+			else if (temperatureUnits == 1)
 			{
 				degrees = (float)((double)temperature * 1.8 + 32.0);
 			}
@@ -368,7 +368,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float enr(short value)
+	internal static float TenthsToFloat(short value)
 	{
 		float result;
 		if (value == -32768)
@@ -383,7 +383,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float ens(byte value)
+	internal static float ByteToFloat(byte value)
 	{
 		float result;
 		if (value == 255)
@@ -398,7 +398,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short ent(float humidity)
+	internal static short HumidityToTenths(float humidity)
 	{
 		short result;
 		if ((double)humidity == -32768.0 || (double)humidity < 0.0 || (double)humidity > 100.0)
@@ -413,7 +413,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static byte enu(float humidity)
+	internal static byte HumidityToByte(float humidity)
 	{
 		byte result;
 		if ((double)humidity == -32768.0 || (double)humidity < 0.0 || (double)humidity > 100.0)
@@ -429,10 +429,10 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float env(float temperature)
+	internal static float TemperatureToFahrenheit(float temperature)
 	{
 		float result;
-		if (cnp == 1)
+		if (temperatureUnits == 1)
 		{
 			result = (float)((double)temperature * 1.8 + 32.0);
 		}
@@ -444,7 +444,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float enw(float sMoist, float sTemp)
+	internal static float CorrectSoilMoisture(float sMoist, float sTemp)
 	{
 		double moisture;
 		double power;
@@ -497,7 +497,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float enx(byte value)
+	internal static float ByteTenthsToFloat(byte value)
 	{
 		float result;
 		if (value == 255)
@@ -512,7 +512,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static byte eny(float value)
+	internal static byte FloatToByteTenths(float value)
 	{
 		byte result;
 		if ((double)value == -32768.0 || (double)value < 0.0 || (double)value > 16.0)
@@ -528,7 +528,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short enz(short elevation, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static short ElevationToUnits(short elevation, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		short result;
 		if (standardUnits)
@@ -537,7 +537,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (coc == 0)
+			if (elevationUnits == 0)
 			{
 				if (elevation < 0)
 				{
@@ -555,7 +555,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short eoa(short elevation, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static short ElevationFromUnits(short elevation, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		short result;
 		if (standardUnits)
@@ -564,7 +564,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (coc == 0)
+			if (elevationUnits == 0)
 			{
 				if (elevation < 0)
 				{
@@ -583,7 +583,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eob(short speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float WindSpeedToUnits(short speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (speed == -32768)
@@ -596,7 +596,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = cmz;
+			int units = windUnits;
 			int selected = units;
 			switch (selected)
 			{
@@ -629,7 +629,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eoc(byte speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float ByteWindSpeedToUnits(byte speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (speed == 255)
@@ -642,7 +642,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = cmz;
+			int units = windUnits;
 			int selected = units;
 			switch (selected)
 			{
@@ -675,7 +675,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eob(float speed)
+	internal static float WindSpeedToUnits(float speed)
 	{
 		float result;
 		if ((double)speed == -32768.0)
@@ -684,7 +684,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = cmz;
+			int units = windUnits;
 			int selected = units;
 			switch (selected)
 			{
@@ -717,7 +717,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short eod(float speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static short WindSpeedFromUnits(float speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float value;
 		short result;
@@ -731,15 +731,15 @@ internal partial class Module1
 			{
 				value = (float)((double)speed * 10.0);
 			}
-			else if (cmz == 1)
+			else if (windUnits == 1)
 			{
 				value = (float)((double)speed * 11.51);
 			}
-			else if (cmz == 2)
+			else if (windUnits == 2)
 			{
 				value = (float)((double)speed / 0.1609344);
 			}
-			else if (cmz == 3)
+			else if (windUnits == 3)
 			{
 				value = (float)((double)speed / 0.044704);
 			}
@@ -755,7 +755,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static byte eoe(float speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static byte ByteWindSpeedFromUnits(float speed, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float value;
 		byte result;
@@ -769,15 +769,15 @@ internal partial class Module1
 			{
 				value = speed;
 			}
-			else if (cmz == 1)
+			else if (windUnits == 1)
 			{
 				value = (float)((double)speed * 1.151);
 			}
-			else if (cmz == 2)
+			else if (windUnits == 2)
 			{
 				value = (float)((double)speed / 1.609344);
 			}
-			else if (cmz == 3)
+			else if (windUnits == 3)
 			{
 				value = (float)((double)speed / 0.44704);
 			}
@@ -799,7 +799,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eof(ushort rainClicks, sbyte type, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float RainClicksToUnits(ushort rainClicks, sbyte type, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float amount = -32768f;
 		float result;
@@ -813,7 +813,7 @@ internal partial class Module1
 			{
 				case 0:
 				{
-					if (standardUnits || coa != 1)
+					if (standardUnits || rainUnits != 1)
 					{
 						amount = (float)((double)rainClicks * 0.1);
 					}
@@ -828,7 +828,7 @@ internal partial class Module1
 				case 1:
 				case 4:
 				{
-					if (standardUnits || coa != 1)
+					if (standardUnits || rainUnits != 1)
 					{
 						amount = (float)((double)rainClicks * 0.01);
 					}
@@ -843,7 +843,7 @@ internal partial class Module1
 				case 2:
 				case 5:
 				{
-					if (standardUnits || coa != 1)
+					if (standardUnits || rainUnits != 1)
 					{
 						amount = (float)((double)rainClicks * 0.2 / 25.4);
 					}
@@ -857,7 +857,7 @@ internal partial class Module1
 
 				case 3:
 				{
-					if (standardUnits || coa != 1)
+					if (standardUnits || rainUnits != 1)
 					{
 						amount = (float)((double)rainClicks / 25.4);
 					}
@@ -876,7 +876,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eog(ushort rainCode, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float RainToUnits(ushort rainCode, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (rainCode == 32768)
@@ -887,20 +887,20 @@ internal partial class Module1
 		{
 			short clicks = (short)((int)((ushort)(rainCode & 4095)));
 			short type = (short)((int)((ushort)((rainCode & 61440) >> 12)));
-			result = eof((ushort)clicks, (sbyte)type, standardUnits);
+			result = RainClicksToUnits((ushort)clicks, (sbyte)type, standardUnits);
 		}
 
 		return(result);
 	}
 
-	internal static float eog(float rain)
+	internal static float RainToUnits(float rain)
 	{
 		float result;
 		if ((double)rain == -32768.0)
 		{
 			result = -32768f;
 		}
-		else if (coa == 1)
+		else if (rainUnits == 1)
 		{
 			result = (float)((double)rain * 25.4);
 		}
@@ -912,7 +912,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static sbyte eoh(ushort rainCode)
+	internal static sbyte RainCodeType(ushort rainCode)
 	{
 		sbyte result;
 		if (rainCode == 32768)
@@ -927,14 +927,14 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eoi(float rain)
+	internal static float RainRateToUnits(float rain)
 	{
 		float result;
 		if ((double)rain == -32768.0)
 		{
 			result = -32768f;
 		}
-		else if (coa == 1)
+		else if (rainUnits == 1)
 		{
 			result = (float)((double)rain * 25.4);
 		}
@@ -946,7 +946,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static ushort eoj(float rain, sbyte type)
+	internal static ushort RainToClicks(float rain, sbyte type)
 	{
 		float value;
 		int clicks = 0;
@@ -954,7 +954,7 @@ internal partial class Module1
 		{
 			case 0:
 			{
-				if (coa == 1)
+				if (rainUnits == 1)
 				{
 					value = (float)((double)rain / 25.4);
 				}
@@ -970,7 +970,7 @@ internal partial class Module1
 			case 1:
 			case 4:
 			{
-				if (coa == 1)
+				if (rainUnits == 1)
 				{
 					value = (float)((double)rain / 25.4);
 				}
@@ -986,7 +986,7 @@ internal partial class Module1
 			case 2:
 			case 5:
 			{
-				if (coa == 1)
+				if (rainUnits == 1)
 				{
 					value = rain;
 				}
@@ -1001,7 +1001,7 @@ internal partial class Module1
 
 			case 3:
 			{
-				if (coa == 1)
+				if (rainUnits == 1)
 				{
 					value = rain;
 				}
@@ -1018,7 +1018,7 @@ internal partial class Module1
 		return((ushort)clicks);
 	}
 
-	internal static ushort eok(float rain)
+	internal static ushort RainToCode(float rain)
 	{
 		uint type;
 		uint code;
@@ -1029,7 +1029,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (coa == 0)
+			if (rainUnits == 0)
 			{
 				type = 1u;
 			}
@@ -1038,7 +1038,7 @@ internal partial class Module1
 				type = 2u;
 			}
 
-			uint clicks = (uint)eoj(rain, (sbyte)type);
+			uint clicks = (uint)RainToClicks(rain, (sbyte)type);
 			code = clicks + (type << 12);
 			result = (ushort)code;
 		}
@@ -1047,7 +1047,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static ushort eok(short rain, sbyte type)
+	internal static ushort RainToCode(short rain, sbyte type)
 	{
 		ushort result;
 		if (rain == -32768 || rain < 0 || rain > 4095 || type < 0 || type > 6)
@@ -1063,7 +1063,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eoi(short rate, sbyte type, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
+	internal static float RainRateToUnits(short rate, sbyte type, [MarshalAs(UnmanagedType.U1)] bool standardUnits)
 	{
 		float result;
 		if (rate == -32768)
@@ -1077,7 +1077,7 @@ internal partial class Module1
 			{
 				case 0:
 				{
-					if (!standardUnits && coa == 1)
+					if (!standardUnits && rainUnits == 1)
 					{
 						amount = (float)((double)rate * 2.54);
 					}
@@ -1091,7 +1091,7 @@ internal partial class Module1
 
 				default:
 				{
-					if (!standardUnits && coa == 1)
+					if (!standardUnits && rainUnits == 1)
 					{
 						amount = (float)((double)rate * 0.254);
 					}
@@ -1106,7 +1106,7 @@ internal partial class Module1
 				case 2:
 				case 5:
 				{
-					if (!standardUnits && coa == 1)
+					if (!standardUnits && rainUnits == 1)
 					{
 						amount = (float)((double)rate * 0.2);
 					}
@@ -1120,7 +1120,7 @@ internal partial class Module1
 
 				case 3:
 				{
-					if (!standardUnits && coa == 1)
+					if (!standardUnits && rainUnits == 1)
 					{
 						amount = (float)rate;
 					}
@@ -1134,7 +1134,7 @@ internal partial class Module1
 
 				case 6:
 				{
-					if (!standardUnits && coa == 1)
+					if (!standardUnits && rainUnits == 1)
 					{
 						amount = (float)((double)rate * 0.1);
 					}
@@ -1153,7 +1153,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static short eol(float rate, sbyte type)
+	internal static short RainRateFromUnits(float rate, sbyte type)
 	{
 		short result;
 		if ((double)rate == -32768.0 || (double)rate < 0.0)
@@ -1166,7 +1166,7 @@ internal partial class Module1
 			{
 				case 0:
 				{
-					if (coa == 1)
+					if (rainUnits == 1)
 					{
 						rate = (float)((double)rate / 2.54);
 					}
@@ -1180,7 +1180,7 @@ internal partial class Module1
 
 				default:
 				{
-					if (coa == 1)
+					if (rainUnits == 1)
 					{
 						rate = (float)((double)rate / 0.254);
 					}
@@ -1195,7 +1195,7 @@ internal partial class Module1
 				case 2:
 				case 5:
 				{
-					if (coa == 1)
+					if (rainUnits == 1)
 					{
 						rate = (float)((double)rate / 0.2);
 					}
@@ -1209,7 +1209,7 @@ internal partial class Module1
 
 				case 3:
 				{
-					if (coa != 1)
+					if (rainUnits != 1)
 					{
 						rate = (float)((double)rate * 25.4);
 					}
@@ -1219,7 +1219,7 @@ internal partial class Module1
 
 				case 6:
 				{
-					if (coa == 1)
+					if (rainUnits == 1)
 					{
 						rate = (float)((double)rate / 0.1);
 					}
@@ -1245,7 +1245,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eom(float tempValue, float humValue)
+	internal static float DewPoint(float tempValue, float humValue)
 	{
 		double dewPoint;
 		double vapor;
@@ -1274,7 +1274,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal static float eor(float tempValue, float humValue, float speedValue)
+	internal static float ThwIndex(float tempValue, float humValue, float speedValue)
 	{
 		float result;
 		if ((double)tempValue == -32768.0 || (double)humValue == -32768.0 || (double)speedValue == -32768.0)
@@ -1283,14 +1283,14 @@ internal partial class Module1
 		}
 		else
 		{
-			float heatIndex = eoo(tempValue, humValue);
+			float heatIndex = HeatIndex(tempValue, humValue);
 			if ((double)heatIndex == -32768.0)
 			{
 				result = -32768f;
 			}
 			else if ((double)tempValue <= 93.2)
 			{
-				float windChill = eon(tempValue, speedValue);
+				float windChill = WindChill(tempValue, speedValue);
 				if ((double)windChill == -32768.0)
 				{
 					result = heatIndex;
@@ -1319,11 +1319,11 @@ internal partial class Module1
 				{
 					if ((double)speedValue > 70.0)
 					{
-						heatIndex = (float)((double)heatIndex + (double)eoq(tempValue, speedValue));
+						heatIndex = (float)((double)heatIndex + (double)ThwWindTermAbove70Mph(tempValue, speedValue));
 					}
 					else
 					{
-						heatIndex = (float)((double)heatIndex + (double)eop(tempValue, speedValue));
+						heatIndex = (float)((double)heatIndex + (double)ThwWindTerm(tempValue, speedValue));
 					}
 
 					if ((double)heatIndex >= 1000.0)
@@ -1341,7 +1341,7 @@ internal partial class Module1
 		return (result);
 	}
 
-	internal static float eos(float tempValue, float humValue, float speedValue, float extraRad)
+	internal static float ThswIndex(float tempValue, float humValue, float speedValue, float extraRad)
 	{
 		float result;
 		if ((double)extraRad == -32768.0)
@@ -1350,7 +1350,7 @@ internal partial class Module1
 		}
 		else
 		{
-			float index = eor((float)tempValue, humValue, speedValue);
+			float index = ThwIndex((float)tempValue, humValue, speedValue);
 			if ((double)index == -32768.0)
 			{
 				result = -32768f;
@@ -1396,7 +1396,7 @@ internal partial class Module1
 		return (result);
 	}
 
-	internal static float eou(float tempValue, float barValue, float humValue)
+	internal static float AirDensity(float tempValue, float barValue, float humValue)
 	{
 		double tempCelsius;
 		float result;
@@ -1411,7 +1411,7 @@ internal partial class Module1
 			double relativeHumidity = (double)humValue / 100.0;
 			double vaporPressure = 6.112 * exp(17.62 * tempCelsius / (tempCelsius + 243.12)) * 0.7500612746907473;
 			float density = (float)(0.06243 * (1.2929 * (273.13 / (tempCelsius + 273.13)) * (pressureMm - vaporPressure * relativeHumidity) / 760.0));
-			if (cnk == 0)
+			if (airDensityUnits == 0)
 			{
 				result = density;
 			}
@@ -1424,24 +1424,24 @@ internal partial class Module1
 		return (result);
 	}
 
-	internal unsafe static sbyte* eox(DataRecordObject* record, sbyte* dateStr)
+	internal unsafe static sbyte* RecordDateToString(DataRecordObject* record, sbyte* dateStr)
 	{
-		dfq((DateTime*)((IntPtr)record + 4), dateStr);
+		DateToString((DateTime*)((IntPtr)record + 4), dateStr);
 		sbyte* result = dateStr;
 
 		return (result);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool eoy(DataRecordObject* record, DateTime* dateValue)
+	internal unsafe static bool SetRecordDate(DataRecordObject* record, DateTime* dateValue)
 	{
-		dfo((DateTime*)((IntPtr)record + 4), *(short*)((IntPtr)dateValue + 16), *(short*)((IntPtr)dateValue + 18),
+		SetDate((DateTime*)((IntPtr)record + 4), *(short*)((IntPtr)dateValue + 16), *(short*)((IntPtr)dateValue + 18),
 			*(short*)((IntPtr)dateValue + 20));
 		bool result = true;
 		return(result);
 	}
 
-	internal unsafe static void epn(WeatherDataObject* data)
+	internal unsafe static void InitWeatherDataObject(WeatherDataObject* data)
 	{
 		*(sbyte*)((IntPtr)data + 28) = 1;
 		*(sbyte*)((IntPtr)data + 29) = 0;
@@ -1488,7 +1488,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool epo(WeatherDataObject* data)
+	internal unsafe static bool IsArchiveRecord(WeatherDataObject* data)
 	{
 		bool result;
 		if (*(byte*)((IntPtr)data + 28) == 1 && *(short*)((IntPtr)data + 32) != -32768)
@@ -1503,7 +1503,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal unsafe static short epr(WeatherDataObject* data)
+	internal unsafe static short GetArchiveTime(WeatherDataObject* data)
 	{
 		short result = *(short*)((IntPtr)data + 32);
 
@@ -1511,7 +1511,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool eps(WeatherDataObject* data, short timeValue)
+	internal unsafe static bool SetArchiveTime(WeatherDataObject* data, short timeValue)
 	{
 		bool result;
 		if (timeValue > 0 && timeValue <= 1440)
@@ -1528,7 +1528,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal unsafe static int ept(WeatherDataObject* data)
+	internal unsafe static int GetArchiveInterval(WeatherDataObject* data)
 	{
 		int result = *(byte*)((IntPtr)data + 29);
 
@@ -1536,7 +1536,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool epu(WeatherDataObject* data, short arcPer)
+	internal unsafe static bool SetArchiveInterval(WeatherDataObject* data, short arcPer)
 	{
 		bool result;
 		if (arcPer < 1 || arcPer > 255)
@@ -1579,7 +1579,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal unsafe static short epy(WeatherDataObject* data)
+	internal unsafe static short GetForecastIcon(WeatherDataObject* data)
 	{
 		short result = (short)((ushort)(*(byte*)((IntPtr)data + 30) & 15));
 
@@ -1587,7 +1587,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool epz(WeatherDataObject* data, short wIcon)
+	internal unsafe static bool SetForecastIcon(WeatherDataObject* data, short wIcon)
 	{
 		bool result;
 		if (wIcon >= 0 && wIcon < 16)
@@ -1604,14 +1604,14 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal unsafe static short eqa(WeatherDataObject* data)
+	internal unsafe static short GetEditStatus(WeatherDataObject* data)
 	{
 		short result = (short)((ushort)((*(byte*)((IntPtr)data + 30) & 16) >> 4));
 		return (result);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool eqb(WeatherDataObject* data, short editStatus)
+	internal unsafe static bool SetEditStatus(WeatherDataObject* data, short editStatus)
 	{
 		if (editStatus != 0)
 		{
@@ -1626,7 +1626,7 @@ internal partial class Module1
 		return(result);
 	}
 
-	internal unsafe static short eqc(WeatherDataObject* data)
+	internal unsafe static short GetTransmitterId(WeatherDataObject* data)
 	{
 		short result = (short)((ushort)(*(byte*)((IntPtr)data + 31) & 7));
 

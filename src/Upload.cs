@@ -1,10 +1,10 @@
-// Archive upload: PutRecordForIPUpload gathers seven 52-byte records in cpt, and UploadArchivePacket
+// Archive upload: PutRecordForIPUpload gathers seven 52-byte records in uploadPacket, and UploadArchivePacket
 // posts them to the server GetServerURL names (the staging server when stagingServer is set).
 internal partial class Module1
 {
     internal static bool stagingServer;
-    internal static byte[] cpt = new byte[7 * 52];
-    internal static int cpx;
+    internal static byte[] uploadPacket = new byte[7 * 52];
+    internal static int uploadRecordCount;
 
     internal static int UploadArchivePacket()
     {
@@ -12,7 +12,7 @@ internal partial class Module1
         {
             using (var client = new System.Net.WebClient())
             {
-                client.UploadData(GetServerURL(), "POST", cpt);
+                client.UploadData(GetServerURL(), "POST", uploadPacket);
             }
 
             return 0;

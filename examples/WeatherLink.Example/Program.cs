@@ -1,5 +1,5 @@
-// A day of archive records in a new station folder, opened with esx and read back with etk: each
-// record's date and time, outside temperature, dew point and THSW index, in the unit cnp sets (run
+// A day of archive records in a new station folder, opened with OpenWeatherDatabase and read back with ReadRecord: each
+// record's date and time, outside temperature, dew point and THSW index, in the unit temperatureUnits sets (run
 // with C for Celsius). The example keeps the outside temperature (tenths of °F) at +34 of the
 // weather data object, humidity (tenths of %) at +44, wind speed (tenths of mph) at +52 and solar
 // radiation at +60.
@@ -18,10 +18,10 @@ static unsafe class Program
     static void WriteDay(string folder, short day, int records)
     {
         var header = (HeaderBlock*)Module1.calloc(1, 212);
-        Module1.est(header);
+        Module1.InitHeaderBlock(header);
         *(short*)((byte*)header + 20 + day * 6) = (short)(records + 2);
         var fd = Module1._open(Str(Path.Combine(folder, "2024-06.wlk")), 0x8301, 0x180);
-        Module1.ess(header, fd);
+        Module1.WriteHeaderBlock(header, fd);
         var wdo = (WeatherDataObject*)Module1.calloc(1, 116);
         var summary = (byte*)Module1.calloc(1, 88);
         summary[0] = 2;
@@ -30,11 +30,11 @@ static unsafe class Program
         Module1._write(fd, summary, 88);
         for (var i = 0; i < records; i++)
         {
-            Module1.epn(wdo);
-            Module1.epu(wdo, 60);
-            Module1.eps(wdo, (short)(360 + 180 * i));
+            Module1.InitWeatherDataObject(wdo);
+            Module1.SetArchiveInterval(wdo, 60);
+            Module1.SetArchiveTime(wdo, (short)(360 + 180 * i));
             *(short*)((byte*)wdo + 34) = (short)(600 + 60 * i);
-            *(short*)((byte*)wdo + 44) = Module1.ent(80 - 8 * i);
+            *(short*)((byte*)wdo + 44) = Module1.HumidityToTenths(80 - 8 * i);
             *(short*)((byte*)wdo + 52) = (short)(30 + 20 * i);
             *(short*)((byte*)wdo + 60) = (short)(40 * i);
             Module1._write(fd, (byte*)wdo + 28, 88);
@@ -44,13 +44,13 @@ static unsafe class Program
 
     static void Main(string[] args)
     {
-        Module1.cnp = args.Length > 0 && args[0] == "C" ? 1 : 0;
+        Module1.temperatureUnits = args.Length > 0 && args[0] == "C" ? 1 : 0;
         var folder = Path.Combine(Path.GetTempPath(), "weatherlink-example");
         Directory.CreateDirectory(folder);
         WriteDay(folder, 15, 5);
 
         var db = (WeatherDatabase*)Module1.calloc(1, (uint)sizeof(WeatherDatabase));
-        if (Module1.esx(db, Str(folder)) != 0)
+        if (Module1.OpenWeatherDatabase(db, Str(folder)) != 0)
         {
             Console.WriteLine("cannot open " + folder);
             return;
@@ -59,20 +59,20 @@ static unsafe class Program
         var record = (DataRecord*)((byte*)wdo + 28);
         var date = (DateTime*)Module1.calloc(1, (uint)sizeof(DateTime));
         var text = (sbyte*)Module1.calloc(1, 32);
-        var unit = Module1.cnp == 1 ? "C" : "F";
-        for (var recNo = 0; Module1.etk(db, record, recNo) == 0; recNo++)
+        var unit = Module1.temperatureUnits == 1 ? "C" : "F";
+        for (var recNo = 0; Module1.ReadRecord(db, record, recNo) == 0; recNo++)
         {
             if (*(byte*)record != 1)
                 continue;    // a daily-summary record
-            Module1.etn(db, date);
-            Module1.dfq(date, text);
-            float temperature = Module1.enr(*(short*)((byte*)wdo + 34));
-            float humidity = Module1.enr(*(short*)((byte*)wdo + 44)), wind = Module1.enr(*(short*)((byte*)wdo + 52)), solar = *(short*)((byte*)wdo + 60);
+            Module1.GetRecordDate(db, date);
+            Module1.DateToString(date, text);
+            float temperature = Module1.TenthsToFloat(*(short*)((byte*)wdo + 34));
+            float humidity = Module1.TenthsToFloat(*(short*)((byte*)wdo + 44)), wind = Module1.TenthsToFloat(*(short*)((byte*)wdo + 52)), solar = *(short*)((byte*)wdo + 60);
             Console.WriteLine("{0,-16} temperature {1,5:0.0} {2}  dew point {3,5:0.0} {2}  THSW {4,5:0.0} {2}",
-                new string(text), Module1.enm(*(short*)((byte*)wdo + 34), false), unit,
-                Module1.enm(Module1.eom(temperature, humidity)), Module1.enm(Module1.eos(temperature, humidity, wind, solar)));
+                new string(text), Module1.TemperatureToUnits(*(short*)((byte*)wdo + 34), false), unit,
+                Module1.TemperatureToUnits(Module1.DewPoint(temperature, humidity)), Module1.TemperatureToUnits(Module1.ThswIndex(temperature, humidity, wind, solar)));
         }
-        Module1.etc(db);
+        Module1.CloseWeatherDatabase(db);
         Directory.Delete(folder, true);
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 internal unsafe partial class Module1
 {
     // index of the plot variable whose data begins earliest
-    internal static unsafe int dwl(Plot* plot)
+    internal static unsafe int FirstStartingVariable(Plot* plot)
     {
         int first = 0;
         for (int i = 1; i < plot->varCount; i = i + 1)
@@ -13,7 +13,7 @@ internal unsafe partial class Module1
     }
 
     // index of the plot variable whose data ends latest
-    internal static unsafe int dwm(Plot* plot)
+    internal static unsafe int LastEndingVariable(Plot* plot)
     {
         int last = 0;
         for (int i = 1; i < plot->varCount; i = i + 1)
@@ -41,19 +41,19 @@ internal unsafe partial class Module1
     }
 
     // find highest value
-    internal static unsafe int elk(PlotVariable* v)
+    internal static unsafe int FindHigh(PlotVariable* v)
     {
         return FindHighLow(v);
     }
 
     // find lowest value
-    internal static unsafe int ell(PlotVariable* v)
+    internal static unsafe int FindLow(PlotVariable* v)
     {
         return FindHighLow(v);
     }
 
     // precipitation min/max: the bars rise from zero, so zero stays inside the range
-    internal static unsafe int elm(PlotVariable* v)
+    internal static unsafe int FindPrecipHigh(PlotVariable* v)
     {
         if (FindHighLow(v) == -1)
             return -1;
@@ -62,7 +62,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static unsafe int eln(PlotVariable* v)
+    internal static unsafe int FindPrecipLow(PlotVariable* v)
     {
         if (FindHighLow(v) == -1)
             return -1;

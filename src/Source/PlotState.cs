@@ -1,5 +1,5 @@
 // The window procedures the plot windows replaced (restored by TitleProc's and MinMaxEditProc's
-// CallWindowProcA and by dzn) and the open plot control window.
+// CallWindowProcA and by DestroyPlotManager) and the open plot control window.
 internal unsafe partial class Module1
 {
     internal static int oldEditProc;

@@ -9,7 +9,7 @@ internal enum PlotSpan { plotDAY, plotWEEK, plotMONTH, plotYEAR, plotALL }
 internal struct PlotDC { internal int textColor, lineColor; }
 
 // A plotted variable: its values (-32768 for none), the dates its data begins and ends, and the
-// highest and lowest value elk..eln found.
+// highest and lowest value FindHigh..FindPrecipLow found.
 internal unsafe struct PlotVariable
 {
     internal int negate;

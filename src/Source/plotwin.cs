@@ -5,7 +5,7 @@ using System.Windows.Forms;
 internal unsafe partial class Module1
 {
     // find most recent date of the data of a given plot
-    internal static unsafe void dwj(Plot* plot, DateTime* newDate)
+    internal static unsafe void FindNewestDate(Plot* plot, DateTime* newDate)
     {
         if (plot->type == PlotType.plotHIGH_LOW)
             newDate->aHour = 1;
@@ -15,17 +15,17 @@ internal unsafe partial class Module1
     }
     
     // find earliest date of a given plot
-    internal static unsafe void dwk(Plot* plot, DateTime* firstDate)
+    internal static unsafe void FindOldestDate(Plot* plot, DateTime* firstDate)
     {
         if (plot->varCount > 0)
             if (plot->isMulti != 0)
-                CopyDateTime(firstDate, &plot->varID[dwl(plot)]->dataFile);
+                CopyDateTime(firstDate, &plot->varID[FirstStartingVariable(plot)]->dataFile);
             else
                 CopyDateTime(firstDate, &plot->varID[0]->dataFile);  // not a multiplot, use first var for start date
     }
     
     // find highest value, non precipmin/max
-    internal static unsafe int dwn(Plot* plot)
+    internal static unsafe int FindHighs(Plot* plot)
     {
         int i;
         int maxVarNo;
@@ -33,7 +33,7 @@ internal unsafe partial class Module1
         if (plot->isMulti == 0)
         {
             for (i = 0; i < plot->varCount; i = i + 1)
-                if (elk(plot->varID[i]) == -1)
+                if (FindHigh(plot->varID[i]) == -1)
                 {
                     result= -1; // error
                     return result;
@@ -41,15 +41,15 @@ internal unsafe partial class Module1
         }
         else
         {
-            maxVarNo = dwm(plot);
-            if (elk(plot->varID[maxVarNo]) == -1)
+            maxVarNo = LastEndingVariable(plot);
+            if (FindHigh(plot->varID[maxVarNo]) == -1)
             {
                 result= -1; // error
                 return result;
             }
             for (i = 0; i < plot->varCount; i = i + 1)
                 if (maxVarNo != i)
-                    if (elk(plot->varID[i]) == -1)
+                    if (FindHigh(plot->varID[i]) == -1)
                     {
                         result= -1; // error
                         return result;
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
     }
     
     // find lowest value, non precipmin/max
-    internal static unsafe int dwo(Plot* plot)
+    internal static unsafe int FindLows(Plot* plot)
     {
         int i;
         int maxVarNo;
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
         if (plot->isMulti == 0)
         {
             for (i = 0; i < plot->varCount; i = i + 1)
-                if (ell(plot->varID[i]) == -1)
+                if (FindLow(plot->varID[i]) == -1)
                 {
                     result= -1; // error
                     return result;
@@ -75,15 +75,15 @@ internal unsafe partial class Module1
         }
         else
         {
-            maxVarNo = dwl(plot);
-            if (ell(plot->varID[maxVarNo]) == -1)
+            maxVarNo = FirstStartingVariable(plot);
+            if (FindLow(plot->varID[maxVarNo]) == -1)
             {
                 result= -1; // error
                 return result;
             }
             for (i = 0; i < plot->varCount; i = i + 1)
                 if (maxVarNo != i)
-                    if (ell(plot->varID[i]) == -1)
+                    if (FindLow(plot->varID[i]) == -1)
                     {
                         result= -1; // error
                         return result;
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
     }
     
     // find highest value, should only be used for precipmin/max type
-    internal static unsafe int dwp(Plot* plot)
+    internal static unsafe int FindPrecipHighs(Plot* plot)
     {
         int i;
         int maxVarNo;
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
         if (plot->isMulti == 0)
         {
             for (i = 0; i < plot->varCount; i = i + 1)
-                if (elm(plot->varID[i]) == -1)
+                if (FindPrecipHigh(plot->varID[i]) == -1)
                 {
                     result= -1; // error
                     return result;
@@ -109,15 +109,15 @@ internal unsafe partial class Module1
         }
         else
         {
-            maxVarNo = dwm(plot);
-            if (elm(plot->varID[maxVarNo]) == -1)
+            maxVarNo = LastEndingVariable(plot);
+            if (FindPrecipHigh(plot->varID[maxVarNo]) == -1)
             {
                 result= -1; // error
                 return result;
             }
             for (i = 0; i < plot->varCount; i = i + 1)
                 if (maxVarNo != i)
-                    if (elm(plot->varID[i]) == -1)
+                    if (FindPrecipHigh(plot->varID[i]) == -1)
                     {
                         result= -1; // error
                         return result;
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
     }
     
     //find lowest value, should only be used for precipmin/max type
-    internal static unsafe int dwq(Plot* plot)
+    internal static unsafe int FindPrecipLows(Plot* plot)
     {
         int i;
         int maxVarNo;
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
         if (plot->isMulti == 0)
         {
             for (i = 0; i < plot->varCount; i = i + 1)
-                if (eln(plot->varID[i]) == -1)
+                if (FindPrecipLow(plot->varID[i]) == -1)
                 {
                     result= -1; // error
                     return result;
@@ -143,15 +143,15 @@ internal unsafe partial class Module1
         }
         else
         {
-            maxVarNo = dwl(plot);
-            if (eln(plot->varID[maxVarNo]) == -1)
+            maxVarNo = FirstStartingVariable(plot);
+            if (FindPrecipLow(plot->varID[maxVarNo]) == -1)
             {
                 result= -1; // error
                 return result;
             }
             for (i = 0; i < plot->varCount; i = i + 1)
                 if (maxVarNo != i)
-                    if (eln(plot->varID[i]) == -1)
+                    if (FindPrecipLow(plot->varID[i]) == -1)
                     {
                         result= -1; // error
                         return result;
@@ -161,7 +161,7 @@ internal unsafe partial class Module1
     }
 
     /* add another variable to plot - -1 returned if max # of plotvars */
-    internal static unsafe int dwr(Plot *plot, PlotVariable *v)
+    internal static unsafe int AddPlotVariable(Plot *plot, PlotVariable *v)
     {
         int result;
 
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
     }
 
     /* adjust showvar after var is removed */
-    internal static unsafe void dwu(Plot* plot, int *showVar, int removedVar)
+    internal static unsafe void AdjustShowVar(Plot* plot, int *showVar, int removedVar)
     {
         if (*showVar < removedVar)
         {
@@ -207,7 +207,7 @@ internal unsafe partial class Module1
     }
 
     /* output subtitle, e.g. "pressure" at middle of top of plot area */
-    internal static unsafe void dxf(Plot* plot)
+    internal static unsafe void DrawSubtitle(Plot* plot)
     {
         int x, y;
 
@@ -223,7 +223,7 @@ internal unsafe partial class Module1
     }
 
     /* true if the stack is empty */
-    internal static unsafe int dxn(Stack *stack)
+    internal static unsafe int IsStackEmpty(Stack *stack)
     {
         int result;
 
@@ -348,7 +348,7 @@ internal unsafe partial class Module1
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dxp(HWND__* hWnd)
+    internal static unsafe bool ToggleCheck(HWND__* hWnd)
     {
         bool result;
         if (SendMessageA(hWnd, 240u, 0u, 0) != 0)
@@ -364,7 +364,7 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe void dxt(PlotLegendWindow* legend)
+    internal static unsafe void InitPlotLegendWindow(PlotLegendWindow* legend)
     {
         OnInitDialog((MyWindow*)legend);
     }
@@ -375,7 +375,7 @@ internal unsafe partial class Module1
     }
 
     /* check or uncheck vars */
-    internal static unsafe void dyb(PlotLegendWindow* legend, int varNo, [MarshalAs(UnmanagedType.U1)]bool @checked)
+    internal static unsafe void CheckLegendVariable(PlotLegendWindow* legend, int varNo, [MarshalAs(UnmanagedType.U1)]bool @checked)
     {
         int page;
         int ind;
@@ -399,12 +399,12 @@ internal unsafe partial class Module1
         }
     }
     
-    internal static unsafe void dyd(PlotLegendWindow* legend, int showState)
+    internal static unsafe void ShowLegend(PlotLegendWindow* legend, int showState)
     {
         ShowWindow(legend->g_h_wnd, showState);
     }
 
-    internal static unsafe void dyf(PlotLegendWindow* legend)
+    internal static unsafe void UncheckLegendVariables(PlotLegendWindow* legend)
     {
         int page;
         int ind;
@@ -415,15 +415,15 @@ internal unsafe partial class Module1
                     SendMessageA(legend->varCheck[page * 7 + ind], 241u, 0u, 0);
     }
 
-    internal static unsafe void dyj(PlotChildWindow* child)
+    internal static unsafe void InitPlotChildWindow(PlotChildWindow* child)
     {
         OnInitDialog((MyWindow*)child);
     }
-    internal static unsafe void dys(ChooseDateDialog* dialog)
+    internal static unsafe void InitChooseDateDialog(ChooseDateDialog* dialog)
     {
         OnInitDialog((MyDialogBox*)dialog);
     }
-    internal static unsafe void dyv(PlotChildWindow* child)
+    internal static unsafe void HideToolbars(PlotChildWindow* child)
     {
         MoveWindow(child->g_h_toolbar, 0, 0, 0, 0, 0);
         MoveWindow(child->g_h_toolbar2, 0, 0, 0, 0, 0);
@@ -433,7 +433,7 @@ internal unsafe partial class Module1
     }
     
     /* called by toolbar; set focus to the toolbar of the given tool */
-    internal static unsafe void dzf(PlotChildWindow *child, ushort toolId)
+    internal static unsafe void FocusToolbar(PlotChildWindow *child, ushort toolId)
     {
         if (toolId == 40103)
         {
@@ -454,17 +454,17 @@ internal unsafe partial class Module1
     }
 
     /* update the graph win that contains the plot win -- to home, current, overview, day etc. */
-    internal static unsafe void dzi(PlotChildWindow* child, PlotSpan pS)
+    internal static unsafe void SetParentPlotSpan(PlotChildWindow* child, PlotSpan pS)
     {
-        dwi(child->parentWin, pS);
+        SetPlotSpan(child->parentWin, pS);
     }
-    internal static unsafe void dzl(PlotManager* manager)
+    internal static unsafe void InitPlotManager(PlotManager* manager)
     {
         OnInitDialog((MyMDIChildWindow*)manager);
     }
     
     /* destructor */
-    internal static unsafe void dzn(PlotManager* manager)
+    internal static unsafe void DestroyPlotManager(PlotManager* manager)
     {
         manager->minMaxSet= 0;
         if (manager->plotMenu != 0)
@@ -490,7 +490,7 @@ internal unsafe partial class Module1
 
         if (p != null)
         {
-            dem(p);
+            DestroyDataList(p);
             delete(p);
         }
     }
@@ -534,10 +534,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void eam(PlotManager* manager)
+    internal static unsafe void UpdateBackgroundBrush(PlotManager* manager)
     {
-        dza(manager->underlyingWINID);
-        dxx(manager->ctlsWINID);
+        RepaintPlotWindow(manager->underlyingWINID);
+        RepaintControlWindow(manager->ctlsWINID);
         if (manager->brush != null)
         {
             DeleteObject(manager->brush);
@@ -585,11 +585,11 @@ internal unsafe partial class Module1
         return newColor;
     }
 
-    internal static unsafe void ebj(ChooseOverlayDateDialog* dialog)
+    internal static unsafe void InitOverlayDateDialog(ChooseOverlayDateDialog* dialog)
     {
         OnInitDialog((MyDialogBox*)dialog);
     }
-    internal static unsafe void ebp(ChooseOverlayDateDialog* dialog)
+    internal static unsafe void RemoveChosenDate(ChooseOverlayDateDialog* dialog)
     {
         int dateTime;
     
@@ -607,11 +607,11 @@ internal unsafe partial class Module1
             ErrorMessage(dialog->m_hWnd, 61636);
         }
     }
-    internal static unsafe void ebq(ChooseOverlayDateDialog* dialog)
+    internal static unsafe void ClearChosenDates(ChooseOverlayDateDialog* dialog)
     {
         SendDlgItemMessageA(dialog->m_hWnd, 1013, 0x184, 0, 0);
     }
-    internal static unsafe int ebs(ChooseOverlayDateDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
+    internal static unsafe int OverlayDateDialogProc(ChooseOverlayDateDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
     {
         /* messages not handled here are passed to the parent */
         int notification;
@@ -621,11 +621,11 @@ internal unsafe partial class Module1
             case WindowMessage.WM_INITDIALOG:
                 if (dialog->dateSetID == 8)
                 {
-                    ebm(dialog);
+                    FillYearList(dialog);
                 }
                 else
                 {
-                    ebn(dialog);
+                    FillDayList(dialog);
                 }
                 CenterWindow(hWnd);
                 return 1; //true
@@ -637,26 +637,26 @@ internal unsafe partial class Module1
                     case 1013:
                         if (notification == 2)
                         {
-                            ebp(dialog);
+                            RemoveChosenDate(dialog);
                         }
                         break;
                     case 1012:
                         if (notification == 2)
                         {
-                            ebo(dialog);
+                            AddChosenDate(dialog);
                         }
                         break;
                     case 1086:
-                        ebq(dialog);
+                        ClearChosenDates(dialog);
                         break;
                     case 1121:
-                        ebp(dialog);
+                        RemoveChosenDate(dialog);
                         break;
                     case 1140:
-                        ebo(dialog);
+                        AddChosenDate(dialog);
                         break;
                     case 1:
-                        if (ebr(dialog) == -1)
+                        if (TakeChosenDates(dialog) == -1)
                         {
                             return 1; //true: handled
                         }
@@ -674,11 +674,11 @@ internal unsafe partial class Module1
         }
         return DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
     }
-    internal static unsafe void eca(PlotPrintOptionDialog* dialog)
+    internal static unsafe void InitPrintOptionDialog(PlotPrintOptionDialog* dialog)
     {
         OnInitDialog((MyDialogBox*)dialog);
     }
-    internal static unsafe void ecb(PlotPrintOptionDialog* dialog)
+    internal static unsafe void ShowPrintOptions(PlotPrintOptionDialog* dialog)
     {
         if (dialog->isBW != 0)
         {
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
             SendDlgItemMessageA(dialog->m_hWnd, 1456, 241u, 1u, 0);
         }
     }
-    internal static unsafe void ecc(PlotPrintOptionDialog* dialog)
+    internal static unsafe void ReadPrintOptions(PlotPrintOptionDialog* dialog)
     {
         int b;
         int c;
@@ -716,13 +716,13 @@ internal unsafe partial class Module1
         }
         dialog->downloadColors = (sbyte)b;
     }
-    internal static unsafe int ecd(PlotPrintOptionDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
+    internal static unsafe int PrintOptionDialogProc(PlotPrintOptionDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
     {
         int result;
         switch (message)
         {
             case WindowMessage.WM_INITDIALOG: //receive when box is created
-                ecb(dialog);
+                ShowPrintOptions(dialog);
                 CenterWindow(hWnd);
                 result= 1; //true
                 break;
@@ -731,7 +731,7 @@ internal unsafe partial class Module1
                 switch (wParam)
                 {
                     case 1: //ok
-                        ecc(dialog);
+                        ReadPrintOptions(dialog);
                         EndDialog(hWnd, 1);
                         result= 1; //true
                         break;
@@ -751,11 +751,11 @@ internal unsafe partial class Module1
         return result;
     }
     
-    internal static unsafe void ecg(SummarizeOptionsDialog* dialog)
+    internal static unsafe void InitSummarizeOptionsDialog(SummarizeOptionsDialog* dialog)
     {
         OnInitDialog((MyDialogBox*)dialog);
     }
-    internal static unsafe int ech(SummarizeOptionsDialog* dialog, PlotSpan span)
+    internal static unsafe int SpanToButton(SummarizeOptionsDialog* dialog, PlotSpan span)
     {
         int result;
 
@@ -774,7 +774,7 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe PlotSpan eci(SummarizeOptionsDialog* dialog, int span)
+    internal static unsafe PlotSpan ButtonToSpan(SummarizeOptionsDialog* dialog, int span)
     {
         PlotSpan result;
 
@@ -793,12 +793,12 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe int ecl(SummarizeOptionsDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
+    internal static unsafe int SummarizeOptionsDialogProc(SummarizeOptionsDialog* dialog, HWND__* hWnd, uint message, uint wParam, int lParam)
     {
         switch (message)
         {
             case WindowMessage.WM_INITDIALOG:
-                ecj(dialog);
+                ShowSummarizeSpan(dialog);
                 CenterWindow(hWnd);
                 return 0; //false
             
@@ -814,7 +814,7 @@ internal unsafe partial class Module1
                         EnableWindow(GetDlgItem(dialog->m_hWnd, 1504), 1);
                         break;
                     case 1:
-                        eck(dialog);
+                        ReadSummarizeSpan(dialog);
                         EndDialog(hWnd, 1);
                         return 1; //true
                     case 2:
@@ -833,7 +833,7 @@ internal unsafe partial class Module1
         return DialogProc((MyDialogBox*)dialog, hWnd, message, wParam, lParam);
     }
 
-    internal static unsafe void ecq(RealTimeBar* bar)
+    internal static unsafe void SetBarColors(RealTimeBar* bar)
     {
         bar->lineColor = 0x00FF0000;
         bar->barDC[0].textColor = 0x00FFFFFF;
@@ -863,7 +863,7 @@ internal unsafe partial class Module1
         bar->mouseMode = 2;
     }
     
-    internal static unsafe void ecr(RealTimeBar* bar)
+    internal static unsafe void SetBarMonochrome(RealTimeBar* bar)
     {
         bar->goodPen[0] = 0x00C0C0C0;
         bar->goodPen[1] = 0xFF;

@@ -316,7 +316,7 @@ internal partial class Module1
             case 1:
                 if (*(short*)((void*)((IntPtr)date + 18)) == 28)
                 {
-                    if (dgn(date) == 1)
+                    if (IsLeapYear(date) == 1)
                     {
                         *(short*)((void*)((IntPtr)date + 18)) = (short)(*(short*)((void*)((IntPtr)date + 18)) + 1);
                     }
@@ -405,7 +405,7 @@ internal partial class Module1
             case 2:
                 if (*(short*)((void*)((IntPtr)date + 18)) == 1)
                 {
-                    if (dgn(date) == 0)
+                    if (IsLeapYear(date) == 0)
                     {
                         *(short*)((void*)((IntPtr)date + 18)) = 28;
                     }
@@ -480,7 +480,7 @@ internal partial class Module1
         System.IO.Stream dataStream = null;
         errorText = null;
         download = new WebDownload(pStation);
-        download.SetTimeandDateForLastRec((ushort)asu, (ushort)asq);
+        download.SetTimeandDateForLastRec((ushort)lastRecordTime, (ushort)lastRecordDate);
         if (download.DwnldWebData(ref dataStream) == 0)
         {
             errorText = download.GetErrorMsg();
@@ -505,7 +505,7 @@ internal partial class Module1
         sbyte* message;
         string errorText = null;
         download = new WebDownload(pStation);
-        download.SetTimeandDateForLastRec((ushort)asu, (ushort)asq);
+        download.SetTimeandDateForLastRec((ushort)lastRecordTime, (ushort)lastRecordDate);
         if (download.DwnldWebData(ref dataStream) == 0)
         {
             errorText = download.GetErrorMsg();

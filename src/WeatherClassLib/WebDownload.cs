@@ -3,12 +3,12 @@ using System.IO;
 using System.Net;
 
 // Fetching a station's archive from the web server that GetServerURL names: the records since the
-// time and date of the last record (asu, asq) come back as the response's body; errors are logged
+// time and date of the last record (lastRecordTime, lastRecordDate) come back as the response's body; errors are logged
 // to download.log in the current folder.
 internal partial class Module1
 {
-    internal static int asu;
-    internal static int asq;
+    internal static int lastRecordTime;
+    internal static int lastRecordDate;
 }
 
 internal unsafe class WebDownload

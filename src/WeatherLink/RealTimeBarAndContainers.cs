@@ -5,7 +5,7 @@ using Microsoft.Win32;
 
 	internal unsafe partial class Module1
 	{
-		internal static void ecv(RealTimeBar* rtb)
+		internal static void RescaleRealTimeBar(RealTimeBar* rtb)
 		{
 			int i;
 			float maxes = 0.0f, mins = 0.0f, hold_max = 32767.0f, hold_min = -32768.0f;
@@ -73,10 +73,10 @@ using Microsoft.Win32;
 				}
 			}
 			if (mins == 1.0f || maxes == 1.0f)
-				ect(rtb);
+				ApplyRescale(rtb);
 		}
 
-		internal static void ecx(RealTimeBar* rtb, VerticalAxis* va)
+		internal static void DrawHighLowTicks(RealTimeBar* rtb, VerticalAxis* va)
 		{
 			int xtick, ytick;
 
@@ -106,7 +106,7 @@ using Microsoft.Win32;
 				DeleteObject(tmp_pen);
 		}
 
-		internal static void ecz(RealTimeBar* rtb)
+		internal static void DrawIconText(RealTimeBar* rtb)
 		{
 			SetTextColor(rtb->hdcMain, (uint)rtb->text_colors[rtb->index]);
 			SetTextAlign(rtb->hdcMain, 0x1e);
@@ -117,15 +117,15 @@ using Microsoft.Win32;
 			TextOutA(rtb->hdcMain, x, y, rtb->icons[rtb->index].iconText, (int)strlen(rtb->icons[rtb->index].iconText));
 		}
 
-		internal static TextBar* edb(TextBar* tb)
+		internal static TextBar* InitTextBar(TextBar* tb)
 		{
 			tb->msg[0] = 0;
 			tb->dateStr[0] = 0;
-			edc(tb);
+			SetTextBarStyle(tb);
 			return tb;
 		}
 
-		internal static void edc(TextBar* tb)
+		internal static void SetTextBarStyle(TextBar* tb)
 		{
 			tb->clrLo = 16777215;	// RGB(255,255,255)
 			tb->clrMsg = 4210752;	// RGB(64,64,64)
@@ -143,7 +143,7 @@ using Microsoft.Win32;
 			tb->DateSty = 0;
 		}
 
-		internal static void edh(TextBar* tb, sbyte* txt)
+		internal static void SetTextBarMessage(TextBar* tb, sbyte* txt)
 		{
 			strncpy(tb->msg, txt, 160 - 1);
 			tb->msg[160 - 1] = 0;
@@ -406,7 +406,7 @@ using Microsoft.Win32;
 			return ___retval;
 		}
 
-		internal static DeviceFinder* efe(DeviceFinder* pDF)
+		internal static DeviceFinder* InitDeviceFinder(DeviceFinder* pDF)
 		{
 			pDF->command = -1;
 			pDF->dwFlags = 1024;
@@ -503,14 +503,14 @@ using Microsoft.Win32;
 			return (*(int*)((int)_Left + 4) - *(int*)((int)_Right + 4)) >> 2;
 		}
 
-		internal static Stack* egi(Stack* pStack, int recSize)
+		internal static Stack* InitStack(Stack* pStack, int recSize)
 		{
 			pStack->entryCount = 0;
 			pStack->recordSize = recSize;
 			return pStack;
 		}
 
-		internal static int egj(Stack* pStack, void* pRec)
+		internal static int PushStack(Stack* pStack, void* pRec)
 		{
 			void* pStackRec = malloc((uint)pStack->recordSize);
 			int result;
@@ -534,7 +534,7 @@ using Microsoft.Win32;
 			return result;
 		}
 
-		internal static void* egk(Stack* pStack, void* pRec)
+		internal static void* PopStack(Stack* pStack, void* pRec)
 		{
 			void* result;
 			if (pStack->entryCount == 0)
@@ -551,7 +551,7 @@ using Microsoft.Win32;
 			return result;
 		}
 
-		internal static void egl(Stack* pStack)
+		internal static void ClearStack(Stack* pStack)
 		{
 			int j = 0;
 			while (j < pStack->entryCount)
@@ -562,9 +562,9 @@ using Microsoft.Win32;
 			pStack->entryCount = 0;
 		}
 
-		internal static void egm(Stack* pStack)
+		internal static void DestroyStack(Stack* pStack)
 		{
-			egl(pStack);
+			ClearStack(pStack);
 		}
 
 		internal static int MoveFile(sbyte* lpExistingFileName, sbyte* lpNewFileName)
@@ -572,7 +572,7 @@ using Microsoft.Win32;
 			return MoveFileA(lpExistingFileName, lpNewFileName);
 		}
 
-		internal static Strings* egn(Strings* pStrings, int startSize, int growInc)
+		internal static Strings* InitStrings(Strings* pStrings, int startSize, int growInc)
 		{
 			pStrings->curSize = startSize;
 			pStrings->incCnt = growInc;
@@ -591,7 +591,7 @@ using Microsoft.Win32;
 			return false;
 		}
 
-		internal static void egx(DailySummary1Object* pDailySummary)
+		internal static void InitDailySummary1(DailySummary1Object* pDailySummary)
 		{
 			pDailySummary->recordSize = 2;
 			pDailySummary->flags = 0;
@@ -637,12 +637,12 @@ using Microsoft.Win32;
 			pDailySummary->Reserved1 = -1;
 		}
 
-		internal static short egy(DailySummary1Object* pDailySummary)
+		internal static short GetSummarySpan(DailySummary1Object* pDailySummary)
 		{
 			return pDailySummary->spanMinutes;
 		}
 
-		internal static bool eha(DailySummary1Object* pDailySummary, short spanValue)
+		internal static bool SetSummarySpan(DailySummary1Object* pDailySummary, short spanValue)
 		{
 			if (spanValue < 0 || spanValue > 1440)
 			{
@@ -653,7 +653,7 @@ using Microsoft.Win32;
 			return true;
 		}
 
-		internal static short ehb(DailySummary1Object* pDailySummary, DailySummary1TimeValues tSel)
+		internal static short GetSummaryTime(DailySummary1Object* pDailySummary, DailySummary1TimeValues tSel)
 		{
 			bool odd = ((int)tSel % 2) != 0;
 			if ((int)tSel < 0 || (int)tSel > 17)   // 18 entries (0..17)
@@ -667,7 +667,7 @@ using Microsoft.Win32;
 			return (short)raw;
 		}
 
-		internal static bool ehc(DailySummary1Object* pDailySummary, DailySummary1TimeValues tSel, short timeVal)
+		internal static bool SetSummaryTime(DailySummary1Object* pDailySummary, DailySummary1TimeValues tSel, short timeVal)
 		{
 			bool odd = ((int)tSel % 2) != 0;
 			if ((int)tSel < 0 || (int)tSel > 17)
@@ -698,8 +698,8 @@ using Microsoft.Win32;
 			float val = (float)((double)pDS->Tmin / 10.0);
 			if (!standardUnits)
 			{
-				val = eob(val);
-				if (cmz == 3)
+				val = WindSpeedToUnits(val);
+				if (windUnits == 3)
 					return (float)((double)val * 3.6);
 			}
 			return val;
@@ -707,15 +707,15 @@ using Microsoft.Win32;
 
 		internal static float eht(DailySummary1Object* pDailySummary, WeatherDataID __unnamed000)
 		{
-			return enx((byte)pDailySummary->THImaxWC);
+			return ByteTenthsToFloat((byte)pDailySummary->THImaxWC);
 		}
 
 		internal static float ehv(DailySummary1Object* pDailySummary, WeatherDataID __unnamed000)
 		{
-			return enx((byte)pDailySummary->DewPMax);
+			return ByteTenthsToFloat((byte)pDailySummary->DewPMax);
 		}
 
-		internal static void ehx(DailySummary2Object* pDailySummary)
+		internal static void InitDailySummary2(DailySummary2Object* pDailySummary)
 		{
 			pDailySummary->recordSize = (sbyte)3;
 			pDailySummary->subType = unchecked((sbyte)255);
@@ -762,17 +762,17 @@ using Microsoft.Win32;
 			pDailySummary->Reserved2 = -1;
 		}
 
-		internal static float eia(DailySummaryObject* pDailySummary)
+		internal static float GetAverageOutsideTemp(DailySummaryObject* pDailySummary)
 		{
-			return enm(pDailySummary->avgTOut, true);
+			return TemperatureToUnits(pDailySummary->avgTOut, true);
 		}
 
-		internal static float eib(DailySummaryObject* pDailySummary)
+		internal static float GetAverageExtraTemp(DailySummaryObject* pDailySummary)
 		{
-			return enm(pDailySummary->ExTempAvgSumm, true);
+			return TemperatureToUnits(pDailySummary->ExTempAvgSumm, true);
 		}
 
-		internal static short eie(DailySummary2Object* pDailySummary)
+		internal static short GetOutsideTempSummary(DailySummary2Object* pDailySummary)
 		{
 			return pDailySummary->TOutSumm;
 		}

@@ -1,7 +1,7 @@
 	internal unsafe partial class Module1
 	{
-		// take the axis bounds ecv found and redraw each icon's label on the new scale
-		internal static void ect(RealTimeBar* rtb)
+		// take the axis bounds RescaleRealTimeBar found and redraw each icon's label on the new scale
+		internal static void ApplyRescale(RealTimeBar* rtb)
 		{
 			rtb->maxAxis = rtb->newMax;
 			rtb->minAxis = rtb->newMin;
@@ -9,7 +9,7 @@
 			rtb->minAxis2 = rtb->newMin2;
 			int saveIndex = rtb->index;
 			for (rtb->index = 0; rtb->index < rtb->numIcons; rtb->index++)
-				ecz(rtb);
+				DrawIconText(rtb);
 			rtb->index = saveIndex;
 		}
 	}

@@ -63,19 +63,14 @@ internal partial class Module1
         *((int*)a + 4) = 0;
     }
 
-    internal unsafe static void dta(Longs* a)
-    {
-        DeletePointers((Pointers*)a);
-    }
-
-    internal unsafe static void dtb(Longs* a)
+    internal unsafe static void DeleteLongs(Longs* a)
     {
         ClearLongs(a);
         *((int*)a + 3) = 0;
         *((int*)a + 4) = 0;
     }
 
-    internal unsafe static void dtf(Pointers* a, int index)
+    internal unsafe static void RemovePointer(Pointers* a, int index)
     {
         int* p = (int*)a;
         int* array = (int*)p[1];

@@ -77,7 +77,7 @@ internal partial class Module1
 
     internal unsafe static void OnClear(FuelDemandDialog* _this)
     {
-        dtb((Longs*)((int*)_this + 12));
+        DeleteLongs((Longs*)((int*)_this + 12));
     }
 
     internal unsafe static void OnQuitfuelst(FuelDemandDialog* _this)

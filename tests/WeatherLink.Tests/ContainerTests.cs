@@ -7,22 +7,22 @@ public unsafe class ContainerTests
     [Fact]
     public void StackHoldsAHundredRecords()
     {
-        var stack = Module1.egi(Native.New<Stack>(), 4);
-        Assert.Equal(1, Module1.dxn(stack));
+        var stack = Module1.InitStack(Native.New<Stack>(), 4);
+        Assert.Equal(1, Module1.IsStackEmpty(stack));
         for (var i = 0; i < 100; i++)
-            Assert.Equal(0, Module1.egj(stack, &i));
+            Assert.Equal(0, Module1.PushStack(stack, &i));
         var extra = 7;
-        Assert.Equal(-1, Module1.egj(stack, &extra));
+        Assert.Equal(-1, Module1.PushStack(stack, &extra));
         int top;
-        Module1.egk(stack, &top);
+        Module1.PopStack(stack, &top);
         Assert.Equal((99, 99), (top, stack->entryCount));
-        Module1.egl(stack);
-        Assert.Equal(1, Module1.dxn(stack));
+        Module1.ClearStack(stack);
+        Assert.Equal(1, Module1.IsStackEmpty(stack));
         top = 5;
-        Module1.egk(stack, &top);
+        Module1.PopStack(stack, &top);
         Assert.Equal(5, top);
 
-        var strings = Module1.egn(Native.New<Strings>(), 8, 4);
+        var strings = Module1.InitStrings(Native.New<Strings>(), 8, 4);
         Assert.Equal((8, 4, 0), (strings->curSize, strings->incCnt, strings->numLines));
         Assert.True(strings->ptrs != null);
     }
@@ -45,7 +45,7 @@ public unsafe class ContainerTests
         Module1.AddPointer(pointers, a);
         Module1.AddPointer(pointers, b);
         Module1.AddPointer(pointers, c);
-        Module1.dtf(pointers, 1);
+        Module1.RemovePointer(pointers, 1);
         Assert.Equal(2, *((int*)pointers + 4));
         Assert.True(Module1.ToPointer(pointers, 1) == c);
         Module1.DeletePointers(pointers);

@@ -6,7 +6,7 @@ public unsafe class DateTests
     static DateTime* Date(short month, short day, short year)
     {
         var d = Native.New<DateTime>();
-        Module1.dfn(d, month, day, year);
+        Module1.InitDateTime(d, month, day, year);
         return d;
     }
 
@@ -26,18 +26,18 @@ public unsafe class DateTests
         Module1.GoBackOneDay(d);
         Assert.Equal((2, 28), (d->month, d->day));
         d = Date(1, 1, 2024);
-        Module1.dgs(d, 1);
+        Module1.GoBackDays(d, 1);
         Assert.Equal((12, 31, 2023), (d->month, d->day, d->year));
-        Assert.Equal(29, Module1.dge(Date(2, 1, 2000)));
-        Assert.Equal(30, Module1.dge(Date(11, 1, 2023)));
+        Assert.Equal(29, Module1.DaysInMonth(Date(2, 1, 2000)));
+        Assert.Equal(30, Module1.DaysInMonth(Date(11, 1, 2023)));
 
         d = Date(12, 31, 2023);
         d->timeOfDay = 1430;
-        Module1.dgd(d, 20);
+        Module1.AddMinutes(d, 20);
         Assert.Equal((10, 1, 1, 2024), (d->timeOfDay, d->month, d->day, d->year));
-        Module1.dgc(d, 20);
+        Module1.SubtractMinutes(d, 20);
         Assert.Equal((1430, 31), (d->timeOfDay, d->day));
-        Module1.dgj(d);
+        Module1.UpdateHoursAndMinutes(d);
         Assert.Equal((23, 50), (d->hours, d->minutes));
     }
 
@@ -64,17 +64,17 @@ public unsafe class DateTests
     public void DatesPackAndCopy()
     {
         var d = Date(7, 4, 2024);
-        var packed = Module1.dfp(d);
+        var packed = Module1.GetPackedDate(d);
         Assert.Equal((2024 << 16) | (7 << 8) | 4, packed);
         var e = Native.New<DateTime>();
-        Module1.dfo(e, packed);
+        Module1.SetDate(e, packed);
         Assert.True(Module1.IsSameDay(d, e));
-        Module1.dfo(e, 0);
+        Module1.SetDate(e, 0);
         Assert.Equal(0, e->dateOnly);
         d->timeOfDay = 75;
-        Module1.dfn(e, d);
+        Module1.InitDateTime(e, d);
         Assert.Equal((75, 7, 4, 2024), (e->timeOfDay, e->month, e->day, e->year));
-        Module1.dfv(e, 13.5f);
+        Module1.SetTimeFromHours(e, 13.5f);
         Assert.Equal((13, 30, 810), (e->hours, e->minutes, e->timeOfDay));
     }
 }

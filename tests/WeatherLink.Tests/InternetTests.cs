@@ -61,14 +61,14 @@ public unsafe class InternetTests
             var ftp = Native.New<FTPProtocol>();
             var session = Module1.InternetOpenA(Native.Str("WeatherLink"), 0, null, null, 0);
             *((int*)ftp + 1) = (int)session;
-            Assert.False(Module1.evg(ftp, Native.Str("a.txt"), Native.Str("station"), Native.Str(local)));   // not connected
+            Assert.False(Module1.PutFile(ftp, Native.Str("a.txt"), Native.Str("station"), Native.Str(local)));   // not connected
             *((int*)ftp + 2) = (int)Module1.InternetConnectA(session, Native.Str(server), 21, null, null, 1, 0, 0);
-            Assert.True(Module1.evg(ftp, Native.Str("a.txt"), Native.Str("station"), Native.Str(local)));
+            Assert.True(Module1.PutFile(ftp, Native.Str("a.txt"), Native.Str("station"), Native.Str(local)));
             Assert.Equal("archive", File.ReadAllText(Path.Combine(server, "station", "a.txt")));
-            Assert.True(Module1.evg(ftp, Native.Str("b.txt"), Native.Str("/station"), Native.Str(local)));
-            Assert.False(Module1.evg(ftp, Native.Str("c.txt"), Native.Str("no/such/place"), Native.Str(local)));
+            Assert.True(Module1.PutFile(ftp, Native.Str("b.txt"), Native.Str("/station"), Native.Str(local)));
+            Assert.False(Module1.PutFile(ftp, Native.Str("c.txt"), Native.Str("no/such/place"), Native.Str(local)));
             File.Delete(local);
-            Assert.True(Module1.eve(ftp, Native.Str("b.txt"), Native.Str(local)));
+            Assert.True(Module1.GetFile(ftp, Native.Str("b.txt"), Native.Str(local)));
             Assert.Equal("archive", File.ReadAllText(local));
             Assert.Equal("/a/b", Native.Text(Module1.ConvertPathToForwardSlashes(Native.Str("\\a\\b\\"))));
         }
@@ -98,7 +98,7 @@ public unsafe class InternetTests
         {
             for (var i = 0; i < 6; i++) Module1.PutRecordForIPUpload(record);
             Assert.Equal(-1, Module1.PutRecordForIPUpload(record));
-            Assert.Equal(0, Module1.cpx);
+            Assert.Equal(0, Module1.uploadRecordCount);
         }
     }
 
@@ -107,7 +107,7 @@ public unsafe class InternetTests
     {
         var station = (Station*)Native.New<byte>(1160);
         Module1.strcpy((sbyte*)station + 179, Native.Str("Home"));
-        (Module1.asu, Module1.asq) = (600, 12345);
+        (Module1.lastRecordTime, Module1.lastRecordDate) = (600, 12345);
         System.IO.Stream data = null;
         using (var server = new Replacement(200, new byte[] { 1, 2, 3 }))
         {

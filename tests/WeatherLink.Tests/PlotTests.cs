@@ -6,8 +6,8 @@ public unsafe class PlotModelTests
     static PlotVariable* Variable(short startDay, short endDay, params float[] values)
     {
         var v = Native.New<PlotVariable>();
-        Module1.dfn(&v->dataFile, 1, startDay, 2024);
-        Module1.dfn(&v->dataEnd, 1, endDay, 2024);
+        Module1.InitDateTime(&v->dataFile, 1, startDay, 2024);
+        Module1.InitDateTime(&v->dataEnd, 1, endDay, 2024);
         v->values = Native.New<float>(values.Length + 1);
         for (var i = 0; i < values.Length; i++) v->values[i] = values[i];
         v->numValues = values.Length;
@@ -19,52 +19,52 @@ public unsafe class PlotModelTests
     {
         var plot = Native.New<Plot>();
         plot->negateAll = 1;
-        Assert.Equal(-1, Module1.dwr(plot, null));
-        Assert.Equal(0, Module1.dwr(plot, Variable(5, 9, 3f, -32768f, 7f)));
-        Assert.Equal(1, Module1.dwr(plot, Variable(2, 20, -4f, 2f)));
+        Assert.Equal(-1, Module1.AddPlotVariable(plot, null));
+        Assert.Equal(0, Module1.AddPlotVariable(plot, Variable(5, 9, 3f, -32768f, 7f)));
+        Assert.Equal(1, Module1.AddPlotVariable(plot, Variable(2, 20, -4f, 2f)));
         Assert.Equal((1, 1), (plot->reverseTextYIncrease, plot->varID[1]->negate));
-        Assert.Equal(2, Module1.dwr(plot, Variable(8, 12, 1f)));
+        Assert.Equal(2, Module1.AddPlotVariable(plot, Variable(8, 12, 1f)));
         Assert.Equal(2, plot->showVar);
 
         var first = Native.New<DateTime>();
-        Module1.dwk(plot, first);
+        Module1.FindOldestDate(plot, first);
         Assert.Equal(5, first->day);                 // a single plot starts with its first variable
         plot->isMulti = 1;
-        Module1.dwk(plot, first);
+        Module1.FindOldestDate(plot, first);
         Assert.Equal(2, first->day);                 // a multi plot with the earliest
-        Assert.Equal((1, 1), (Module1.dwl(plot), Module1.dwm(plot)));
+        Assert.Equal((1, 1), (Module1.FirstStartingVariable(plot), Module1.LastEndingVariable(plot)));
 
-        Assert.Equal(0, Module1.dwn(plot));
+        Assert.Equal(0, Module1.FindHighs(plot));
         Assert.Equal((7f, 3f), (plot->varID[0]->high, plot->varID[0]->low));
-        Assert.Equal(0, Module1.dwq(plot));
+        Assert.Equal(0, Module1.FindPrecipLows(plot));
         Assert.Equal((2f, -4f), (plot->varID[1]->high, plot->varID[1]->low));
         Assert.Equal(0f, plot->varID[2]->low);       // precipitation: zero stays in range
-        Assert.Equal(0, Module1.dwp(plot));
-        Assert.Equal(0, Module1.dwo(plot));
+        Assert.Equal(0, Module1.FindPrecipHighs(plot));
+        Assert.Equal(0, Module1.FindLows(plot));
         Assert.Equal(1f, plot->varID[2]->low);
 
         var newest = Native.New<DateTime>();
-        Module1.dfn(newest, 2, 1, 2024);
+        Module1.InitDateTime(newest, 2, 1, 2024);
         plot->type = PlotType.plotHIGH_LOW;
-        Module1.dwj(plot, newest);
+        Module1.FindNewestDate(plot, newest);
         Assert.Equal(1, newest->aHour);
-        Module1.dfn(newest, 1, 10, 2024);
-        Module1.dwj(plot, newest);
+        Module1.InitDateTime(newest, 1, 10, 2024);
+        Module1.FindNewestDate(plot, newest);
         Assert.Equal(20, newest->day);                // the latest end among the variables
 
-        Module1.dwr(plot, Variable(1, 1, -32768f));  // no data
-        Assert.Equal(-1, Module1.dwn(plot));
-        Assert.Equal(-1, Module1.dwq(plot));
-        for (var i = 4; i < 15; i++) Module1.dwr(plot, Variable(1, 1, 1f));
-        Assert.Equal(-1, Module1.dwr(plot, Variable(1, 1, 1f)));
+        Module1.AddPlotVariable(plot, Variable(1, 1, -32768f));  // no data
+        Assert.Equal(-1, Module1.FindHighs(plot));
+        Assert.Equal(-1, Module1.FindPrecipLows(plot));
+        for (var i = 4; i < 15; i++) Module1.AddPlotVariable(plot, Variable(1, 1, 1f));
+        Assert.Equal(-1, Module1.AddPlotVariable(plot, Variable(1, 1, 1f)));
 
         int showVar = 3;
-        Module1.dwu(plot, &showVar, 5);
+        Module1.AdjustShowVar(plot, &showVar, 5);
         Assert.Equal(3, showVar);
-        Module1.dwu(plot, &showVar, 3);
+        Module1.AdjustShowVar(plot, &showVar, 3);
         Assert.Equal(0, showVar);
         showVar = 4;
-        Module1.dwu(plot, &showVar, 1);
+        Module1.AdjustShowVar(plot, &showVar, 1);
         Assert.Equal(3, showVar);
     }
 
@@ -73,12 +73,12 @@ public unsafe class PlotModelTests
     {
         var plot = Native.New<Plot>();
         plot->g_h_dc = Native.stub_create_dc(1);
-        Module1.dxf(plot);
+        Module1.DrawSubtitle(plot);
         Assert.Equal("", Native.Record(plot->g_h_dc));
         Module1.strcpy(plot->subTitle, Native.Str("Pressure"));
         plot->offscreenDC.textColor = 0x123456;
         (plot->plotLeft, plot->plotRight, plot->plotTop, plot->intTextHeight) = (10, 110, 20, 12);
-        Module1.dxf(plot);
+        Module1.DrawSubtitle(plot);
         Assert.Equal("SetTextAlign 30\nSetTextColor 123456\nTextOut 60 38 Pressure\n", Native.Record(plot->g_h_dc));
 
         var dc = Native.stub_create_dc(1);
@@ -193,19 +193,19 @@ public unsafe class RealTimeBarTests
         var bar = Bar(Icon(50f, 40f, 32767f, -32768f, 0, "Temp"), Icon(12f, 8f, 32767f, -32768f, 1, "Wind"));
         (bar->maxAxis, bar->minAxis, bar->maxAxis2, bar->minAxis2, bar->hasWind) = (100f, 0f, 40f, 0f, 1);
         bar->text_colors[1] = 0xFF;
-        Module1.ecv(bar);
+        Module1.RescaleRealTimeBar(bar);
         Assert.Equal((50f, 50f, 12f, 12f), (bar->maxAxis, bar->minAxis, bar->maxAxis2, bar->minAxis2));
         Assert.Equal("SetTextColor 000000\nSetTextAlign 30\nTextOut 14 176 Temp\nSetTextColor 0000FF\nSetTextAlign 30\nTextOut 38 176 Wind\n",
             Native.Record(bar->hdcMain));
 
         var one = Bar(Icon(50f, 40f, 32767f, -32768f, 0, "Temp"));  // only the bottom bound moves
         (one->maxAxis, one->minAxis, one->maxAxis2, one->minAxis2, one->hasWind) = (40f, 0f, 60f, 5f, 1);
-        Module1.ecv(one);
+        Module1.RescaleRealTimeBar(one);
         Assert.Equal((40f, 50f, 60f, 5f), (one->maxAxis, one->minAxis, one->maxAxis2, one->minAxis2));
 
         var steady = Bar(Icon(50f, 40f, 32767f, -32768f, 0, "Temp"));
         (steady->maxAxis, steady->minAxis) = (40f, 60f);
-        Module1.ecv(steady);
+        Module1.RescaleRealTimeBar(steady);
         Assert.Equal((40f, 60f), (steady->maxAxis, steady->minAxis));
         Assert.Equal("", Native.Record(steady->hdcMain));
 
@@ -213,11 +213,11 @@ public unsafe class RealTimeBarTests
         (va->maxAxis, va->minAxis, va->min_tick_value_to_plot, va->tick_size, va->vert_height) = (100f, 0f, 150, 2, 101);
         var ticks = Bar(Icon(50f, 40f, 20f, 80f, 0, "Temp"), Icon(50f, 40f, 32767f, 60f, 0, "Hum"));
         ticks->rtb_colors[0] = 0x00FF00;
-        Module1.ecx(ticks, va);
+        Module1.DrawHighLowTicks(ticks, va);
         Assert.Equal("SelectPen 0 2 00FF00\nMoveTo 4 130\nLineTo 24 130\nMoveTo 4 70\nLineTo 24 70\n", Native.Record(ticks->hdcMain));
         ticks->index = 1;
         ticks->hdcMain = Native.stub_create_dc(1);
-        Module1.ecx(ticks, va);                                   // a maximum only
+        Module1.DrawHighLowTicks(ticks, va);                                   // a maximum only
         Assert.Equal("SelectPen 0 2 000000\nMoveTo 28 90\nLineTo 48 90\n", Native.Record(ticks->hdcMain));
     }
 
@@ -225,20 +225,20 @@ public unsafe class RealTimeBarTests
     public void ColoursAndTheTextBar()
     {
         var bar = Native.New<RealTimeBar>();
-        Module1.ecq(bar);
+        Module1.SetBarColors(bar);
         Assert.Equal((0xFF0000, 0xFFFFFF, 0xFF0000, 2), (bar->lineColor, bar->barDC[1].textColor, bar->barDC[1].lineColor, bar->mouseMode));
-        Module1.ecr(bar);
+        Module1.SetBarMonochrome(bar);
         Assert.Equal((0xFFFFFF, 0, 0xFFFFFF, 0xC0C0C0), (bar->lineColor, bar->barDC[0].textColor, bar->barDC[0].lineColor, bar->goodPen[0]));
 
         var tb = Native.New<TextBar>();
         tb->msg[0] = (sbyte)'x';
-        Module1.edb(tb);
+        Module1.InitTextBar(tb);
         Assert.Equal((0, 0xFFFFFF, 0x404040, 1, 1), (tb->msg[0], tb->clrLo, tb->clrMsg, tb->SizeAdj, tb->DateSty));
         Module1.edd(tb);
         Assert.Equal((0xFFFFFF, 0, 0), (tb->clrMsg, tb->SizeAdj, tb->DateSty));
-        Module1.edh(tb, Native.Str(new string('m', 200)));
+        Module1.SetTextBarMessage(tb, Native.Str(new string('m', 200)));
         Assert.Equal(159, Native.Text(tb->msg).Length);
-        Module1.edh(tb, Native.Str("Hello"));
+        Module1.SetTextBarMessage(tb, Native.Str("Hello"));
         Assert.Equal("Hello", Native.Text(tb->msg));
     }
 }

@@ -50,16 +50,16 @@ public unsafe class PlotWindowTests
         var dialog = Native.New<PlotPrintOptionDialog>();
         dialog->m_hWnd = hwnd;
         dialog->isBW = 1;
-        Assert.Equal(1, Module1.ecd(dialog, hwnd, 272, 0, 0));
+        Assert.Equal(1, Module1.PrintOptionDialogProc(dialog, hwnd, 272, 0, 0));
         Assert.Equal((1, 0, 0, 1), (Checked(hwnd, 1038), Checked(hwnd, 1455), Checked(hwnd, 1039), Checked(hwnd, 1456)));
         Assert.Equal((300, 250), (Native.stub_window_info(hwnd, 3), Native.stub_window_info(hwnd, 4)));
         Module1.SendDlgItemMessageA(hwnd, 1038, 241u, 0u, 0);
         Module1.SendDlgItemMessageA(hwnd, 1039, 241u, 1u, 0);
-        Assert.Equal(1, Module1.ecd(dialog, hwnd, 273, 2, 0));
+        Assert.Equal(1, Module1.PrintOptionDialogProc(dialog, hwnd, 273, 2, 0));
         Assert.Equal((2, 1, 0), (Native.stub_window_info(hwnd, 2), dialog->isBW, dialog->downloadColors));
-        Assert.Equal(1, Module1.ecd(dialog, hwnd, 273, 1, 0));
+        Assert.Equal(1, Module1.PrintOptionDialogProc(dialog, hwnd, 273, 1, 0));
         Assert.Equal((1, 0, 1), (Native.stub_window_info(hwnd, 2), dialog->isBW, dialog->downloadColors));
-        Assert.Equal(0, Module1.ecd(dialog, hwnd, 273, 77, 0));
+        Assert.Equal(0, Module1.PrintOptionDialogProc(dialog, hwnd, 273, 77, 0));
     }
 
     [Fact]
@@ -70,17 +70,17 @@ public unsafe class PlotWindowTests
         var dialog = Native.New<SummarizeOptionsDialog>();
         dialog->m_hWnd = hwnd;
         dialog->span = PlotSpan.plotYEAR;
-        Assert.Equal(0, Module1.ecl(dialog, hwnd, 0x110, 0, 0));
+        Assert.Equal(0, Module1.SummarizeOptionsDialogProc(dialog, hwnd, 0x110, 0, 0));
         Assert.Equal((0, 1), (Checked(hwnd, 1201), Checked(hwnd, 1202)));
-        Module1.ecl(dialog, hwnd, 0x111, 1505, 0);
+        Module1.SummarizeOptionsDialogProc(dialog, hwnd, 0x111, 1505, 0);
         Assert.Equal((1, 0, 0), (Native.stub_window_info(Module1.GetDlgItem(hwnd, 1502), 0), Native.stub_window_info(Module1.GetDlgItem(hwnd, 1503), 0), Native.stub_window_info(Module1.GetDlgItem(hwnd, 1203), 0)));
-        Module1.ecl(dialog, hwnd, 0x111, 1038, 0);
+        Module1.SummarizeOptionsDialogProc(dialog, hwnd, 0x111, 1038, 0);
         Assert.Equal((0, 1), (Native.stub_window_info(Module1.GetDlgItem(hwnd, 1502), 0), Native.stub_window_info(Module1.GetDlgItem(hwnd, 1504), 0)));
         Module1.SendDlgItemMessageA(hwnd, 1202, 241u, 0u, 0);
         Module1.SendDlgItemMessageA(hwnd, 1203, 241u, 1u, 0);
-        Assert.Equal(1, Module1.ecl(dialog, hwnd, 0x111, 1, 0));
+        Assert.Equal(1, Module1.SummarizeOptionsDialogProc(dialog, hwnd, 0x111, 1, 0));
         Assert.Equal((PlotSpan.plotALL, 1), (dialog->span, Native.stub_window_info(hwnd, 2)));
-        Assert.Equal((1, PlotSpan.plotMONTH), (Module1.ech(dialog, PlotSpan.plotYEAR), Module1.eci(dialog, 0)));
+        Assert.Equal((1, PlotSpan.plotMONTH), (Module1.SpanToButton(dialog, PlotSpan.plotYEAR), Module1.ButtonToSpan(dialog, 0)));
     }
 
     static int Count(HWND__* hwnd, int list) => Module1.SendDlgItemMessageA(hwnd, list, 0x18B, 0, 0);
@@ -97,44 +97,44 @@ public unsafe class PlotWindowTests
         dialog->chosen = Native.New<DateList>();
         Module1.AddDate(dialog->dates, 1, 5, 2023);
         Module1.AddDate(dialog->dates, 2, 6, 2024);
-        Assert.Equal(1, Module1.ebs(dialog, hwnd, 0x110, 0, 0));
+        Assert.Equal(1, Module1.OverlayDateDialogProc(dialog, hwnd, 0x110, 0, 0));
         var text = Native.New<sbyte>(64);
         Module1.SendDlgItemMessageA(hwnd, 1012, 0x189, 1, (int)text);
         Assert.Equal("2/6/2024", Native.Text(text));
 
-        Module1.ebp(dialog);                                         // an empty list: nothing to remove
-        Assert.Equal(1, Module1.ebs(dialog, hwnd, 0x111, 1, 0));     // OK with no date chosen
+        Module1.RemoveChosenDate(dialog);                                         // an empty list: nothing to remove
+        Assert.Equal(1, Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, 1, 0));     // OK with no date chosen
         Assert.Equal(-1, Native.stub_window_info(hwnd, 2));
         Assert.Equal("Select a date in the list to remove.", Native.LastMessageBox());
 
         Module1.SendDlgItemMessageA(hwnd, 1012, 0x186, 1, 0);
-        Module1.ebs(dialog, hwnd, 0x111, 1140, 0);
+        Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, 1140, 0);
         Module1.SendDlgItemMessageA(hwnd, 1012, 0x186, 0, 0);
-        Module1.ebs(dialog, hwnd, 0x111, (2u << 16) | 1012, 0);
+        Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, (2u << 16) | 1012, 0);
         Assert.Equal(2, Count(hwnd, 1013));
-        Module1.ebs(dialog, hwnd, 0x111, 1121, 0);                   // remove with none selected
+        Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, 1121, 0);                   // remove with none selected
         Assert.Equal(2, Count(hwnd, 1013));
         Module1.SendDlgItemMessageA(hwnd, 1013, 0x186, 1, 0);
-        Module1.ebs(dialog, hwnd, 0x111, (2u << 16) | 1013, 0);
+        Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, (2u << 16) | 1013, 0);
         Assert.Equal(1, Count(hwnd, 1013));
-        Assert.Equal(1, Module1.ebs(dialog, hwnd, 0x111, 1, 0));
+        Assert.Equal(1, Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, 1, 0));
         int month, day, year;
         Module1.GetDate(dialog->chosen, 0, &month, &day, &year);
         Assert.Equal((2, 6, 2024, 1), (month, day, year, Native.stub_window_info(hwnd, 2)));
-        Module1.ebs(dialog, hwnd, 0x111, 1086, 0);
+        Module1.OverlayDateDialogProc(dialog, hwnd, 0x111, 1086, 0);
         Assert.Equal(0, Count(hwnd, 1013));
 
         var years = Dialog(Frame());
         Item(years, "LISTBOX", 1012);
         dialog->m_hWnd = years;
         dialog->dateSetID = 8;
-        Module1.ebs(dialog, years, 0x110, 0, 0);
+        Module1.OverlayDateDialogProc(dialog, years, 0x110, 0, 0);
         Module1.SendDlgItemMessageA(years, 1012, 0x189, 0, (int)text);
         Assert.Equal("2023", Native.Text(text));
-        Module1.ebs(dialog, years, 0x111, 4, 0);
+        Module1.OverlayDateDialogProc(dialog, years, 0x111, 4, 0);
         Assert.Equal((1, 1), (dialog->overlayAllB, Native.stub_window_info(years, 2)));
         var other = Dialog(Frame());
-        Module1.ebs(dialog, other, 0x111, 2, 0);
+        Module1.OverlayDateDialogProc(dialog, other, 0x111, 2, 0);
         Assert.Equal(2, Native.stub_window_info(other, 2));
     }
 
@@ -145,26 +145,26 @@ public unsafe class PlotWindowTests
         var legend = Native.New<PlotLegendWindow>();
         for (var i = 0; i < 21; i++) legend->varCheck[i] = Item(frame, "BUTTON", 100 + i);
         legend->page = 1;
-        Module1.dyb(legend, 8, true);
-        Module1.dyb(legend, 3, true);                               // before the page: not shown
+        Module1.CheckLegendVariable(legend, 8, true);
+        Module1.CheckLegendVariable(legend, 3, true);                               // before the page: not shown
         Assert.Equal((1, 0), (Checked(frame, 101), Checked(frame, 103)));
-        Assert.False(Module1.dxp(legend->varCheck[1]));
-        Assert.True(Module1.dxp(legend->varCheck[1]));
-        Module1.dyf(legend);
+        Assert.False(Module1.ToggleCheck(legend->varCheck[1]));
+        Assert.True(Module1.ToggleCheck(legend->varCheck[1]));
+        Module1.UncheckLegendVariables(legend);
         Assert.Equal(0, Checked(frame, 101));
 
         var child = Native.New<PlotChildWindow>();
         child->g_h_toolbar2 = Item(frame, "BUTTON", 1);
         child->g_h_legend3Toolbar = Item(frame, "BUTTON", 2);
-        Module1.dzf(child, 40109);
+        Module1.FocusToolbar(child, 40109);
         Assert.Equal(1, Native.stub_window_info(child->g_h_toolbar2, 8));
-        Module1.dzf(child, 40105);
+        Module1.FocusToolbar(child, 40105);
         Assert.Equal(1, Native.stub_window_info(child->g_h_legend3Toolbar, 8));
 
         var manager = Native.New<PlotManager>();
         manager->g_h_wnd = frame;
         child->parentWin = manager;
-        Module1.dzi(child, PlotSpan.plotWEEK);
+        Module1.SetParentPlotSpan(child, PlotSpan.plotWEEK);
         Assert.Equal((PlotSpan.plotWEEK, 1), (manager->span, Native.stub_window_info(frame, 7)));
 
         var dc = Native.stub_create_dc(1);
@@ -182,12 +182,12 @@ public unsafe class PlotWindowTests
         manager->ctlsWINID = (int)controls;
         manager->colorSetInd = 1;
         manager->colorSets[1].backgroundPenColor = 0x102030;
-        Module1.eam(manager);
+        Module1.UpdateBackgroundBrush(manager);
         var logBrush = stackalloc int[3];
         Module1.GetObjectA(manager->brush, 12, logBrush);
         Assert.Equal((0xFFFFFF, 1, 1), (logBrush[1], Native.stub_window_info(plotWin, 7), Native.stub_window_info(controls, 7)));
         manager->plotMonochrome = 1;
-        Module1.eam(manager);
+        Module1.UpdateBackgroundBrush(manager);
         Module1.GetObjectA(manager->brush, 12, logBrush);
         Assert.Equal(0x102030, logBrush[1]);
 
@@ -202,7 +202,7 @@ public unsafe class PlotWindowTests
         Module1.SetWindowLongA(manager->g_h_title, -4, 99);
         var brush = manager->brush;
         Module1.plotControlWindow = 5;
-        Module1.dzn(manager);
+        Module1.DestroyPlotManager(manager);
         Assert.Equal((5, 204, 0), (Module1.GetMenuItemCount(manager->g_h_menu), (int)Module1.GetMenuItemID(manager->g_h_menu, 4), manager->plotMenu));
         Assert.Equal((Module1.oldTitleProc, 0, 0), (Module1.GetWindowLongA(manager->g_h_title, -4), Module1.GetObjectA(brush, 12, logBrush), Module1.plotControlWindow));
     }

@@ -7,7 +7,7 @@ public unsafe class RecordTests
     static WeatherDataObject* Record()
     {
         var wdo = Native.New<WeatherDataObject>();
-        Module1.epn(wdo);
+        Module1.InitWeatherDataObject(wdo);
         return wdo;
     }
 
@@ -15,82 +15,82 @@ public unsafe class RecordTests
     public void DefaultsAndSetterBounds()
     {
         var wdo = Record();
-        Assert.False(Module1.epo(wdo));
-        Assert.Equal(0, Module1.ept(wdo));
-        Assert.False(Module1.eps(wdo, 0));
-        Assert.True(Module1.eps(wdo, 1440));
-        Assert.True(Module1.epo(wdo));
-        Assert.Equal((short)1440, Module1.epr(wdo));
-        Assert.False(Module1.epu(wdo, 256));
-        Assert.True(Module1.epu(wdo, 5));
-        Assert.False(Module1.epz(wdo, 16));
-        Assert.True(Module1.epz(wdo, 9));
-        Assert.Equal((short)9, Module1.epy(wdo));
+        Assert.False(Module1.IsArchiveRecord(wdo));
+        Assert.Equal(0, Module1.GetArchiveInterval(wdo));
+        Assert.False(Module1.SetArchiveTime(wdo, 0));
+        Assert.True(Module1.SetArchiveTime(wdo, 1440));
+        Assert.True(Module1.IsArchiveRecord(wdo));
+        Assert.Equal((short)1440, Module1.GetArchiveTime(wdo));
+        Assert.False(Module1.SetArchiveInterval(wdo, 256));
+        Assert.True(Module1.SetArchiveInterval(wdo, 5));
+        Assert.False(Module1.SetForecastIcon(wdo, 16));
+        Assert.True(Module1.SetForecastIcon(wdo, 9));
+        Assert.Equal((short)9, Module1.GetForecastIcon(wdo));
         Module1.epv(wdo);
         Assert.True(Module1.epx(wdo));
-        Module1.eqb(wdo, 1);
-        Assert.Equal((short)1, Module1.eqa(wdo));
-        Assert.True(Module1.epz(wdo, 4));                   // a new icon keeps the edit status and the flag
-        Assert.Equal(((short)1, true), (Module1.eqa(wdo), Module1.epx(wdo)));
-        Assert.False(Module1.eqe(wdo, 8));
-        Assert.True(Module1.eqe(wdo, 2));
-        Assert.Equal((short)2, Module1.eqc(wdo));
+        Module1.SetEditStatus(wdo, 1);
+        Assert.Equal((short)1, Module1.GetEditStatus(wdo));
+        Assert.True(Module1.SetForecastIcon(wdo, 4));                   // a new icon keeps the edit status and the flag
+        Assert.Equal(((short)1, true), (Module1.GetEditStatus(wdo), Module1.epx(wdo)));
+        Assert.False(Module1.SetTransmitterId(wdo, 8));
+        Assert.True(Module1.SetTransmitterId(wdo, 2));
+        Assert.Equal((short)2, Module1.GetTransmitterId(wdo));
         var dro = (DataRecordObject*)wdo;
-        Assert.False(Module1.enb(dro, 4));
-        Assert.True(Module1.enb(dro, 3));
-        Assert.Equal((short)3, Module1.ena(dro));
+        Assert.False(Module1.SetRecordType(dro, 4));
+        Assert.True(Module1.SetRecordType(dro, 3));
+        Assert.Equal((short)3, Module1.GetRecordType(dro));
     }
 
     [Fact]
     public void EtRoundTripsInBothRainUnits()
     {
         var wdo = Record();
-        Assert.Equal(-32768f, Module1.erx(wdo, false));
-        Module1.erz(wdo, 0.125f, false);
-        Assert.Equal(0.125f, Module1.erx(wdo, false), 4);
+        Assert.Equal(-32768f, Module1.GetET(wdo, false));
+        Module1.SetET(wdo, 0.125f, false);
+        Assert.Equal(0.125f, Module1.GetET(wdo, false), 4);
         var s = stackalloc sbyte[32];
-        Assert.Equal("0.125", Native.Text(Module1.ery(wdo, s)));
-        Module1.erz(wdo, -0.05f, true);
-        Assert.Equal(-0.05f, Module1.erx(wdo, false), 4);
-        Module1.coa = 1;
-        Module1.erz(wdo, 2.54f, false);
-        Assert.Equal(2.54f, Module1.erx(wdo, false), 3);
-        Assert.Equal(0.1f, Module1.erx(wdo, true), 4);
-        Module1.erz(wdo, 10f, false);                         // more than a byte holds
-        Assert.Equal(-32768f, Module1.erx(wdo, false));
-        Module1.coa = 0;
+        Assert.Equal("0.125", Native.Text(Module1.GetETString(wdo, s)));
+        Module1.SetET(wdo, -0.05f, true);
+        Assert.Equal(-0.05f, Module1.GetET(wdo, false), 4);
+        Module1.rainUnits = 1;
+        Module1.SetET(wdo, 2.54f, false);
+        Assert.Equal(2.54f, Module1.GetET(wdo, false), 3);
+        Assert.Equal(0.1f, Module1.GetET(wdo, true), 4);
+        Module1.SetET(wdo, 10f, false);                         // more than a byte holds
+        Assert.Equal(-32768f, Module1.GetET(wdo, false));
+        Module1.rainUnits = 0;
     }
 
     [Fact]
     public void ReceptionAndSoilAndLeafValues()
     {
         var wdo = Record();
-        Module1.epu(wdo, 5);
-        Assert.Equal((short)114, Module1.eqi(wdo));
-        Module1.eqh(wdo, 57);
-        Assert.Equal(50f, Module1.eqk(wdo), 3);
-        Module1.eqh(wdo, 500);
-        Assert.Equal(100f, Module1.eqk(wdo));
-        Module1.eqh(wdo, -1);
-        Assert.Equal(-32768f, Module1.eqk(wdo));
+        Module1.SetArchiveInterval(wdo, 5);
+        Assert.Equal((short)114, Module1.GetExpectedWindSamples(wdo));
+        Module1.SetWindSamples(wdo, 57);
+        Assert.Equal(50f, Module1.GetReception(wdo), 3);
+        Module1.SetWindSamples(wdo, 500);
+        Assert.Equal(100f, Module1.GetReception(wdo));
+        Module1.SetWindSamples(wdo, -1);
+        Assert.Equal(-32768f, Module1.GetReception(wdo));
 
         var s = stackalloc sbyte[32];
-        Assert.Equal("---", Native.Text(Module1.esd(wdo, WeatherDataID.SoilMoisture1, s)));
+        Assert.Equal("---", Native.Text(Module1.GetSoilString(wdo, WeatherDataID.SoilMoisture1, s)));
         *((byte*)wdo + 93) = 45;
-        Assert.Equal("45", Native.Text(Module1.esd(wdo, WeatherDataID.SoilMoisture2, s)));
+        Assert.Equal("45", Native.Text(Module1.GetSoilString(wdo, WeatherDataID.SoilMoisture2, s)));
         *((byte*)wdo + 86) = 160;
-        Assert.Equal("70", Native.Text(Module1.esd(wdo, WeatherDataID.SoilTemp1, s)));
+        Assert.Equal("70", Native.Text(Module1.GetSoilString(wdo, WeatherDataID.SoilTemp1, s)));
         *((byte*)wdo + 99) = 12;
-        Assert.Equal("12", Native.Text(Module1.esg(wdo, WeatherDataID.LeafWetness2, s)));
-        Assert.Equal("---", Native.Text(Module1.esg(wdo, WeatherDataID.LeafTemp1, s)));
+        Assert.Equal("12", Native.Text(Module1.GetLeafString(wdo, WeatherDataID.LeafWetness2, s)));
+        Assert.Equal("---", Native.Text(Module1.GetLeafString(wdo, WeatherDataID.LeafTemp1, s)));
         *((byte*)wdo + 67) = 150;
-        Assert.Equal(60f, Module1.esf(wdo, WeatherDataID.LeafTemp2));
-        Assert.Equal(-32768f, Module1.esc(wdo, WeatherDataID.LeafTemp1));
+        Assert.Equal(60f, Module1.GetLeafValue(wdo, WeatherDataID.LeafTemp2));
+        Assert.Equal(-32768f, Module1.GetSoilValue(wdo, WeatherDataID.LeafTemp1));
 
         var dro = (DataRecordObject*)wdo;
-        Module1.eoy(dro, Module1.dfn(Native.New<DateTime>(), 3, 9, 2024));
-        Module1.eps(wdo, 615);
-        Assert.Equal("3/9/2024 10:15", Native.Text(Module1.eox(dro, s)));
+        Module1.SetRecordDate(dro, Module1.InitDateTime(Native.New<DateTime>(), 3, 9, 2024));
+        Module1.SetArchiveTime(wdo, 615);
+        Assert.Equal("3/9/2024 10:15", Native.Text(Module1.RecordDateToString(dro, s)));
     }
 }
 
@@ -104,9 +104,9 @@ public unsafe class DosConverterTests
         try
         {
             var header = Native.New<HeaderBlock5_1>();
-            Module1.dbz(header);
+            Module1.InitHeaderBlock5_1(header);
             var fd = Module1._open(Native.Str(file), 0x8302, 0x180);
-            Assert.Equal(208, Module1.dcb(header, fd));
+            Assert.Equal(208, Module1.WriteHeaderBlock5_1(header, fd));
             var record = Native.New<byte>(16);
             for (byte i = 0; i < 3; i++)
             {
@@ -115,7 +115,7 @@ public unsafe class DosConverterTests
                 Module1._write(fd, record, 16);
             }
             var back = Native.New<HeaderBlock5_1>();
-            Assert.Equal(208, Module1.dca(back, fd));
+            Assert.Equal(208, Module1.ReadHeaderBlock5_1(back, fd));
             Assert.Equal("WDAT1.0", new string(back->all, 0, 7));
             Assert.Equal(1, back->all[14]);
 
@@ -123,16 +123,16 @@ public unsafe class DosConverterTests
             converter->fd = fd;
             converter->lengthWDATRecord = 16;
             var wr = Native.New<WeatherRecord5_1>();
-            Assert.Equal(0, Module1.ddb(converter, 2));
-            Assert.Equal(1, Module1.dcy(converter, wr));
+            Assert.Equal(0, Module1.SeekWeatherRecord5_1(converter, 2));
+            Assert.Equal(1, Module1.ReadWeatherRecord5_1(converter, wr));
             Assert.Equal(12, ((byte*)wr)[1]);
-            Assert.Equal(1, Module1.dcd(converter));
+            Assert.Equal(1, Module1.CloseConverter(converter));
             Assert.Equal(-1, converter->fd);
-            Assert.Equal(0, Module1.dcy(converter, wr));
+            Assert.Equal(0, Module1.ReadWeatherRecord5_1(converter, wr));
 
-            Module1.dct(converter, Native.Str("/out"));
-            Module1.dcu(converter, Native.Str(".wlk"));
-            Assert.Equal("/out.wlk", Native.Text(Module1.dcm(converter)) + Native.Text(Module1.dcn(converter)));
+            Module1.SetOutputDirectory(converter, Native.Str("/out"));
+            Module1.SetOutputExtension(converter, Native.Str(".wlk"));
+            Assert.Equal("/out.wlk", Native.Text(Module1.GetOutputDirectory(converter)) + Native.Text(Module1.GetOutputExtension(converter)));
         }
         finally
         {
