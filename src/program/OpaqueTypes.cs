@@ -1,4 +1,4 @@
-// Program types that the code only passes by pointer or reads at offsets no job reaches.
+// Program types that the code only passes by pointer or reads at offsets nothing here uses.
 using System.Runtime.InteropServices;
 
 internal struct AbstractBar { }

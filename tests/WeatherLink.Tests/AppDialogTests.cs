@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 14: the app dialogs' dispatchers, the customer numbers and the report sort callbacks.
+// The app dialogs' dispatchers, the customer numbers and the report sort callbacks.
 public unsafe class AppDialogTests
 {
     static HWND__* Frame() => Module1.CreateWindowExA(0, Native.Str("FRAME"), Native.Str(""), 0, 0, 0, 800, 600, null, null, null, null);

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 16: the small containers, sort callbacks and file wrappers.
+// The small containers, sort callbacks and file wrappers.
 public unsafe class ContainerTests
 {
     [Fact]

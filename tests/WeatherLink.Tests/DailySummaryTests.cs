@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 9: daily summary records.
+// Daily summary records.
 public unsafe class DailySummaryTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 7: data variables, sets and lists.
+// Data variables, sets and lists.
 public unsafe class DataListTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 6: the DateTime struct's arithmetic, comparisons and packing.
+// The DateTime struct's arithmetic, comparisons and packing.
 public unsafe class DateTests
 {
     static DateTime* Date(short month, short day, short year)

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 2: weather indices; expected figures worked by hand from the formulas each function names.
+// Weather indices; expected figures worked by hand from the formulas each function names.
 public class IndicesTests
 {
     [Fact]

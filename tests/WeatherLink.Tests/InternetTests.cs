@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 
-// Job 15: FTP, archive upload, web download and address parsing.
+// FTP, archive upload, web download and address parsing.
 public unsafe class InternetTests
 {
     // The server GetServerURL names cannot be had here: .NET's HTTP proxy setting points at this small

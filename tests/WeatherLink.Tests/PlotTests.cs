@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 10: the plot model and its drawing.
+// The plot model and its drawing.
 public unsafe class PlotModelTests
 {
     static PlotVariable* Variable(short startDay, short endDay, params float[] values)
@@ -101,7 +101,7 @@ public unsafe class PlotModelTests
     }
 }
 
-// Job 11: axes.
+// Axes.
 public unsafe class AxisTests
 {
     static int[] Ticks(int pixels, int divisions)
@@ -170,7 +170,7 @@ public unsafe class AxisTests
     }
 }
 
-// Job 12: the real-time bar and the text bar.
+// The real-time bar and the text bar.
 public unsafe class RealTimeBarTests
 {
     static RealTimeBar* Bar(params RealTimeBarIcon[] icons)

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 13: the plot windows' procedures and the plot dialogs; the test plays Windows' part.
+// The plot windows' procedures and the plot dialogs; the test plays Windows' part.
 public unsafe class PlotWindowTests
 {
     delegate int WndProc(HWND__* h, uint message, uint wParam, int lParam);

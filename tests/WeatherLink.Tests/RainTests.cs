@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 5: the rain totals database.
+// The rain totals database.
 public unsafe class RainTests
 {
     static RainRecord* Year(int year, float month)

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 3: archive records, their setters, ET, reception and the soil and leaf values.
+// Archive records, their setters, ET, reception and the soil and leaf values.
 public unsafe class RecordTests
 {
     static WeatherDataObject* Record()
@@ -94,7 +94,7 @@ public unsafe class RecordTests
     }
 }
 
-// Job 8: the DOS v5.1 database converter's helpers and importing old stations.
+// The DOS v5.1 database converter's helpers and importing old stations.
 public unsafe class DosConverterTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 4: the monthly station database.
+// The monthly station database.
 public unsafe class StationDatabaseTests
 {
     // Write one month's file as the program does: the header through InitHeaderBlock/WriteHeaderBlock, then for each day two

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 1: values in the units the settings choose.
+// Values in the units the settings choose.
 public class UnitsTests
 {
     [Fact]
