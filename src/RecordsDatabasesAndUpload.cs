@@ -93,8 +93,7 @@ internal partial class Module1
             samplesValue = -32768;
         *(short*)((byte*)wdo + WdoSamplesOffset) = samplesValue;
 
-        var result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe short GetExpectedWindSamples(WeatherDataObject* wdo)
@@ -142,9 +141,7 @@ internal partial class Module1
 
     internal static unsafe sbyte GetRainType(WeatherDataObject* wdo)
     {
-        var result = RainCodeType(*(ushort*)((byte*)wdo + 48));
-
-        return result;
+        return RainCodeType(*(ushort*)((byte*)wdo + 48));
     }
 
     internal static unsafe float GetET(WeatherDataObject* wdo, bool standardUnits)
@@ -298,16 +295,14 @@ internal partial class Module1
         *(int*)(raw + MonthCountOffset) = 0;
         *(int*)(raw + 5112) = 0;
         *(int*)(raw + 5224) = 0;
-        var result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int OpenWeatherDatabase(WeatherDatabase* db, sbyte* pathName)
     {
         InitWeatherDatabase(db);
         strcpy((sbyte*)db + PathNameOffset, pathName);
-        var result = LoadMonthIndex(db);
-        return result;
+        return LoadMonthIndex(db);
     }
 
     internal static unsafe int CloseWeatherDatabase(WeatherDatabase* db)
@@ -321,8 +316,7 @@ internal partial class Module1
             *(int*)(raw + FileHandleOffset) = -1;
         }
 
-        var result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int WriteRecord(WeatherDatabase* db, DataRecord* record, int recNo)
@@ -755,8 +749,7 @@ internal partial class Module1
     internal static unsafe int DiscardRainDatabase(RainDatabase* rainDb)
     {
         DeletePointers((Pointers*)rainDb);
-        var result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe float GetMonthRain(RainDatabase* rainDb, int recNo, int month)
@@ -841,8 +834,7 @@ internal partial class Module1
             months[month] = (float)(rain / 25.4);
         }
 
-        var result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int ComputeYearRain(RainDatabase* rainDb, int recNo)
@@ -898,8 +890,7 @@ internal partial class Module1
         ComputeRainStatistics(rainDb);
         SortRainRecords((RainRecordPtrs*)rainDb);
 
-        var result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int AddRainRecord(RainDatabase* rainDb, RainRecord* r)
@@ -1027,21 +1018,17 @@ internal partial class Module1
 
     internal static unsafe int GetRainRecordCount(RainDatabase* rainDb)
     {
-        var result = *(int*)((byte*)rainDb + RainCountOffset);
-
-        return result;
+        return *(int*)((byte*)rainDb + RainCountOffset);
     }
 
     internal static unsafe bool GetFile(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
     {
-        var result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe bool PutFile(InternetProtocol* protocol, sbyte* remoteFileName, sbyte* localFileName)
     {
-        var result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe bool GetFile(FTPProtocol* ftp, sbyte* remoteFileName, sbyte* localFileName)

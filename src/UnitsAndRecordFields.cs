@@ -54,8 +54,7 @@ internal partial class Module1
 
 	internal unsafe static short GetRecordType(DataRecordObject* record)
 	{
-		ushort recordType = *(byte*)((IntPtr)record + 28);
-		return (short)(recordType);
+		return *(byte*)((IntPtr)record + 28);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -100,9 +99,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = barometerUnits;
-			int selected = units;
-			switch (selected)
+			switch (barometerUnits)
 			{
 				case 1:
 				{
@@ -137,10 +134,8 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = barometerUnits;
-			int selected = units;
-			if (selected == 1) result = (float)((double)pressure * 25.4);
-			else if (selected == 2 || selected == 3) result = (float)((double)pressure * 33.864);
+			if (barometerUnits == 1) result = (float)((double)pressure * 25.4);
+			else if (barometerUnits == 2 || barometerUnits == 3) result = (float)((double)pressure * 33.864);
 			else result = pressure;
 		}
 
@@ -163,9 +158,7 @@ internal partial class Module1
 			}
 			else
 			{
-				int units = barometerUnits;
-				int selected = units;
-				switch (selected)
+				switch (barometerUnits)
 				{
 					default:
 					{
@@ -596,9 +589,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = windUnits;
-			int selected = units;
-			switch (selected)
+			switch (windUnits)
 			{
 				case 1:
 				{
@@ -642,9 +633,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = windUnits;
-			int selected = units;
-			switch (selected)
+			switch (windUnits)
 			{
 				case 1:
 				{
@@ -684,9 +673,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int units = windUnits;
-			int selected = units;
-			switch (selected)
+			switch (windUnits)
 			{
 				case 1:
 				{
@@ -1350,7 +1337,7 @@ internal partial class Module1
 		}
 		else
 		{
-			float index = ThwIndex((float)tempValue, humValue, speedValue);
+			float index = ThwIndex(tempValue, humValue, speedValue);
 			if ((double)index == -32768.0)
 			{
 				result = -32768f;
@@ -1391,9 +1378,7 @@ internal partial class Module1
 
 	internal static float eot(float tempValue, float humValue)
 	{
-		float result = tempValue;
-
-		return (result);
+		return tempValue;
 	}
 
 	internal static float AirDensity(float tempValue, float barValue, float humValue)
@@ -1427,9 +1412,7 @@ internal partial class Module1
 	internal unsafe static sbyte* RecordDateToString(DataRecordObject* record, sbyte* dateStr)
 	{
 		DateToString((DateTime*)((IntPtr)record + 4), dateStr);
-		sbyte* result = dateStr;
-
-		return (result);
+		return dateStr;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1437,8 +1420,7 @@ internal partial class Module1
 	{
 		SetDate((DateTime*)((IntPtr)record + 4), *(short*)((IntPtr)dateValue + 16), *(short*)((IntPtr)dateValue + 18),
 			*(short*)((IntPtr)dateValue + 20));
-		bool result = true;
-		return(result);
+		return true;
 	}
 
 	internal unsafe static void InitWeatherDataObject(WeatherDataObject* data)
@@ -1505,9 +1487,7 @@ internal partial class Module1
 
 	internal unsafe static short GetArchiveTime(WeatherDataObject* data)
 	{
-		short result = *(short*)((IntPtr)data + 32);
-
-		return (result);
+		return *(short*)((IntPtr)data + 32);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1530,9 +1510,7 @@ internal partial class Module1
 
 	internal unsafe static int GetArchiveInterval(WeatherDataObject* data)
 	{
-		int result = *(byte*)((IntPtr)data + 29);
-
-		return (result);
+		return *(byte*)((IntPtr)data + 29);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1581,9 +1559,7 @@ internal partial class Module1
 
 	internal unsafe static short GetForecastIcon(WeatherDataObject* data)
 	{
-		short result = (short)((ushort)(*(byte*)((IntPtr)data + 30) & 15));
-
-		return (result);
+		return (short)((ushort)(*(byte*)((IntPtr)data + 30) & 15));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1606,8 +1582,7 @@ internal partial class Module1
 
 	internal unsafe static short GetEditStatus(WeatherDataObject* data)
 	{
-		short result = (short)((ushort)((*(byte*)((IntPtr)data + 30) & 16) >> 4));
-		return (result);
+		return (short)((ushort)((*(byte*)((IntPtr)data + 30) & 16) >> 4));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1622,15 +1597,12 @@ internal partial class Module1
 			*(sbyte*)((IntPtr)data + 30) = (sbyte)(*(byte*)((IntPtr)data + 30) & 239);
 		}
 		
-		bool result = true;
-		return(result);
+		return true;
 	}
 
 	internal unsafe static short GetTransmitterId(WeatherDataObject* data)
 	{
-		short result = (short)((ushort)(*(byte*)((IntPtr)data + 31) & 7));
-
-		return (result);
+		return (short)((ushort)(*(byte*)((IntPtr)data + 31) & 7));
 	}
 
 

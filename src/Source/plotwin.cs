@@ -253,8 +253,7 @@ internal unsafe partial class Module1
         /* returned is n + strlen(newStr) + 1 -- position of buffer for another string */
         strcpy(&s[n], newStr);
         s[n + strlen(newStr) + 1] = 0;
-        var result= n + (int)strlen(newStr) + 1;
-        return result;
+        return n + (int)strlen(newStr) + 1;
     }
 
     /* gets rid of all blanks in s */

@@ -451,13 +451,11 @@ internal partial class Module1
     }
     internal static unsafe int GetDataListCount(DataList* dataList)
     {
-        int result = *(int*)((void*)((IntPtr)dataList + 20));
-        return result;
+        return *(int*)((IntPtr)dataList + 20);
     }
     internal unsafe static int DispatchMessage(tagMSG* lpMsg)
     {
-        int result = DispatchMessageA(lpMsg);
-        return result;
+        return DispatchMessageA(lpMsg);
     }
     internal static void NoOperation1()
     {
@@ -522,8 +520,7 @@ internal partial class Module1
     }
     internal static unsafe uint GetEventListSize(std.fs* list)
     {
-        uint result = (uint)*(int*)((void*)((IntPtr)list + 24));
-        return result;
+        return (uint)*(int*)((IntPtr)list + 24);
     }
     internal unsafe static std.fs.fu* InitEventListIterator(std.fs.fu* iterator)
     {
@@ -533,14 +530,12 @@ internal partial class Module1
     }
     internal unsafe static EventClass* DereferenceEventIterator(std.fs.fu* iterator)
     {
-        EventClass* result = diq((std.fs.ft*)((void*)iterator));
-        return result;
+        return diq((std.fs.ft*)iterator);
     }
     internal unsafe static std.fs.fu* IncrementEventIterator(std.fs.fu* iterator)
     {
         dhz((std.fs.ft*)((void*)iterator));
-        std.fs.fu* result = iterator;
-        return result;
+        return iterator;
     }
     internal unsafe static std.fs.ft* InitEventListConstIterator(std.fs.ft* iterator)
     {
@@ -550,8 +545,7 @@ internal partial class Module1
     }
     internal unsafe static EventClass* DereferenceEventConstIterator(std.fs.ft* iterator)
     {
-        EventClass* result = diq(iterator);
-        return result;
+        return diq(iterator);
     }
     internal unsafe static std.fv.fx* GetOuterListEnd(std.fv* list, std.fv.fx* iterator)
     {
@@ -569,8 +563,7 @@ internal partial class Module1
     }
     internal static unsafe uint GetOuterListSize(std.fv* list)
     {
-        uint result = (uint)*(int*)((void*)((IntPtr)list + 24));
-        return result;
+        return (uint)*(int*)((IntPtr)list + 24);
     }
     internal unsafe static std.fv.fx* InitOuterListIterator(std.fv.fx* iterator)
     {
@@ -580,8 +573,7 @@ internal partial class Module1
     }
     internal unsafe static std.fs.fu* DereferenceOuterListIterator(std.fv.fx* iterator)
     {
-        std.fs.fu* result = div((std.fv.fw*)((void*)iterator));
-        return result;
+        return div((std.fv.fw*)iterator);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool OuterIteratorsDiffer(std.fv.fw* iterator, std.fv.fw* _Right)
@@ -595,8 +587,7 @@ internal partial class Module1
         {
             differs = 0;
         }
-        bool result = differs != 0;
-        return result;
+        return differs != 0;
     }
     internal static unsafe void DeallocateEventNode(std.gi* allocator, std.gf._Node* _Ptr, uint __unnamed001)
     {
@@ -622,38 +613,31 @@ internal partial class Module1
         {
             same = 0;
         }
-        bool result = same != 0;
-        return result;
+        return same != 0;
     }
     internal unsafe static std.gf._Node* AllocateEventNodes(std.gi* allocator, uint _Count)
     {
-        std.gf._Node* result = dje(_Count, 0);
-        return result;
+        return dje(_Count, 0);
     }
     internal unsafe static std.gg._Node* AllocateOuterNodes(std.gk* allocator, uint _Count)
     {
-        std.gg._Node* result = djf(_Count, 0);
-        return result;
+        return djf(_Count, 0);
     }
     internal unsafe static int SetCurrentDirectory(sbyte* lpPathName)
     {
-        int result = SetCurrentDirectoryA(lpPathName);
-        return result;
+        return SetCurrentDirectoryA(lpPathName);
     }
     internal unsafe static int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
     {
-        int result = CreateDirectoryA(lpPathName, lpSecurityAttributes);
-        return result;
+        return CreateDirectoryA(lpPathName, lpSecurityAttributes);
     }
     internal unsafe static DataList* GetStationDataList(Station* station)
     {
-        DataList* result = GetDataList(*(int*)((void*)((IntPtr)station + 1148)), *(short*)((void*)((IntPtr)station + 1152)));
-        return result;
+        return GetDataList(*(int*)((IntPtr)station + 1148), *(short*)((IntPtr)station + 1152));
     }
     internal unsafe static uint GetExpModInfoCount(std.gz* vector)
     {
-        uint result = (uint)((*(int*)((void*)((IntPtr)vector + 16)) - *(int*)((void*)((IntPtr)vector + 12))) / 36);
-        return result;
+        return (uint)((*(int*)((IntPtr)vector + 16) - *(int*)((IntPtr)vector + 12)) / 36);
     }
     internal unsafe static ExpModInfo_Tag* GetExpModInfoAt(std.gz* vector, uint _Pos)
     {
@@ -661,13 +645,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        ExpModInfo_Tag* result = (ExpModInfo_Tag*)(*(int*)((void*)((IntPtr)vector + 12)) + (int)(_Pos * 36u));
-        return result;
+        return (ExpModInfo_Tag*)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 36u));
     }
     internal unsafe static uint GetCommandPtrCount(std.ha* vector)
     {
-        uint result = (uint)(*(int*)((void*)((IntPtr)vector + 16)) - *(int*)((void*)((IntPtr)vector + 12)) >> 2);
-        return result;
+        return (uint)(*(int*)((IntPtr)vector + 16) - *(int*)((IntPtr)vector + 12) >> 2);
     }
     internal unsafe static CommandPtrs** GetCommandPtrAt(std.ha* vector, uint _Pos)
     {
@@ -675,8 +657,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        CommandPtrs** result = (CommandPtrs**)(*(int*)((void*)((IntPtr)vector + 12)) + (int)(_Pos * 4u));
-        return result;
+        return (CommandPtrs**)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 4u));
     }
     internal unsafe static std.gp.gr* GetModuleListEnd(std.gp* list, std.gp.gr* iterator)
     {
@@ -694,8 +675,7 @@ internal partial class Module1
     }
     internal static unsafe uint GetModuleListSize(std.gp* list)
     {
-        uint result = (uint)*(int*)((void*)((IntPtr)list + 24));
-        return result;
+        return (uint)*(int*)((IntPtr)list + 24);
     }
     internal unsafe static std.gp.gr* InitModuleListIterator(std.gp.gr* iterator)
     {
@@ -705,14 +685,12 @@ internal partial class Module1
     }
     internal unsafe static ModuleInfo* DereferenceModuleIterator(std.gp.gr* iterator)
     {
-        ModuleInfo* result = dly((std.gp.gq*)((void*)iterator));
-        return result;
+        return dly((std.gp.gq*)iterator);
     }
     internal unsafe static std.gp.gr* IncrementModuleIterator(std.gp.gr* iterator)
     {
         dlo((std.gp.gq*)((void*)iterator));
-        std.gp.gr* result = iterator;
-        return result;
+        return iterator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ModuleIteratorsDiffer(std.gp.gq* iterator, std.gp.gq* _Right)
@@ -726,8 +704,7 @@ internal partial class Module1
         {
             differs = 0;
         }
-        bool result = differs != 0;
-        return result;
+        return differs != 0;
     }
     internal unsafe static std.hj* GetExpModInfoBegin(std.gz* vector, std.hj* iterator)
     {
@@ -739,8 +716,7 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.hj* result = iterator;
-        return result;
+        return iterator;
     }
     internal unsafe static std.hj* GetExpModInfoEnd(std.gz* vector, std.hj* iterator)
     {
@@ -752,8 +728,7 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.hj* result = iterator;
-        return result;
+        return iterator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool AllocateExpModInfo(std.gz* vector, uint _Capacity)
@@ -813,8 +788,7 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.gn* result = iterator;
-        return result;
+        return iterator;
     }
     internal unsafe static std.gn* GetCommandPtrEnd(std.ha* vector, std.gn* iterator)
     {
@@ -826,8 +800,7 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.gn* result = iterator;
-        return result;
+        return iterator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool AllocateCommandPtrs(std.ha* vector, uint _Capacity)
@@ -901,8 +874,7 @@ internal partial class Module1
         {
             same = 0;
         }
-        bool result = same != 0;
-        return result;
+        return same != 0;
     }
     internal unsafe static void DeallocateExpModInfo(std.hb* allocator, ExpModInfo_Tag* _Ptr, uint __unnamed001)
     {
@@ -910,8 +882,7 @@ internal partial class Module1
     }
     internal unsafe static std.hi._Node* AllocateModuleNodes(std.hn* allocator, uint _Count)
     {
-        std.hi._Node* result = dnd(_Count, 0);
-        return result;
+        return dnd(_Count, 0);
     }
     internal unsafe static std.gp.gq* CreateModuleIterator(std.gp.gq* iterator, std.hi._Node* _Pnode, std.gp* _Plist)
     {
@@ -930,8 +901,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int result = (*(int*)((void*)((IntPtr)iterator + 4)) - *(int*)((void*)((IntPtr)_Right + 4))) / 36;
-        return result;
+        return (*(int*)((IntPtr)iterator + 4) - *(int*)((IntPtr)_Right + 4)) / 36;
     }
     internal unsafe static int CommandPtrIteratorDistance(std.go* iterator, std.go* _Right)
     {
@@ -939,8 +909,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int result = *(int*)((void*)((IntPtr)iterator + 4)) - *(int*)((void*)((IntPtr)_Right + 4)) >> 2;
-        return result;
+        return *(int*)((IntPtr)iterator + 4) - *(int*)((IntPtr)_Right + 4) >> 2;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ExpModInfoIteratorsEqual(std.gm* iterator, std.gm* _Right)
@@ -958,8 +927,7 @@ internal partial class Module1
         {
             same = 0;
         }
-        bool result = same != 0;
-        return result;
+        return same != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CommandPtrIteratorsEqual(std.go* iterator, std.go* _Right)
@@ -977,8 +945,7 @@ internal partial class Module1
         {
             same = 0;
         }
-        bool result = same != 0;
-        return result;
+        return same != 0;
     }
     internal static unsafe void DequePopBack(std.hw* deque)
     {
@@ -1001,8 +968,7 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.gs* result = iterator;
-        return result;
+        return iterator;
     }
     internal unsafe static std.gs* GetWeatherDataEnd(std.hx* vector, std.gs* iterator)
     {
@@ -1014,7 +980,6 @@ internal partial class Module1
         }
         *(int*)((void*)iterator) = *(int*)((void*)vector);
         *(int*)((void*)((IntPtr)iterator + 4)) = (int)position;
-        std.gs* result = iterator;
-        return result;
+        return iterator;
     }
 }
