@@ -98,7 +98,7 @@ partial class Module1 {
 	}
 	internal static unsafe PalmDatabaseImporter* InitPalmDatabaseImporter(PalmDatabaseImporter* a) { return a; }
 	internal static unsafe int OpenPalmDatabase(PalmDatabaseImporter* a, sbyte* name) {
-		a->fd = _open(name, 32770, S_IREAD | S_IWRITE);
+		a->fd = _open(name, ReadWriteBinary, S_IREAD | S_IWRITE);
 		if (a->fd == -1) {
 			return 0;
 		} else {
